@@ -1,0 +1,298 @@
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
+{
+    using System;
+    using System.Data;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Globalization;
+    using System.IO;
+    using System.Reflection;
+    using System.Windows.Forms;
+
+    internal static class LayoutCommon
+    {
+        private static readonly Control _control = new Control();
+        private static readonly Graphics _graphics;
+        private static readonly Font _defaultItemFont;
+        private static readonly SolidBrush _selectedBrush;
+        private static readonly Pen _greedDotPen;
+        private static readonly StringFormat _stringFormatHorizontal;
+        private static readonly float _defaultTextItemSizeWidth = 0f;
+        private static readonly float _defaultTextItemSizeHeight = 0f;
+        private static readonly CultureInfo _cultureInfoJP;
+        public static DataTable SYSFormat = new DataTable("SYSFormat");
+        public static DataTable SYSDefaultValue = new DataTable("SYSDefaultValue");
+
+        /// <summary>
+        /// Runs once on first use. Any exception here makes the whole class unusable for the life
+        /// of the process.
+        /// </summary>
+        static LayoutCommon()
+        {
+            _graphics = _control.CreateGraphics();
+            // Millimetre page units make every MeasureString result from this Graphics come back
+            // in millimetres, which the default item size and the character spacing helpers rely
+            // on.
+            _graphics.PageUnit = GraphicsUnit.Millimeter;
+            _selectedBrush = new SolidBrush(Color.LightGray);
+            _greedDotPen = new Pen(Color.Green, 1f);
+            _greedDotPen.DashStyle = DashStyle.Dot;
+            _cultureInfoJP = new CultureInfo("ja-JP");
+            _cultureInfoJP.DateTimeFormat.Calendar = new JapaneseCalendar();
+            _stringFormatHorizontal = new StringFormat(StringFormat.GenericTypographic);
+            _stringFormatHorizontal.Alignment = StringAlignment.Center;
+            _stringFormatHorizontal.LineAlignment = StringAlignment.Center;
+            // This overrides the Center set just above, so text is centred horizontally but
+            // top-aligned; the earlier assignment has no effect.
+            _stringFormatHorizontal.LineAlignment = StringAlignment.Near;
+            _stringFormatHorizontal.FormatFlags = StringFormatFlags.FitBlackBox | StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
+            _defaultItemFont = new Font("宋体", 10f);
+            // Rounds the height of one full-width character up to the next 0.1 mm, e.g. 3.52
+            // becomes 3.6; the default item height is then 1 mm more.
+            float num = Convert.ToSingle(Math.Ceiling((double) (GetMaxSizeF(_defaultItemFont).Height * 10f)) / 10.0);
+            _defaultTextItemSizeHeight = 1f + num;
+            _defaultTextItemSizeWidth = 40f;
+            // The resource names must match the embedded file paths exactly, or the stream is null
+            // and ReadXml fails during type initialisation.
+            Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Brisalin.LANLEVO.Framework.InvoiceLayout.Resources.SYSFormat.xml");
+            SYSFormat.ReadXml(manifestResourceStream);
+            Stream stream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("Brisalin.LANLEVO.Framework.InvoiceLayout.Resources.SYSDefaultValue.xml");
+            SYSDefaultValue.ReadXml(stream2);
+        }
+
+        public static float Inch100ToMillimeter(int inch100)
+        {
+            float num = (inch100 * 25.4f) / 100f;
+            return num;
+        }
+
+        public static float Inch100ToMillimeter(float inch100)
+        {
+            float num = (inch100 * 25.4f) / 100f;
+            return num;
+        }
+
+        public static float PointToMillimeter(float point)
+        {
+            float num = (point / 72f) * 25.4f;
+            return num;
+        }
+
+        public static int PointToPixel(float point)
+        {
+            // The arithmetic runs in decimal to avoid float drift before rounding. Math.Round on
+            // decimal uses banker's rounding, so 0.5 rounds to the even neighbour.
+            decimal num = (Convert.ToDecimal(point) / Convert.ToDecimal((float) 72f)) * Convert.ToDecimal(DPI);
+            return Convert.ToInt32(Math.Round(num, 0));
+        }
+
+        public static int MillimeterToInch100(float mm)
+        {
+            float num = (mm / 25.4f) * 100f;
+            return Convert.ToInt32(Math.Round((double) num, 0));
+        }
+
+        public static float MillimeterToInch100Single(float mm)
+        {
+            float num = (mm / 25.4f) * 100f;
+            return num;
+        }
+
+        public static int MillimeterToPixel(float mm)
+        {
+            decimal num = (Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI);
+            return Convert.ToInt32(Math.Round(num, 0));
+        }
+
+        public static int MillimeterToPixel(float mm, int paperZoom)
+        {
+            if (0 < paperZoom)
+            {
+                // paperZoom is a percentage here, so 100 means actual size. With DPI 96, 25.4 mm
+                // at 150 gives 144 px. A zoom of zero or less always returns 0.
+                decimal num = ((Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI)) * Convert.ToDecimal(paperZoom);
+                return Convert.ToInt32(Math.Round(num / 100M, 0));
+            }
+            return 0;
+        }
+
+        public static int MillimeterToPixel(float mm, double paperZoom)
+        {
+            if (0.0 < paperZoom)
+            {
+                // Here paperZoom is a plain factor, not a percentage, so 1.5 means 150%.
+                decimal num = (Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI);
+                return Convert.ToInt32(Math.Round((decimal) (num * Convert.ToDecimal(paperZoom)), 0));
+            }
+            return 0;
+        }
+
+        public static float MillimeterToPixelSingle(float mm, int paperZoom)
+        {
+            if (0 < paperZoom)
+            {
+                decimal num = ((Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI)) * Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle((decimal) (num / 100M));
+            }
+            return 0f;
+        }
+
+        public static float PixelToMillimeter(int pixel)
+        {
+            decimal num = (Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(DPI);
+            return Convert.ToSingle(num);
+        }
+
+        public static float PixelToMillimeter(int pixel, int paperZoom)
+        {
+            if (0 < paperZoom)
+            {
+                // This inverts the percentage-zoom conversion. With DPI 96 and zoom 200, 96 px
+                // gives 12.7 mm.
+                decimal num = ((Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(DPI)) / Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle((decimal) (num * 100M));
+            }
+            return 0f;
+        }
+
+        public static float PixelToMillimeter(int pixel, int paperZoom, float dpi)
+        {
+            if (0 < paperZoom)
+            {
+                decimal num = ((Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(dpi)) / Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle((decimal) (num * 100M));
+            }
+            return 0f;
+        }
+
+        public static float PixelToMillimeter(int pixel, double paperZoom)
+        {
+            if (0.0 < paperZoom)
+            {
+                // The double overload treats paperZoom as a factor, matching
+                // MillimeterToPixel(float, double).
+                decimal num = ((Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(DPI)) / Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle(num);
+            }
+            return 0f;
+        }
+
+        public static float Truncate(float value, int digits)
+        {
+            double num = Math.Pow(10.0, (double) digits);
+            // Cuts toward zero, so -1.239 at 2 digits gives -1.23. Float precision can leave the
+            // last digit one lower than expected.
+            return Convert.ToSingle((double) (Math.Truncate((double) (value * num)) / num));
+        }
+
+        public static decimal Truncate(decimal value, int digits)
+        {
+            decimal num = (decimal) Math.Pow(10.0, (double) digits);
+            return (Math.Truncate((decimal) (value * num)) / num);
+        }
+
+        public static SizeF GetMaxSizeF(Font font)
+        {
+            // Measures one full-width ideographic character as the widest cell for the font, in
+            // millimetres because of PageUnit.
+            return _graphics.MeasureString("全", font, PointF.Empty, _stringFormatHorizontal);
+        }
+
+        public static float EqualityChars(float width, int charCount, Font font)
+        {
+            SizeF maxSizeF = GetMaxSizeF(font);
+            // Spreads the free width across the gaps between characters. The 0.5 mm margins on
+            // each side, the last character's width and each character's own width are subtracted.
+            // For example, a 20 mm width, 4 characters and a 3.5 mm glyph give (19 - 3.5) / 3 -
+            // 3.5 = 1.67 mm. A single character or zero gives 0, and the result may be negative.
+            double num = (1 < charCount) ? (((((width - 0.5f) - 0.5f) - maxSizeF.Width) / ((float) (charCount - 1))) - maxSizeF.Width) : 0.0;
+            return (float) num;
+        }
+
+        public static decimal EqualityChars(decimal width, decimal charCount, Font font)
+        {
+            SizeF maxSizeF = GetMaxSizeF(font);
+            // Unlike the float overload, a single character yields the leftover width rather than
+            // 0, and the result is clamped at 0 below. The pre-decrement only alters the local
+            // copy of charCount.
+            decimal num = (1M < charCount) ? ((((width - Convert.ToDecimal((float) 1f)) - Convert.ToDecimal(maxSizeF.Width)) / --charCount) - Convert.ToDecimal(maxSizeF.Width)) : ((width - Convert.ToDecimal((float) 1f)) - Convert.ToDecimal(maxSizeF.Width));
+            if (num < 0M)
+            {
+                num = 0M;
+            }
+            return num;
+        }
+
+        public static Graphics ControlGraphics
+        {
+            get
+            {
+                return _graphics;
+            }
+        }
+
+        public static float DPI
+        {
+            get
+            {
+                return _graphics.DpiX;
+            }
+        }
+
+        public static Font DefaultItemFont
+        {
+            get
+            {
+                return (Font) _defaultItemFont.Clone();
+            }
+        }
+
+        public static SolidBrush SelectedBrush
+        {
+            get
+            {
+                return _selectedBrush;
+            }
+        }
+
+        public static Pen GreedDotPen
+        {
+            get
+            {
+                return _greedDotPen;
+            }
+        }
+
+        public static StringFormat StringFormatHorizontal
+        {
+            get
+            {
+                return _stringFormatHorizontal;
+            }
+        }
+
+        public static float DefaultTextItemSizeWidth
+        {
+            get
+            {
+                return _defaultTextItemSizeWidth;
+            }
+        }
+
+        public static float DefaultTextItemSizeHeight
+        {
+            get
+            {
+                return _defaultTextItemSizeHeight;
+            }
+        }
+
+        public static CultureInfo CultureInfoJP
+        {
+            get
+            {
+                return _cultureInfoJP;
+            }
+        }
+    }
+}

@@ -1,0 +1,845 @@
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Text;
+    using System.Windows.Forms;
+    using System.Text.RegularExpressions;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    internal static class LayoutUtility
+    {
+        /// <summary>
+        /// Ellipse and Rectangle get a solid black border. Every other item type, including Text,
+        /// PageNum and any type not listed, gets an invisible rectangle used only as a placeholder
+        /// frame.
+        /// </summary>
+        public static Shape GetNewShape(LayoutItem item)
+        {
+            Shape shape = null;
+            switch (item.ItemType)
+            {
+                case ItemType.Ellipse:
+                    shape = new OvalShape()
+                    {
+                        SelectionColor = Color.Transparent,
+                        BorderStyle = DashStyle.Solid,
+                        BorderColor = Color.Black,
+                    };
+                    break;
+
+                case ItemType.Rectangle:
+                    shape = new RectangleShape()
+                    {
+                        SelectionColor = Color.Transparent,
+                        BorderStyle = DashStyle.Solid,
+                        BorderColor = Color.Black,
+                    };
+                    break;
+
+                case ItemType.Text:
+                case ItemType.PageNum:
+                default:
+                    shape = new RectangleShape()
+                    {
+                        SelectionColor = Color.Transparent,
+                        BorderStyle = DashStyle.Custom,
+                        BorderColor = Color.Transparent,
+                    };
+                    break;
+            }
+            return shape;
+        }
+
+        public static void DrawLine(Graphics graphics, PointF startPoint, PointF endPoint, Color lineColor, float lineWidth)
+        {
+            DrawLine(graphics, graphics.PageUnit, startPoint, endPoint, lineColor, lineWidth);
+        }
+
+        public static void DrawLine(Graphics graphics, GraphicsUnit unit, PointF startPoint, PointF endPoint, Color lineColor, float lineWidth)
+        {
+            // A zero width or a line of zero length draws nothing.
+            if ((lineWidth == 0) || startPoint.Equals(endPoint)) return;
+
+            var graphicsState = graphics.BeginContainer();
+            graphics.PageUnit = unit;
+
+            var smoothingMode = graphics.SmoothingMode;
+            try
+            {
+                // simulate the single line width to draw the line
+                using (var pen = new Pen(lineColor))
+                {
+                    graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                    // The pen is never thinner than one pixel in millimetres, so hairlines stay
+                    // visible after scaling.
+                    pen.Width = Math.Max(LayoutCommon.PixelToMillimeter(1), lineWidth);
+                    graphics.DrawLine(pen, startPoint, endPoint);
+                }
+            }
+            finally
+            {
+                graphics.SmoothingMode = smoothingMode;
+                graphics.EndContainer(graphicsState);
+            }
+        }
+
+        public static void DrawEllipse(Graphics graphics, RectangleF rectangle, Color lineColor, Color fillColor, float lineWidth, bool isTransparent)
+        {
+            DrawEllipse(graphics, graphics.PageUnit, rectangle, lineColor, fillColor, lineWidth, isTransparent);
+        }
+
+        public static void DrawEllipse(Graphics graphics, GraphicsUnit unit, RectangleF rectangle, Color lineColor, Color fillColor, float lineWidth, bool isTransparent)
+        {
+            // A zero width or height is still drawn, as a one-pixel line along the top or left
+            // edge.
+            if ((rectangle.Width < 0) || (rectangle.Height < 0)) return;
+
+            var graphicsState = graphics.BeginContainer();
+            graphics.PageUnit = unit;
+
+            var smoothingMode = graphics.SmoothingMode;
+            try
+            {
+                // draw ellipse
+                if ((!isTransparent) && (rectangle.Width > 0) && (rectangle.Height > 0))
+                {
+                    graphics.SmoothingMode = SmoothingMode.Default;
+                    using (var fillBrush = new SolidBrush(fillColor))
+                        graphics.FillEllipse(fillBrush, rectangle);
+                }
+
+                // draw ellipse border
+                if (lineWidth != 0)
+                {
+                    float pixelWidth = LayoutCommon.PixelToMillimeter(1);
+                    using (var pen = new Pen(lineColor))
+                    {
+                        if ((rectangle.Width > 0) && (rectangle.Height == 0)) // simulate the horizontal line border
+                        {
+                            pen.Width = pixelWidth;
+                            graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                            graphics.DrawLine(pen, rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Top);
+                        }
+                        else if ((rectangle.Width == 0) && (rectangle.Height > 0)) // simulate the vertical line border
+                        {
+                            pen.Width = pixelWidth;
+                            graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                            graphics.DrawLine(pen, rectangle.Left, rectangle.Top, rectangle.Left, rectangle.Bottom);
+                        }
+                        else // simulate the single line width to draw the ellipse border
+                        {
+                            // The pen is capped at half the shorter side, so a thick border cannot
+                            // spill past the centre of a small shape: a 4 by 10 box allows at most
+                            // 2.
+                            float penWidth = Math.Min(rectangle.Width, rectangle.Height) / 2;
+                            penWidth = Math.Min(penWidth, lineWidth);
+                            pen.Width = Math.Max(pixelWidth, penWidth);
+                            graphics.SmoothingMode = SmoothingMode.Default;
+                            graphics.DrawEllipse(pen, rectangle.Left, rectangle.Top, rectangle.Width, rectangle.Height);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                graphics.SmoothingMode = smoothingMode;
+                graphics.EndContainer(graphicsState);
+            }
+        }
+
+        public static void DrawRectangle(Graphics graphics, RectangleF rectangle, Color lineColor, Color fillColor, float lineWidth, bool isTransparent)
+        {
+            DrawRectangle(graphics, graphics.PageUnit, rectangle, lineColor, fillColor, lineWidth, isTransparent);
+        }
+
+        public static void DrawRectangle(Graphics graphics, GraphicsUnit unit, RectangleF rectangle, Color lineColor, Color fillColor, float lineWidth, bool isTransparent)
+        {
+            // Same rules as DrawEllipse: negative sizes are skipped and a zero side becomes a
+            // one-pixel line.
+            if ((rectangle.Width < 0) || (rectangle.Height < 0)) return;
+
+            var graphicsState = graphics.BeginContainer();
+            graphics.PageUnit = unit;
+
+            var smoothingMode = graphics.SmoothingMode;
+            try
+            {
+                // draw rectangle
+                if ((!isTransparent) && (rectangle.Width > 0) && (rectangle.Height > 0))
+                {
+                    graphics.SmoothingMode = SmoothingMode.Default;
+                    using (var fillBrush = new SolidBrush(fillColor))
+                        graphics.FillRectangle(fillBrush, rectangle);
+                }
+
+                // draw rectangle border
+                if (lineWidth != 0)
+                {
+                    float pixelWidth = LayoutCommon.PixelToMillimeter(1);
+                    using (var pen = new Pen(lineColor))
+                    {
+                        if ((rectangle.Width > 0) && (rectangle.Height == 0)) // simulate the horizontal line border
+                        {
+                            pen.Width = pixelWidth;
+                            graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                            graphics.DrawLine(pen, rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Top);
+                        }
+                        else if ((rectangle.Width == 0) && (rectangle.Height > 0)) // simulate the vertical line border
+                        {
+                            pen.Width = pixelWidth;
+                            graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                            graphics.DrawLine(pen, rectangle.Left, rectangle.Top, rectangle.Left, rectangle.Bottom);
+                        }
+                        else // simulate the single line width to draw the rectangle border
+                        {
+                            float penWidth = Math.Min(rectangle.Width, rectangle.Height) / 2;
+                            penWidth = Math.Min(penWidth, lineWidth);
+                            pen.Width = Math.Max(pixelWidth, penWidth);
+                            graphics.SmoothingMode = SmoothingMode.Default;
+                            graphics.DrawRectangle(pen, rectangle.Left, rectangle.Top, rectangle.Width, rectangle.Height);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                graphics.SmoothingMode = smoothingMode;
+                graphics.EndContainer(graphicsState);
+            }
+        }
+
+        public static void DrawImage(Graphics graphics, RectangleF rectangle, Image image)
+        {
+            DrawImage(graphics, graphics.PageUnit, rectangle, image);
+        }
+
+        public static void DrawImage(Graphics graphics, GraphicsUnit unit, RectangleF rectangle, Image image)
+        {
+            // A null image or negative size draws nothing. No try block surrounds the draw, so if
+            // it throws, the container stays open.
+            if ((image == null) || (rectangle.Width < 0) || (rectangle.Height < 0)) return;
+
+            var graphicsState = graphics.BeginContainer();
+            graphics.PageUnit = unit;
+
+            graphics.DrawImage(image, rectangle);
+            graphics.EndContainer(graphicsState);
+        }
+
+        public static void DrawText(Graphics graphics, RectangleF rectangleM, RectangleF rectangle, string context, Font font, Color foreColor,
+            float lineSpace, float charSpace, int charCount, TextAlignment alignment, TextAlignment alignmentVertical, bool wrap, bool clip, bool selected)
+        {
+            DrawText(graphics, graphics.PageUnit, rectangleM, rectangle, context, font, foreColor, lineSpace, charSpace, charCount, alignment, alignmentVertical, wrap, clip, selected);
+        }
+
+        public static void DrawText(Graphics graphics, GraphicsUnit unit, RectangleF rectangleM, RectangleF rectangle, string context, Font font, Color foreColor,
+            float lineSpace, float charSpace, int charCount, TextAlignment alignment, TextAlignment alignmentVertical, bool wrap, bool clip, bool selected)
+        {
+            // The clip and selected arguments are overwritten here, so every text element is drawn
+            // as if neither were set; clip-dependent branches below never run from this entry
+            // point.
+            clip = false;
+            selected = false;
+            // Null or empty text and a zero or negative box draw nothing and leave the graphics
+            // state untouched.
+            if (string.IsNullOrEmpty(context) || (rectangle.Width <= 0) || (rectangle.Height <= 0)) return;
+
+            var graphicsState = graphics.BeginContainer();
+            graphics.PageUnit = unit;
+            // The clip is intersected with rectangleM, not rectangle, so glyphs laid out against
+            // rectangle are cut at rectangleM's edges.
+            graphics.SetClip(rectangleM, CombineMode.Intersect);
+
+            // Only Environment.NewLine splits lines; a lone line feed stays inside a line and is
+            // drawn as a character.
+            string[] lines = System.Text.RegularExpressions.Regex.Split(context, Environment.NewLine);
+            using (var textBrush = new SolidBrush(foreColor))
+                DrawString(graphics, lines, font, textBrush, lineSpace, charSpace, charCount, rectangle, alignment, alignmentVertical, wrap, clip, selected);
+
+            graphics.EndContainer(graphicsState);
+        }
+
+        private static void DrawString(Graphics graphics, string[] lines, Font font, SolidBrush textBrush, float lineSpace, float charSpace, int charCount, RectangleF rectangle, TextAlignment alignment, TextAlignment alignmentVertical, bool wrap, bool clip, bool selected)
+        {
+            bool isBreakPointH = false;
+            bool isBreakPointV = false;
+            bool isLineEnd = false;
+            bool isFirst = true;
+            bool isChangeLine = true;
+            // A full-width character sets the cell size: its height is the fixed line height for
+            // every line, and with charCount set every character takes its width.
+            SizeF charSize = graphics.MeasureString(("全"), font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+
+            float x = rectangle.Left;
+            float y = rectangle.Top;
+            float currentTop = rectangle.Top;
+            float chineseWidth = charSize.Width;
+            float chineseHeight = charSize.Height;
+            List<TextRectangleF> textRectangleFs = new List<TextRectangleF>();
+            List<TextRectangleF[]> textRectangleFsList = new List<TextRectangleF[]>();
+
+            // A positive charCount cuts each source line into groups of that many characters, each
+            // group becoming a line of its own; a source line of 10 with charCount 4 gives groups
+            // of 4, 4 and 2, and an empty source line gives no group at all.
+            if (0 < charCount)
+            {
+                StringBuilder textTemp = new StringBuilder();
+                List<string> point = new List<string>();
+                foreach (string text in lines)
+                {
+                    char[] chars = text.ToCharArray();
+                    for (int i = 0; i < chars.Length; i = i + charCount)
+                    {
+                        int codeCount = i + charCount;
+                        if (codeCount <= chars.Length)
+                        {
+                            for (int j = i; j < codeCount; j++)
+                            { textTemp.Append(chars[j]); }
+                        }
+                        else
+                        {
+                            for (int j = i; j < chars.Length; j++)
+                            { textTemp.Append(chars[j]); }
+                        }
+                        point.Add(textTemp.ToString());
+                        textTemp.Length = 0;
+                    }
+                }
+                lines = point.ToArray();
+                // A single character per group spreads each character evenly across the box;
+                // larger groups fill the width by recomputing charSpace.
+                if (charCount == 1)
+                {
+                    alignment = TextAlignment.Evenness;
+                }
+                else
+                {
+                    alignment = TextAlignment.LeftOrTop;
+                    // The gap makes charCount full-width cells span the box exactly: width 100,
+                    // cell 10, charCount 5 gives (100 - 50) / 4 = 12.5. A box narrower than the
+                    // cells makes the gap negative and overlaps the characters.
+                    charSpace = ((rectangle.Width - chineseWidth * charCount) / (charCount - 1));
+                }
+            }
+            // The width of a digit zero is used for a half-width space, because measuring a lone
+            // space returns a width that does not match its place in a run.
+            SizeF numSize = graphics.MeasureString(("0"), font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                isLineEnd = false;
+                int j = 0;
+                int textLength = lines[i].Length;
+                char[] texts = lines[i].ToCharArray();
+                // Each pass lays out one visual line starting at j; a horizontal break ends the
+                // pass and the next one resumes at the first character not yet placed.
+                while (true)
+                {
+                    isFirst = true;
+                    isBreakPointH = false;
+                    x = rectangle.Left;
+                    float tempX = rectangle.Left;
+                    if (j >= textLength) break;
+                    for (int t = j; t < textLength; t++)
+                    {
+                        TextRectangleF textRectangleF = new TextRectangleF();
+                        textRectangleF.Text = texts[t].ToString();
+                        SizeF sizeF;
+                        if (0 < charCount)
+                        {
+                            sizeF = charSize;
+                        }
+                        else if (' '.Equals(texts[t]))
+                        {
+                            sizeF = numSize;
+                            sizeF.Height = charSize.Height;
+                        }
+                        else if ('　'.Equals(texts[t]))
+                        {
+                            sizeF = charSize;
+                        }
+                        else
+                        {
+                            sizeF = graphics.MeasureString(textRectangleF.Text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+                            sizeF.Height = charSize.Height;
+                        }
+                        // Only the first character of a visual line checks the bottom edge, so a
+                        // line is either started in full or not at all.
+                        if (isFirst)
+                        {
+                            float currenttHeight = y;
+                            if (!isChangeLine)
+                            {
+                                currenttHeight = currenttHeight + lineSpace;
+                            }
+                            if (clip)
+                            {
+                                currenttHeight = currenttHeight + sizeF.Height;
+                            }
+                            // Once the next line would start below the box, layout stops for all
+                            // remaining source lines.
+                            if (rectangle.Bottom < currenttHeight)
+                            {
+                                isBreakPointV = true;
+                                break;
+                            }
+                            else
+                            {
+                                if (0 == charCount)
+                                {
+                                    float currenttWidth = x;
+                                    if (rectangle.Right < currenttWidth)
+                                    {
+
+                                        if (wrap)
+                                        {
+                                            isBreakPointH = true;
+                                            break;
+                                        }
+                                        if (clip)
+                                        {
+                                            isLineEnd = true;
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (0 == charCount)
+                            {
+                                // The width the line would reach if this character were added,
+                                // including the gap before it.
+                                float currenttWidth = x + charSpace + sizeF.Width;
+                                if (wrap)
+                                {
+                                    // On overflow the pending characters are shifted here for the
+                                    // line's alignment before they are stored, because a wrapped
+                                    // line never reaches SetStringAlignmentH.
+                                    if (rectangle.Right < currenttWidth)
+                                    {
+                                        float newX = 0;
+                                        if (alignment == TextAlignment.RightOrBottom)
+                                        {
+                                            newX = rectangle.Right - x;
+                                            if (0 < newX)
+                                            {
+                                                foreach (TextRectangleF item in textRectangleFs)
+                                                {
+                                                    item.RectangleX = (item.RectangleF.X + newX);
+                                                }
+                                            }
+                                        }
+                                        else if (alignment == TextAlignment.Center)
+                                        {
+                                            newX = (rectangle.Right - x) / 2;
+                                            if (0 < newX)
+                                            {
+                                                foreach (TextRectangleF item in textRectangleFs)
+                                                {
+                                                    item.RectangleX = (item.RectangleF.X + newX);
+                                                }
+                                            }
+                                        }
+                                        else if (alignment == TextAlignment.Evenness)
+                                        {
+                                            if (1 < textRectangleFs.Count)
+                                            {
+                                                newX = (rectangle.Right - x) / (textRectangleFs.Count - 1);
+                                                if (0 < newX)
+                                                {
+                                                    for (int k = 0; k < textRectangleFs.Count; k++)
+                                                    {
+                                                        textRectangleFs[k].RectangleX = (textRectangleFs[k].RectangleX + newX * k);
+                                                    }
+                                                }
+                                            }
+                                            else
+                                            {
+                                                // With one character on the line it is centred in
+                                                // the space left over.
+                                                textRectangleFs[0].RectangleX = (textRectangleFs[0].RectangleX + (rectangle.Right - x) / 2);
+                                            }
+                                        }
+                                        isBreakPointH = true;
+                                        break;
+                                    }
+                                }
+                                else
+                                {
+                                    if (alignment == TextAlignment.LeftOrTop || alignment == TextAlignment.Evenness)
+                                    {
+                                        if (clip)
+                                        {
+                                            if (rectangle.Right < currenttWidth)
+                                            {
+                                                isLineEnd = true;
+                                                break;
+                                            }
+                                        }
+                                        else
+                                        {
+                                            // Without clipping, a character may still start inside
+                                            // the box and run past its right edge; only one whose
+                                            // start is past the edge ends the line.
+                                            if (rectangle.Right < (x + charSpace))
+                                            {
+                                                isLineEnd = true;
+                                                break;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        // tempX holds the character's left edge and currentTop the top of the
+                        // current visual line; x only tracks the right end for overflow checks.
+                        textRectangleF.RectangleF = new RectangleF(tempX, currentTop, sizeF.Width, sizeF.Height);
+                        textRectangleFs.Add(textRectangleF);
+
+                        if (isLineEnd)
+                        {
+                            break;
+                        }
+                        else
+                        {
+                            if (isFirst)
+                            {
+                                x = x + sizeF.Width;
+                                isFirst = false;
+                            }
+                            else
+                            {
+                                x = x + charSpace + sizeF.Width;
+                            }
+                            // The gap is added after every character, so tempX stays one gap ahead
+                            // of x from the second character onward.
+                            tempX = tempX + sizeF.Width + charSpace;
+                            j++;
+                        }
+                    }
+                    if (isBreakPointV || isLineEnd)
+                    {
+                        break;
+                    }
+                    if (isBreakPointH)
+                    {
+                        // The first line advances y by one line height only, later lines add
+                        // lineSpace as well; currentTop always adds both.
+                        if (isChangeLine)
+                        {
+                            y = y + chineseHeight;
+                            isChangeLine = false;
+                        }
+                        else
+                        {
+                            y = y + lineSpace + chineseHeight;
+                        }
+                        currentTop = currentTop + chineseHeight + lineSpace;
+                        if (textRectangleFs.Count > 0)
+                        {
+                            TextRectangleF[] trfs = new TextRectangleF[textRectangleFs.Count];
+                            for (int k = 0; k < textRectangleFs.Count; k++)
+                            {
+                                trfs[k] = textRectangleFs[k];
+                            }
+                            textRectangleFs.Clear();
+                            textRectangleFsList.Add(trfs);
+                        }
+                    }
+                }
+                // An empty source line still takes a line of height, but only if it fits above the
+                // bottom edge.
+                if (0 == textLength)
+                {
+                    float currenttHeight = y;
+                    if (!isChangeLine)
+                    {
+                        currenttHeight = currenttHeight + lineSpace;
+                    }
+                    if (clip)
+                    {
+                        currenttHeight = currenttHeight + chineseHeight;
+                    }
+                    if (rectangle.Bottom < currenttHeight)
+                    {
+                        isBreakPointV = true;
+                        break;
+                    }
+                }
+                // Every source line ends here, so the final visual line of each is aligned and
+                // stored even when it never overflowed.
+                isLineEnd = true;
+                if (isBreakPointV)
+                {
+                    break;
+                }
+                if (isLineEnd)
+                {
+                    if (isChangeLine)
+                    {
+                        y = y + chineseHeight;
+                        isChangeLine = false;
+                    }
+                    else
+                    {
+                        y = y + lineSpace + chineseHeight;
+                    }
+                    currentTop = currentTop + chineseHeight + lineSpace;
+                    if (textRectangleFs.Count > 0)
+                    {
+                        SetStringAlignmentH(textRectangleFs, rectangle, alignment, wrap, clip);
+
+                        TextRectangleF[] trfs = new TextRectangleF[textRectangleFs.Count];
+                        for (int k = 0; k < textRectangleFs.Count; k++)
+                        {
+                            trfs[k] = textRectangleFs[k];
+                        }
+                        textRectangleFs.Clear();
+                        textRectangleFsList.Add(trfs);
+                    }
+                }
+
+            }
+            // Characters gathered before a vertical break are kept as a last, aligned line.
+            if (isBreakPointV && textRectangleFs.Count > 0)
+            {
+                SetStringAlignmentH(textRectangleFs, rectangle, alignment, wrap, clip);
+                TextRectangleF[] trfs = new TextRectangleF[textRectangleFs.Count];
+                for (int k = 0; k < textRectangleFs.Count; k++)
+                {
+                    trfs[k] = textRectangleFs[k];
+                }
+                textRectangleFs.Clear();
+                textRectangleFsList.Add(trfs);
+            }
+            float newY = 0;
+            if (alignmentVertical == TextAlignment.RightOrBottom)
+            {
+
+                // The bottom of the first cell of the last stored line gives the text block
+                // height. The list must not be empty here; if nothing fitted, the index fails.
+                RectangleF rectangleF = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF;
+                float textHeight = rectangleF.Bottom;
+                newY = rectangle.Bottom - textHeight;
+                // Text taller than the box is not moved up; it stays anchored at the top.
+                if (newY < 0)
+                {
+                    newY = 0;
+                }
+                foreach (TextRectangleF[] item in textRectangleFsList)
+                {
+                    foreach (TextRectangleF item2 in item)
+                    {
+                        item2.RectangleY = (item2.RectangleF.Y + newY);
+                        graphics.DrawString(item2.Text, font, textBrush, item2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                    }
+                }
+            }
+            else if (alignmentVertical == TextAlignment.Center)
+            {
+                RectangleF rectangleF = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF;
+                float textHeight = rectangleF.Bottom;
+                newY = (rectangle.Bottom - textHeight) / 2;
+                if (newY < 0)
+                {
+                    newY = 0;
+                }
+                foreach (TextRectangleF[] item in textRectangleFsList)
+                {
+                    foreach (TextRectangleF item2 in item)
+                    {
+                        item2.RectangleY = (item2.RectangleF.Y + newY);
+                        graphics.DrawString(item2.Text, font, textBrush, item2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                    }
+                }
+            }
+            else
+            {
+                foreach (TextRectangleF[] item in textRectangleFsList)
+                {
+                    foreach (TextRectangleF item2 in item)
+                    {
+                        graphics.DrawString(item2.Text, font, textBrush, item2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                    }
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Shifts one finished line horizontally for its alignment and, when not wrapping, drops
+        /// characters pushed outside the box. LeftOrTop leaves the line unchanged.
+        /// </summary>
+        private static void SetStringAlignmentH(List<TextRectangleF> textRectangleFs, RectangleF rectangleF, TextAlignment alignment, bool wrap, bool clip)
+        {
+            float newX = 0;
+            float lastWidth;
+            // The right edge of the last character is the line's end, so the free space is box
+            // right minus that edge; the list must hold at least one character.
+            RectangleF rectangleF1 = textRectangleFs[textRectangleFs.Count - 1].RectangleF;
+            lastWidth = rectangleF1.Right;
+            if (alignment == TextAlignment.RightOrBottom)
+            {
+                newX = rectangleF.Right - lastWidth;
+                if (wrap)
+                {
+                    if (0 < newX)
+                    {
+                        foreach (TextRectangleF item in textRectangleFs)
+                        {
+                            item.RectangleX += newX;
+                        }
+                    }
+                }
+                else
+                {
+                    if (clip)
+                    {
+                        int count = 0;
+                        foreach (TextRectangleF item in textRectangleFs)
+                        {
+                            item.RectangleX += newX;
+                            // With clipping a character is dropped once its left edge passes the
+                            // box's left edge; without it, only once it lies wholly to the left.
+                            if (item.RectangleX < rectangleF.Left)
+                            {
+                                count++;
+                            }
+                        }
+                        if (count > 0)
+                        {
+                            // Right alignment pushes overflow off the left, so the characters to
+                            // drop are always at the start of the line.
+                            textRectangleFs.RemoveRange(0, count);
+                        }
+                    }
+                    else
+                    {
+                        int count = 0;
+                        foreach (TextRectangleF item in textRectangleFs)
+                        {
+                            item.RectangleX += newX;
+                            System.Drawing.RectangleF Rectangle = item.RectangleF;
+                            if (Rectangle.Right < rectangleF.Left)
+                            {
+                                count++;
+                            }
+                        }
+                        if (count > 0)
+                        {
+                            textRectangleFs.RemoveRange(0, count);
+                        }
+                    }
+                }
+            }
+            else if (alignment == TextAlignment.Center)
+            {
+                newX = (rectangleF.Right - lastWidth) / 2;
+                if (wrap)
+                {
+                    if (0 < newX)
+                    {
+                        foreach (TextRectangleF item in textRectangleFs)
+                        {
+                            item.RectangleX += newX;
+                        }
+                    }
+                }
+                else
+                {
+                    if (clip)
+                    {
+                        int index = -1;
+                        int countFirst = 0;
+                        int indexLast = -1;
+                        int countLast = 0;
+                        foreach (TextRectangleF item in textRectangleFs)
+                        {
+                            index++;
+                            item.RectangleX += newX;
+                            if (item.RectangleX < rectangleF.Left)
+                            {
+                                countFirst++;
+                            }
+                            else if (rectangleF.Right < item.RectangleF.Right)
+                            {
+                                if (indexLast < 0)
+                                {
+                                    indexLast = index;
+                                }
+                                countLast++;
+                            }
+                        }
+                        // The right-side run is removed before the left one, since removing the
+                        // left run first would shift indexLast.
+                        if (countLast > 0)
+                        {
+                            textRectangleFs.RemoveRange(indexLast, countLast);
+                        }
+                        if (countFirst > 0)
+                        {
+                            textRectangleFs.RemoveRange(0, countFirst);
+                        }
+                    }
+                    else
+                    {
+                        int index = -1;
+                        int countFirst = 0;
+                        int indexLast = -1;
+                        int countLast = 0;
+                        foreach (TextRectangleF item in textRectangleFs)
+                        {
+                            index++;
+                            item.RectangleX += newX;
+                            if (item.RectangleF.Right < rectangleF.Left)
+                            {
+                                countFirst++;
+                            }
+                            else if (rectangleF.Right < item.RectangleX)
+                            {
+                                if (indexLast < 0)
+                                {
+                                    indexLast = index;
+                                }
+                                countLast++;
+                            }
+                        }
+                        if (countLast > 0)
+                        {
+                            textRectangleFs.RemoveRange(indexLast, countLast);
+                        }
+                        if (countFirst > 0)
+                        {
+                            textRectangleFs.RemoveRange(0, countFirst);
+                        }
+                    }
+                }
+            }
+            else if (alignment == TextAlignment.Evenness)
+            {
+                if (1 < textRectangleFs.Count)
+                {
+                    // Spreads the free space over the gaps: 3 characters with 20 left over move by
+                    // 0, 10 and 20. Negative free space leaves them as they are.
+                    newX = (rectangleF.Right - lastWidth) / (textRectangleFs.Count - 1);
+                    if (0 < newX)
+                    {
+                        for (int i = 0; i < textRectangleFs.Count; i++)
+                        {
+                            textRectangleFs[i].RectangleX = (textRectangleFs[i].RectangleX + newX * i);
+                        }
+                    }
+                }
+                else
+                {
+                    textRectangleFs[0].RectangleX = (textRectangleFs[0].RectangleX + (rectangleF.Right - lastWidth) / 2);
+                }
+            }
+        }
+
+    }
+}
