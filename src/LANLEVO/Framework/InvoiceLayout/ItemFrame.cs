@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Brisalin.LANLEVO.Framework.InvoiceLayout.InvoiceData;
 
 #endregion
 
@@ -3705,7 +3704,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
                 // Only a fully unlocked item gets white handles with black outlines; any lock
                 // paints the handles solid black.
-                if (_lock == ItemLock.LockNone)
+                if (_lock == ItemLock.None)
                 {
                     graphics.FillRectangles(System.Drawing.Brushes.White, _handlerRect);
                     graphics.DrawRectangles(p, _handlerDrawRect);

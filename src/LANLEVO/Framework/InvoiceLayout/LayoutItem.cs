@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
 
-namespace Brisalin.WinForm.Controls.InvoiceLayout {
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
     /// <summary>
     /// 発行元、得意先、商品項目を抽象化したクラスです。
     /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.VisualBasic.PowerPacks;
 
-namespace Brisalin.WinForm.Controls.InvoiceLayout {
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
     /// <summary>
     /// 矩形項目を表すクラスです。
     /// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
 
-namespace Brisalin.WinForm.Controls.InvoiceLayout
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 {
 	/// <summary>
 	/// 椭圆元素

@@ -1,10 +1,11 @@
-namespace Brisalin.WinForm.Controls.InvoiceLayout
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 {
     using System;
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
+    using Brisalin.LANLEVO.Framework.Controls;
 
     internal class PaperAreaSetting : Setting
     {
@@ -14,8 +15,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// </summary>
         private static DataTable _paperSizes;
         private DataGridView dgrdPaperSize;
-        private BtnButton btnCancel;
-        private BtnButton btnOK;
+        private dkButton btnCancel;
+        private dkButton btnOK;
         private Label label2;
         private Label label3;
         private NumericUpDown numerWidth;
@@ -185,8 +186,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             this.colSize = new DataGridViewTextBoxColumn();
             this.colHeight = new DataGridViewTextBoxColumn();
             this.colWidth = new DataGridViewTextBoxColumn();
-            this.btnCancel = new BtnButton();
-            this.btnOK = new BtnButton();
+            this.btnCancel = new dkButton();
+            this.btnOK = new dkButton();
             this.label2 = new Label();
             this.label3 = new Label();
             this.numerWidth = new NumericUpDown();

@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Brisalin.Framework.Common;
+using Brisalin.LANLEVO.Framework.Controls;
 
-namespace Brisalin.WinForm.Controls.InvoiceLayout
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 {
     /// <summary>
     /// 图形设置界面
@@ -369,8 +369,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         private Label lblSize;
         private Label lbllocation;
         private Label lblLineColor;
-        private BtnButton btnCancel;
-        private BtnButton btnOK;
+        private dkButton btnCancel;
+        private dkButton btnOK;
 
         /// <summary>
         /// 必需的设计器变量
@@ -427,8 +427,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             this.lblSize = new Label();
             this.lbllocation = new Label();
             this.lblLineColor = new Label();
-            this.btnCancel = new BtnButton();
-            this.btnOK = new BtnButton();
+            this.btnCancel = new dkButton();
+            this.btnOK = new dkButton();
             ((ISupportInitialize)(this.numlocationX)).BeginInit();
             ((ISupportInitialize)(this.numlocationY)).BeginInit();
             ((ISupportInitialize)(this.numHeight)).BeginInit();

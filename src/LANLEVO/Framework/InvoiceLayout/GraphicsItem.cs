@@ -4,7 +4,7 @@ using System.Drawing;
 using Microsoft.VisualBasic.PowerPacks;
 using System.Drawing.Drawing2D;
 
-namespace Brisalin.WinForm.Controls.InvoiceLayout
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 {
 	/// <summary>
 	/// 图形元素基类

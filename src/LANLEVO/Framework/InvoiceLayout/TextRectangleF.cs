@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Brisalin.WinForm.Controls.InvoiceLayout
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 {
     internal class TextRectangleF
     {

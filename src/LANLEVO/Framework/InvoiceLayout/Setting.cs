@@ -1,0 +1,64 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Brisalin.LANLEVO.Framework.InvoiceLayout
+{
+    /// <summary>
+    /// 属性设置对话框的基类
+    /// </summary>
+    internal class Setting : Form
+    {
+        /// <summary>
+        /// 背景面板(派生窗体设置其大小并放到最底层)
+        /// </summary>
+        protected Panel pnlBack;
+        private StatusStrip statusStrip;
+
+        public Setting()
+        {
+            this.pnlBack = new Panel();
+            this.statusStrip = new StatusStrip();
+            this.SuspendLayout();
+            this.pnlBack.Location = new Point(0, 0);
+            this.pnlBack.Size = Size.Empty;
+            this.pnlBack.Name = "pnlBack";
+            this.statusStrip.Name = "statusStrip";
+            this.statusStrip.Dock = DockStyle.Bottom;
+            this.Controls.Add(this.pnlBack);
+            this.Controls.Add(this.statusStrip);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// 获取或设置是否可以改变窗体大小
+        /// </summary>
+        public bool ReSize
+        {
+            get { return this.FormBorderStyle == FormBorderStyle.Sizable; }
+            set { this.FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog; }
+        }
+
+        /// <summary>
+        /// 获取或设置状态栏是否显示大小调整手柄
+        /// </summary>
+        public bool StatusSizingGrip
+        {
+            get { return this.statusStrip.SizingGrip; }
+            set { this.statusStrip.SizingGrip = value; }
+        }
+
+        /// <summary>
+        /// 获取或设置状态栏是否显示
+        /// </summary>
+        public bool StatusStripVisible
+        {
+            get { return this.statusStrip.Visible; }
+            set { this.statusStrip.Visible = value; }
+        }
+    }
+}
