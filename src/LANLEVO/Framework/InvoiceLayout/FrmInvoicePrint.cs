@@ -192,7 +192,6 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
       this.lbxPrint.Location = new System.Drawing.Point(0, 28);
       this.lbxPrint.Name = "lbxPrint";
       this.lbxPrint.PaperSize = ((System.Drawing.Printing.PaperSize)(resources.GetObject("lbxPrint.PaperSize")));
-      this.lbxPrint.PrinterSettings = ((System.Drawing.Printing.PrinterSettings)(resources.GetObject("lbxPrint.PrinterSettings")));
       this.lbxPrint.Size = new System.Drawing.Size(951, 440);
       this.lbxPrint.TabIndex = 2;
       // 
@@ -564,7 +563,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
       try
       {
         // Works on a copy so the Barcode column added below never changes DataSource itself.
-        DataSet ds = DataSource.Copy();
+        DataSet ds = ((DataSet)GetInvoicePrintData()).Copy();
 
         // The barcode is added only for this one business type, and only when more than one table
         // is present. Only row 0 of table 0 gets an image, built from that row's InvoiceNo.

@@ -195,7 +195,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             // Measures one full-width ideographic character as the widest cell for the font, in
             // millimetres because of PageUnit.
-            return _graphics.MeasureString("全", font, PointF.Empty, _stringFormatHorizontal);
+            return LayoutUtility.MeasureString(_graphics, "全", font);
         }
 
         public static float EqualityChars(float width, int charCount, Font font)

@@ -12,6 +12,35 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
     internal static class LayoutUtility
     {
         /// <summary>
+        /// libgdiplus (Mono) measures and draws text in device pixels whatever the PageUnit is.
+        /// There these two convert between millimetres and pixels; elsewhere they call through.
+        /// </summary>
+        private static readonly bool _textInPixels = Type.GetType("Mono.Runtime") != null;
+
+        internal static SizeF MeasureString(Graphics graphics, string text, Font font)
+        {
+            SizeF size = graphics.MeasureString(text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+            if (_textInPixels && graphics.PageUnit == GraphicsUnit.Millimeter)
+            {
+                size = new SizeF(size.Width * 25.4f / graphics.DpiX, size.Height * 25.4f / graphics.DpiY);
+            }
+            return size;
+        }
+
+        private static void DrawString(Graphics graphics, string text, Font font, Brush brush, RectangleF rectangle)
+        {
+            if (!_textInPixels || graphics.PageUnit != GraphicsUnit.Millimeter)
+            {
+                graphics.DrawString(text, font, brush, rectangle, LayoutCommon.StringFormatHorizontal);
+                return;
+            }
+            float kx = graphics.DpiX / 25.4f;
+            float ky = graphics.DpiY / 25.4f;
+            graphics.PageUnit = GraphicsUnit.Pixel;
+            graphics.DrawString(text, font, brush, new RectangleF(rectangle.X * kx, rectangle.Y * ky, rectangle.Width * kx, rectangle.Height * ky), LayoutCommon.StringFormatHorizontal);
+            graphics.PageUnit = GraphicsUnit.Millimeter;
+        }
+        /// <summary>
         /// Ellipse and Rectangle get a solid black border. Every other item type, including Text,
         /// PageNum and any type not listed, gets an invisible rectangle used only as a placeholder
         /// frame.
@@ -271,7 +300,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             bool isChangeLine = true;
             // A full-width character sets the cell size: its height is the fixed line height for
             // every line, and with charCount set every character takes its width.
-            SizeF charSize = graphics.MeasureString(("全"), font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+            SizeF charSize = MeasureString(graphics, "全", font);
 
             float x = rectangle.Left;
             float y = rectangle.Top;
@@ -326,7 +355,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             // The width of a digit zero is used for a half-width space, because measuring a lone
             // space returns a width that does not match its place in a run.
-            SizeF numSize = graphics.MeasureString(("0"), font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+            SizeF numSize = MeasureString(graphics, "0", font);
             for (int i = 0; i < lines.Length; i++)
             {
                 isLineEnd = false;
@@ -362,7 +391,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         }
                         else
                         {
-                            sizeF = graphics.MeasureString(textRectangleF.Text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+                            sizeF = MeasureString(graphics, textRectangleF.Text, font);
                             sizeF.Height = charSize.Height;
                         }
                         // Only the first character of a visual line checks the bottom edge, so a
@@ -635,7 +664,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     foreach (TextRectangleF item2 in item)
                     {
                         item2.RectangleY = (item2.RectangleF.Y + newY);
-                        graphics.DrawString(item2.Text, font, textBrush, item2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                        DrawString(graphics, item2.Text, font, textBrush, item2.RectangleF);
                     }
                 }
             }
@@ -653,7 +682,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     foreach (TextRectangleF item2 in item)
                     {
                         item2.RectangleY = (item2.RectangleF.Y + newY);
-                        graphics.DrawString(item2.Text, font, textBrush, item2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                        DrawString(graphics, item2.Text, font, textBrush, item2.RectangleF);
                     }
                 }
             }
@@ -663,7 +692,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     foreach (TextRectangleF item2 in item)
                     {
-                        graphics.DrawString(item2.Text, font, textBrush, item2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                        DrawString(graphics, item2.Text, font, textBrush, item2.RectangleF);
                     }
                 }
             }

@@ -702,6 +702,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             this.btnSelectColor.TabIndex = 5;
             this.btnSelectColor.Text = "颜色...";
             this.btnSelectColor.UseVisualStyleBackColor = true;
+            this.btnSelectColor.Click += new System.EventHandler(this.btnSelectColor_Click);
             // 
             // lblItemName
             // 
