@@ -19,6 +19,9 @@ namespace Brisalin.LANLEVO.Framework.Controls
             this.statusStrip = new StatusStrip();
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Dock = DockStyle.Bottom;
+            // 没有项目时 Mono 会把高度自动缩为 0,所以固定为 .NET 的默认高度
+            this.statusStrip.AutoSize = false;
+            this.statusStrip.Height = 22;
             this.Controls.Add(this.statusStrip);
         }
 
