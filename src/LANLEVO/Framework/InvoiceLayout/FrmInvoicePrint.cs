@@ -562,7 +562,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
     {
       try
       {
-        // Works on a copy so the Barcode column added below never changes DataSource itself.
+        // Works on a copy so the Barcode column added below never changes the print data itself.
         DataSet ds = ((DataSet)GetInvoicePrintData()).Copy();
 
         // The barcode is added only for this one business type, and only when more than one table
