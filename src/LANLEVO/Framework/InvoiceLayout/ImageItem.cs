@@ -112,9 +112,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     Left = set.ImageLocationX;
                     Top = set.ImageLocationY;
+                    SideRatioFixed = set.SideRatioFixed;
                     Width = set.ImageWidth;
                     Height = set.ImageHeight;
-                    SideRatioFixed = set.SideRatioFixed;
 
                     // The frame is rebuilt before drawing properties are set, so drawing uses the
                     // new bounds.

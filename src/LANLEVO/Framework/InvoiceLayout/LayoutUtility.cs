@@ -12,34 +12,39 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
     internal static class LayoutUtility
     {
         /// <summary>
-        /// libgdiplus (Mono) measures and draws text in device pixels whatever the PageUnit is.
-        /// There these two convert between millimetres and pixels; elsewhere they call through.
+        /// libgdiplus (Mono) ignores the PageUnit for text and cannot measure on a printer page:
+        /// there text is measured on a screen bitmap, in pixels, and drawn in the surface's own
+        /// units, pixels on the screen and points on a printer page (a Graphics whose DpiX is the
+        /// printer's). These two convert from and to millimetres; elsewhere they call through.
         /// </summary>
-        private static readonly bool _textInPixels = Type.GetType("Mono.Runtime") != null;
+        private static readonly Graphics _screen = Type.GetType("Mono.Runtime") == null ? null : Graphics.FromImage(new Bitmap(1, 1));
 
         internal static SizeF MeasureString(Graphics graphics, string text, Font font)
         {
-            SizeF size = graphics.MeasureString(text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
-            if (_textInPixels && graphics.PageUnit == GraphicsUnit.Millimeter)
+            if (_screen == null || graphics.PageUnit != GraphicsUnit.Millimeter)
             {
-                size = new SizeF(size.Width * 25.4f / graphics.DpiX, size.Height * 25.4f / graphics.DpiY);
+                return graphics.MeasureString(text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
             }
-            return size;
+            SizeF size = _screen.MeasureString(text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
+            return new SizeF(size.Width * 25.4f / _screen.DpiX, size.Height * 25.4f / _screen.DpiY);
         }
 
         private static void DrawString(Graphics graphics, string text, Font font, Brush brush, RectangleF rectangle)
         {
-            if (!_textInPixels || graphics.PageUnit != GraphicsUnit.Millimeter)
+            if (_screen == null || graphics.PageUnit != GraphicsUnit.Millimeter)
             {
                 graphics.DrawString(text, font, brush, rectangle, LayoutCommon.StringFormatHorizontal);
                 return;
             }
-            float kx = graphics.DpiX / 25.4f;
-            float ky = graphics.DpiY / 25.4f;
+            bool printer = graphics.DpiX != _screen.DpiX;
+            float k = (printer ? 72f : _screen.DpiX) / 25.4f;
             graphics.PageUnit = GraphicsUnit.Pixel;
-            graphics.DrawString(text, font, brush, new RectangleF(rectangle.X * kx, rectangle.Y * ky, rectangle.Width * kx, rectangle.Height * ky), LayoutCommon.StringFormatHorizontal);
+            // A printer page also takes the font's pixel size as points: the font is scaled back.
+            using (Font drawFont = printer ? new Font(font.FontFamily, font.SizeInPoints * 72f / _screen.DpiX, font.Style, GraphicsUnit.Point) : (Font)font.Clone())
+                graphics.DrawString(text, drawFont, brush, new RectangleF(rectangle.X * k, rectangle.Y * k, rectangle.Width * k, rectangle.Height * k), LayoutCommon.StringFormatHorizontal);
             graphics.PageUnit = GraphicsUnit.Millimeter;
         }
+
         /// <summary>
         /// Ellipse and Rectangle get a solid black border. Every other item type, including Text,
         /// PageNum and any type not listed, gets an invisible rectangle used only as a placeholder
