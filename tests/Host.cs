@@ -1,0 +1,142 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Brisalin.LANLEVO.Framework.InvoiceLayout;
+using Xunit;
+
+namespace InvoiceLayout.Tests
+{
+    /// <summary>
+    /// What a host program does around the library: a shown form holding a LayoutBox, a user
+    /// answering the modal dialogs (from a WinForms timer on the same thread), and the printer.
+    /// </summary>
+    internal static class Host
+    {
+        internal static LayoutBox NewBox(LayoutMode mode = LayoutMode.Edit)
+        {
+            Form form = new Form { ClientSize = new Size(900, 700), ShowInTaskbar = false };
+            LayoutBox box = new LayoutBox { Dock = DockStyle.Fill };
+            form.Controls.Add(box);
+            form.Show();
+            box.LayoutMode = mode;
+            Application.DoEvents();
+            return box;
+        }
+
+        internal static void Close(LayoutBox box)
+        {
+            box.FindForm().Dispose();
+        }
+
+        /// <summary>Runs show, answering each modal dialog it opens, in order, with the next answer.</summary>
+        internal static void Dialogs(Action show, params Action<Form>[] answers)
+        {
+            int next = 0;
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form answered = null, seen = null;
+            timer.Tick += (s, e) =>
+            {
+                // A dialog is answered on the tick after it is first seen, once it is laid out.
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != seen || dialog == answered || next >= answers.Length)
+                {
+                    seen = dialog;
+                    return;
+                }
+                answered = dialog;
+                try { answers[next++](dialog); }
+                catch (Exception ex) { error = error ?? ex; dialog.DialogResult = DialogResult.Abort; }
+            };
+            timer.Start();
+            try { show(); }
+            finally { timer.Dispose(); }
+            if (error != null)
+                throw new Exception("answering a dialog failed", error);
+            Assert.Equal(answers.Length, next);
+        }
+
+        internal static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        internal static void Set(Control form, string name, decimal value)
+        {
+            Find<NumericUpDown>(form, name).Value = value;
+        }
+
+        internal static void Ok(Form dialog)
+        {
+            Find<Button>(dialog, "btnOK").PerformClick();
+        }
+
+        /// <summary>Types a path into Mono's file dialog and opens it.</summary>
+        internal static Action<Form> OpenFile(string path)
+        {
+            return dialog =>
+            {
+                AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                AllControls(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK || b.Text.Contains("Open")).PerformClick();
+            };
+        }
+
+        private static Control[] AllControls(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
+        }
+
+        /// <summary>A small picture file, 40 x 20 pixels at 96 dpi.</summary>
+        internal static string PictureFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "invoicelayout-test.png");
+            using (Bitmap bitmap = new Bitmap(40, 20))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    g.Clear(Color.SteelBlue);
+                bitmap.SetResolution(96, 96);
+                bitmap.Save(path);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Mono only: its CUPS backend never fills PrinterSettings.MaximumCopies (it stays 0), and
+        /// LayoutBox refuses to print more copies than that. This gives the box's printer settings
+        /// CUPS's own limit (MaxCopies, 9999); reading the value first loads the settings.
+        /// </summary>
+        internal static void SetMonoMaximumCopies(LayoutBox box)
+        {
+            if (Type.GetType("Mono.Runtime") != null && box.PrinterSettings.MaximumCopies == 0)
+                typeof(PrinterSettings).GetField("maximum_copies", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(box.PrinterSettings, 9999);
+        }
+
+        /// <summary>The pages of the next PDF the CUPS-PDF printer writes after print runs.</summary>
+        internal static int PrintedPages(Action print)
+        {
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
+            print();
+            for (int i = 0; i < 300; i++)
+            {
+                string pdf = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Except(before).FirstOrDefault() : null;
+                if (pdf != null)
+                {
+                    Thread.Sleep(500);
+                    System.Diagnostics.Process info = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string output = info.StandardOutput.ReadToEnd();
+                    info.WaitForExit();
+                    File.Delete(pdf);
+                    return int.Parse(output.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
+                }
+                Thread.Sleep(100);
+            }
+            return 0;
+        }
+    }
+}
