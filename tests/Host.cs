@@ -28,6 +28,14 @@ namespace InvoiceLayout.Tests
             return box;
         }
 
+        /// <summary>Paints the box's paper now.</summary>
+        internal static void Repaint(LayoutBox box)
+        {
+            foreach (Control control in box.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).SelectMany(c => c.Controls.Cast<Control>()))
+                control.Refresh();
+            Application.DoEvents();
+        }
+
         internal static void Close(LayoutBox box)
         {
             box.FindForm().Dispose();
