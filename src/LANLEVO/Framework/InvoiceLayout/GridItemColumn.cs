@@ -103,8 +103,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     {
                         // This writes through DisplayIndexInternal so the shifted columns do not
                         // rerun this setter. For example, moving index 1 to 3 decrements positions
-                        // 1 and 2, then this column takes 3.
-                        for (int i = _displayIndex; i < value; i++)
+                        // 2 and 3, then this column takes 3.
+                        for (int i = _displayIndex + 1; i <= value; i++)
                         {
                             _gridItem.Columns[i].DisplayIndexInternal -= 1;
                         }

@@ -1875,6 +1875,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 item.Dispose();
             }
             _items.Clear();
+            OneGridItem = null;
             {
                 BinaryFormatter formatter = new BinaryFormatter();
                 PropertyOfLayoutBox plb;
@@ -3571,6 +3572,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 item.Dispose();
             }
             _items.Clear();
+            OneGridItem = null;
             _updateCount = 0;
             _newItemID = 1;
             _paperHeight = 297;
