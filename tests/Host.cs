@@ -124,27 +124,30 @@ namespace InvoiceLayout.Tests
                 typeof(PrinterSettings).GetField("maximum_copies", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(box.PrinterSettings, 9999);
         }
 
-        /// <summary>The pages of the next PDF the CUPS-PDF printer writes after print runs.</summary>
-        internal static int PrintedPages(Action print)
+        /// <summary>The text of each page of the PDF the CUPS-PDF printer writes for what print sends.</summary>
+        internal static string[] Printed(Action print)
         {
             string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
+            if (Directory.Exists(dir))
+                foreach (string old in Directory.GetFiles(dir, "*.pdf"))
+                    File.Delete(old);
             print();
-            for (int i = 0; i < 300; i++)
+            for (int i = 0; i < 200; i++)
             {
-                string pdf = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Except(before).FirstOrDefault() : null;
+                Application.DoEvents();
+                string pdf = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").FirstOrDefault() : null;
                 if (pdf != null)
                 {
-                    Thread.Sleep(500);
-                    System.Diagnostics.Process info = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string output = info.StandardOutput.ReadToEnd();
-                    info.WaitForExit();
+                    Thread.Sleep(1000);
+                    System.Diagnostics.Process text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string pages = text.StandardOutput.ReadToEnd();
+                    text.WaitForExit();
                     File.Delete(pdf);
-                    return int.Parse(output.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
+                    return pages.Split('\f').Take(pages.Split('\f').Length - 1).ToArray();
                 }
                 Thread.Sleep(100);
             }
-            return 0;
+            return new string[0];
         }
     }
 }

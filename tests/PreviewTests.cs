@@ -56,7 +56,8 @@ namespace InvoiceLayout.Tests
             box.DataSource = data;
             box.DataMember = "Data";
             box.LayoutMode = LayoutMode.Preview;
-            box.OneGridItem.GridDataMember = "DataDetail";
+            if (box.OneGridItem != null)
+                box.OneGridItem.GridDataMember = "DataDetail";
             box.GridDataSource = data;
         }
 
