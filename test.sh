@@ -35,7 +35,7 @@ dotnet build tests/InvoiceLayout.Tests.csproj -nologo -v q >/tmp/tests-build.log
 # 5. Tests
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 out=$(mktemp)
-mono "$runner" tests/bin/Debug/net48/InvoiceLayout.Tests.dll -parallel none -noappdomain -noshadow 2>&1 | tee "$out"
+timeout 1500 mono "$runner" tests/bin/Debug/net48/InvoiceLayout.Tests.dll -parallel none -noshadow 2>&1 | grep -v "^SendMessage (" | tee "$out"
 summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$out" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/'); errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/'); skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')

@@ -52,12 +52,18 @@ namespace InvoiceLayout.Tests
             {
                 // A dialog is answered on the tick after it is first seen, once it is laid out.
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != seen || dialog == answered || next >= answers.Length)
+                if (dialog != seen || dialog == answered)
                 {
                     seen = dialog;
                     return;
                 }
                 answered = dialog;
+                if (next >= answers.Length)
+                {
+                    error = error ?? new Exception("unexpected dialog: " + dialog.Text);
+                    dialog.DialogResult = DialogResult.Abort;
+                    return;
+                }
                 try { answers[next++](dialog); }
                 catch (Exception ex) { error = error ?? ex; dialog.DialogResult = DialogResult.Abort; }
             };

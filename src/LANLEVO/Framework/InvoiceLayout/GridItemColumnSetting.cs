@@ -510,6 +510,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
 
                 //过滤日期格式和签名格式
+                // A new filter resets the combo's selection, and its handler would overwrite the
+                // style, format and culture the lookup below matches on: they are kept across it.
+                ItemStyle itemStyle = this._itemStyle;
+                string textFormat = this._textFormat;
+                string culture = this._culture;
                 if (this._sysFormat != null)
                 {
                     // Date items hide sign formats, sign items hide date formats, and other styles
@@ -528,6 +533,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         this._sysFormat.DefaultView.RowFilter = string.Empty;                        
                     }
                 }
+                this._itemStyle = itemStyle;
+                this._textFormat = textFormat;
+                this._culture = culture;
 
                 //设置显示文本
                 if (this.grbTextAlignmentHead.Enabled)
