@@ -37,8 +37,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float ShapeLocationX
         {
             get { return Convert.ToSingle(this.numlocationX.Value); }
-            // NumericUpDown.Value throws outside Minimum..Maximum, so the value is clamped first.
-            set { this.numlocationX.Value = Math.Max(this.numlocationX.Minimum, Math.Min(this.numlocationX.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numlocationX, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -47,7 +46,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float ShapeLocationY
         {
             get { return Convert.ToSingle(this.numlocationY.Value); }
-            set { this.numlocationY.Value = Math.Max(this.numlocationY.Minimum, Math.Min(this.numlocationY.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numlocationY, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -56,7 +55,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float ShapeWidth
         {
             get { return Convert.ToSingle(this.numWidth.Value); }
-            set { this.numWidth.Value = Math.Max(this.numWidth.Minimum, Math.Min(this.numWidth.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numWidth, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -65,7 +64,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float ShapeHeight
         {
             get { return Convert.ToSingle(this.numHeight.Value); }
-            set { this.numHeight.Value = Math.Max(this.numHeight.Minimum, Math.Min(this.numHeight.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numHeight, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -97,7 +96,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float LineWidth
         {
             get { return Convert.ToSingle(this.numLineWidth.Value); }
-            set { this.numLineWidth.Value = Math.Max(this.numLineWidth.Minimum, Math.Min(this.numLineWidth.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numLineWidth, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -137,8 +136,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float RowsHeight
         {
             get { return Convert.ToSingle(this.numRowsHeight.Value); }
-            // NumericUpDown.Value throws outside Minimum..Maximum, so the value is clamped first.
-            set { this.numRowsHeight.Value = Math.Max(this.numRowsHeight.Minimum, Math.Min(this.numRowsHeight.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numRowsHeight, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -147,7 +145,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public int RowsCount
         {
             get { return Convert.ToInt32(this.numRowsCount.Value); }
-            set { this.numRowsCount.Value = Math.Max(this.numRowsCount.Minimum, Math.Min(this.numRowsCount.Maximum, value)); }
+            set { SetValue(this.numRowsCount, value); }
         }
 
         /// <summary>

@@ -29,8 +29,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float ImageLocationX
         {
             get { return Convert.ToSingle(this.numlocationX.Value); }
-            // NumericUpDown.Value throws outside Minimum..Maximum, so the value is clamped first.
-            set { this.numlocationX.Value = Math.Max(this.numlocationX.Minimum, Math.Min(this.numlocationX.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numlocationX, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -39,7 +38,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float ImageLocationY
         {
             get { return Convert.ToSingle(this.numlocationY.Value); }
-            set { this.numlocationY.Value = Math.Max(this.numlocationY.Minimum, Math.Min(this.numlocationY.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numlocationY, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -53,7 +52,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 // A size set by the caller does not move the other side; it sets the ratio kept
                 // from then on.
                 this._isSizing = true;
-                this.numWidth.Value = Math.Max(this.numWidth.Minimum, Math.Min(this.numWidth.Maximum, Convert.ToDecimal(value)));
+                SetValue(this.numWidth, Convert.ToDecimal(value));
                 this._isSizing = false;
                 this._ratio = this.numHeight.Value / this.numWidth.Value;
             }
@@ -68,7 +67,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             set
             {
                 this._isSizing = true;
-                this.numHeight.Value = Math.Max(this.numHeight.Minimum, Math.Min(this.numHeight.Maximum, Convert.ToDecimal(value)));
+                SetValue(this.numHeight, Convert.ToDecimal(value));
                 this._isSizing = false;
                 this._ratio = this.numHeight.Value / this.numWidth.Value;
             }
@@ -122,7 +121,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 this._isSizing = true;
                 decimal height = Math.Round(this.numWidth.Value * this._ratio, this.numHeight.DecimalPlaces);
-                this.numHeight.Value = Math.Max(this.numHeight.Minimum, Math.Min(this.numHeight.Maximum, height));
+                SetValue(this.numHeight, height);
                 this._isSizing = false;
             }
         }
@@ -136,7 +135,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 this._isSizing = true;
                 decimal width = Math.Round(this.numHeight.Value / this._ratio, this.numWidth.DecimalPlaces);
-                this.numWidth.Value = Math.Max(this.numWidth.Minimum, Math.Min(this.numWidth.Maximum, width));
+                SetValue(this.numWidth, width);
                 this._isSizing = false;
             }
         }

@@ -29,8 +29,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float TextLocationX
         {
             get { return Convert.ToSingle(this.numlocationX.Value); }
-            // NumericUpDown.Value throws outside Minimum..Maximum, so the value is clamped first.
-            set { this.numlocationX.Value = Math.Max(this.numlocationX.Minimum, Math.Min(this.numlocationX.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numlocationX, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -39,7 +38,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float TextLocationY
         {
             get { return Convert.ToSingle(this.numlocationY.Value); }
-            set { this.numlocationY.Value = Math.Max(this.numlocationY.Minimum, Math.Min(this.numlocationY.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numlocationY, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -48,7 +47,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float TextWidth
         {
             get { return Convert.ToSingle(this.numWidth.Value); }
-            set { this.numWidth.Value = Math.Max(this.numWidth.Minimum, Math.Min(this.numWidth.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numWidth, Convert.ToDecimal(value)); }
         }
 
         /// <summary>
@@ -57,7 +56,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public float TextHeight
         {
             get { return Convert.ToSingle(this.numHeight.Value); }
-            set { this.numHeight.Value = Math.Max(this.numHeight.Minimum, Math.Min(this.numHeight.Maximum, Convert.ToDecimal(value))); }
+            set { SetValue(this.numHeight, Convert.ToDecimal(value)); }
         }
 
         /// <summary>

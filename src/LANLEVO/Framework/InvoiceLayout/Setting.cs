@@ -35,6 +35,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         }
 
         /// <summary>
+        /// 设置数值框的值。NumericUpDown.Value 在 Minimum..Maximum 之外会抛出异常,先限定在范围内。
+        /// </summary>
+        protected static void SetValue(NumericUpDown number, decimal value)
+        {
+            number.Value = System.Math.Max(number.Minimum, System.Math.Min(number.Maximum, value));
+        }
+
+        /// <summary>
         /// 获取或设置是否可以改变窗体大小
         /// </summary>
         public bool ReSize
