@@ -12,7 +12,10 @@ namespace Brisalin.LANLEVO.Framework.Controls
     /// </summary>
     public class FormBaseA : Form
     {
-        private StatusStrip statusStrip;
+        /// <summary>
+        /// 底部的状态栏
+        /// </summary>
+        protected StatusStrip statusStrip;
 
         public FormBaseA()
         {

@@ -1,31 +1,27 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Brisalin.LANLEVO.Framework.Controls;
 
 namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 {
     /// <summary>
     /// 属性设置对话框的基类
     /// </summary>
-    internal class Setting : Form
+    internal class Setting : FormBaseA
     {
         /// <summary>
         /// 背景面板(派生窗体设置其大小并放到最底层)
         /// </summary>
         protected Panel pnlBack;
-        private StatusStrip statusStrip;
 
         public Setting()
         {
             this.pnlBack = new Panel();
-            this.statusStrip = new StatusStrip();
             this.SuspendLayout();
             this.pnlBack.Location = new Point(0, 0);
             this.pnlBack.Size = Size.Empty;
             this.pnlBack.Name = "pnlBack";
-            this.statusStrip.Name = "statusStrip";
-            this.statusStrip.Dock = DockStyle.Bottom;
             this.Controls.Add(this.pnlBack);
-            this.Controls.Add(this.statusStrip);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -58,15 +54,6 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             get { return this.statusStrip.SizingGrip; }
             set { this.statusStrip.SizingGrip = value; }
-        }
-
-        /// <summary>
-        /// 获取或设置状态栏是否显示
-        /// </summary>
-        public bool StatusStripVisible
-        {
-            get { return this.statusStrip.Visible; }
-            set { this.statusStrip.Visible = value; }
         }
     }
 }

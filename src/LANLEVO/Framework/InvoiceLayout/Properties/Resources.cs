@@ -1,7 +1,6 @@
 namespace Brisalin.LANLEVO.Framework.InvoiceLayout.Properties
 {
     using System.Drawing;
-    using System.Globalization;
     using System.Resources;
 
     /// <summary>
@@ -10,8 +9,6 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout.Properties
     internal class Resources
     {
         private static ResourceManager resourceMan;
-
-        private static CultureInfo resourceCulture;
 
         /// <summary>
         /// 此类使用的缓存 ResourceManager 实例。
@@ -29,20 +26,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout.Properties
         }
 
         /// <summary>
-        /// 资源查找所用的区域性。
-        /// </summary>
-        internal static CultureInfo Culture
-        {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
-        /// <summary>
         /// 第一页。
         /// </summary>
         internal static Bitmap first
         {
-            get { return (Bitmap)ResourceManager.GetObject("first", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("first"); }
         }
 
         /// <summary>
@@ -50,7 +38,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout.Properties
         /// </summary>
         internal static Bitmap previous
         {
-            get { return (Bitmap)ResourceManager.GetObject("previous", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("previous"); }
         }
 
         /// <summary>
@@ -58,7 +46,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout.Properties
         /// </summary>
         internal static Bitmap next
         {
-            get { return (Bitmap)ResourceManager.GetObject("next", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("next"); }
         }
 
         /// <summary>
@@ -66,7 +54,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout.Properties
         /// </summary>
         internal static Bitmap last
         {
-            get { return (Bitmap)ResourceManager.GetObject("last", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("last"); }
         }
     }
 }
