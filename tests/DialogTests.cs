@@ -37,6 +37,7 @@ namespace InvoiceLayout.Tests
             Host.Dialogs(() => total = (TotalTextItem)box.NewItem(ItemType.TotalText, true), dialog =>
             {
                 Host.Find<TextBox>(dialog, "txtNotTotalValue").Text = "续";
+                Host.Dialogs(Host.Find<Button>(dialog, "btnSelectColor").PerformClick, colors => colors.Close());
                 Host.Ok(dialog);
             });
             Assert.Equal("续", total.NotTotalValue);
