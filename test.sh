@@ -28,7 +28,6 @@ lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/p
 lpadmin -d PDF
 
 # 4. Build (NuGet restore included)
-export MONO_IOMAP=all
 dotnet build example/InvoiceLayoutExample.csproj -nologo -v q >/tmp/example-build.log 2>&1 || { cat /tmp/example-build.log; echo "0 passed, 1 failed"; exit 1; }
 dotnet build tests/InvoiceLayout.Tests.csproj -nologo -v q >/tmp/tests-build.log 2>&1 || { cat /tmp/tests-build.log; echo "0 passed, 1 failed"; exit 1; }
 
