@@ -40,8 +40,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             float k = (printer ? 72f : _screen.DpiX) / 25.4f;
             graphics.PageUnit = GraphicsUnit.Pixel;
             // A printer page also takes the font's pixel size as points: the font is scaled back.
-            using (Font drawFont = printer ? new Font(font.FontFamily, font.SizeInPoints * 72f / _screen.DpiX, font.Style, GraphicsUnit.Point) : (Font)font.Clone())
-                graphics.DrawString(text, drawFont, brush, new RectangleF(rectangle.X * k, rectangle.Y * k, rectangle.Width * k, rectangle.Height * k), LayoutCommon.StringFormatHorizontal);
+            Font drawFont = printer ? new Font(font.FontFamily, font.SizeInPoints * 72f / _screen.DpiX, font.Style, GraphicsUnit.Point) : font;
+            graphics.DrawString(text, drawFont, brush, new RectangleF(rectangle.X * k, rectangle.Y * k, rectangle.Width * k, rectangle.Height * k), LayoutCommon.StringFormatHorizontal);
+            if (printer)
+            {
+                drawFont.Dispose();
+            }
             graphics.PageUnit = GraphicsUnit.Millimeter;
         }
 
