@@ -19,15 +19,16 @@ fi
 export DISPLAY=${TEST_DISPLAY:-:71}
 n=${DISPLAY#:}
 pid=$(tr -d ' \n' < "/tmp/.X$n-lock" 2>/dev/null)
-if [ -z "$pid" ] || ! kill -0 "$pid" 2>/dev/null; then
-  rm -f "/tmp/.X$n-lock" "/tmp/.X11-unix/X$n"   # left by a server that was killed
+if [ -z "$pid" ] || ! grep -qs '^State:[[:space:]]*[^Z]' "/proc/$pid/status"; then
+  rm -f "/tmp/.X$n-lock" "/tmp/.X11-unix/X$n"   # left by a server that was killed (or is a zombie)
   Xvfb "$DISPLAY" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
   for i in $(seq 50); do [ -S "/tmp/.X11-unix/X$n" ] && break; sleep 0.2; done
 fi
 
 # 3. CUPS with the PDF printer as the default queue
-pgrep -x cupsd >/dev/null || cupsd
-for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
+up() { lpstat -r 2>/dev/null | grep -qx "scheduler is running"; }
+up || cupsd
+for i in $(seq 50); do up && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_noopt.ppd
 lpadmin -d PDF
 
