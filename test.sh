@@ -19,7 +19,7 @@ fi
 export DISPLAY=${TEST_DISPLAY:-:71}
 n=${DISPLAY#:}
 pid=$(tr -d ' \n' < "/tmp/.X$n-lock" 2>/dev/null)
-if [ -z "$pid" ] || ! grep -qs '^State:[[:space:]]*[^Z]' "/proc/$pid/status"; then
+if [ -z "$pid" ] || ! grep -qs "^Xvfb$" "/proc/$pid/comm" || grep -qs "^State:[[:space:]]*Z" "/proc/$pid/status"; then
   rm -f "/tmp/.X$n-lock" "/tmp/.X11-unix/X$n"   # left by a server that was killed (or is a zombie)
   Xvfb "$DISPLAY" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
   for i in $(seq 50); do [ -S "/tmp/.X11-unix/X$n" ] && break; sleep 0.2; done
