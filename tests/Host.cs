@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Brisalin.LANLEVO.Framework.InvoiceLayout;
@@ -119,17 +117,6 @@ namespace InvoiceLayout.Tests
             return path;
         }
 
-        /// <summary>
-        /// Mono only: its CUPS backend never fills PrinterSettings.MaximumCopies (it stays 0), and
-        /// LayoutBox refuses to print more copies than that. This gives the box's printer settings
-        /// CUPS's own limit (MaxCopies, 9999); reading the value first loads the settings.
-        /// </summary>
-        internal static void SetMonoMaximumCopies(LayoutBox box)
-        {
-            if (Type.GetType("Mono.Runtime") != null && box.PrinterSettings.MaximumCopies == 0)
-                typeof(PrinterSettings).GetField("maximum_copies", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(box.PrinterSettings, 9999);
-        }
-
         /// <summary>The text of each page of the PDF the CUPS-PDF printer writes for what print sends.</summary>
         internal static string[] Printed(Action print)
         {
@@ -146,10 +133,10 @@ namespace InvoiceLayout.Tests
                 {
                     Thread.Sleep(1000);
                     System.Diagnostics.Process text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string pages = text.StandardOutput.ReadToEnd();
+                    string[] pages = text.StandardOutput.ReadToEnd().Split('\f');
                     text.WaitForExit();
                     File.Delete(pdf);
-                    return pages.Split('\f').Take(pages.Split('\f').Length - 1).ToArray();
+                    return pages.Take(pages.Length - 1).ToArray();
                 }
                 Thread.Sleep(100);
             }

@@ -18,7 +18,7 @@ namespace InvoiceLayout.Tests
             form.InvoiceLayoutID = layout;
             form.InvoiceID = invoice;
             form.BusinessType = businessType;
-            Host.SetMonoMaximumCopies(Box(form));
+            InvoiceLayoutExample.Program.SetMonoMaximumCopies(Box(form));
             Host.Dialogs(() => { form.Show(); Application.DoEvents(); }, answers);
             return form;
         }

@@ -15,7 +15,7 @@ namespace InvoiceLayout.Tests
             PreviewTests.Bind(box, data);
             box.PrintDataSource = data;
             box.PrintDataMember = "Data";
-            Host.SetMonoMaximumCopies(box);
+            InvoiceLayoutExample.Program.SetMonoMaximumCopies(box);
             return box;
         }
 
@@ -44,7 +44,7 @@ namespace InvoiceLayout.Tests
             LayoutBox box = Host.NewBox();
             ((TextItem)box.NewItem(ItemType.Text, false)).DisplayValue = "TESTPAGE";
             box.NewItem(ItemType.Rectangle, false);
-            Host.SetMonoMaximumCopies(box);
+            InvoiceLayoutExample.Program.SetMonoMaximumCopies(box);
             string[] pages = Host.Printed(() => Host.Dialogs(box.PrintTest, dialog => dialog.AcceptButton.PerformClick()));
             Assert.Single(pages);
             Assert.Contains("TESTPAGE", pages[0]);
