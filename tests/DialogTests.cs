@@ -136,6 +136,53 @@ namespace InvoiceLayout.Tests
         }
 
         [Fact]
+        public void ABarcodeItemAndColumnStayBarcodesThroughTheirDialogsAndShowTheImageInPreview()
+        {
+            LayoutBox box = Host.NewBox();
+            TextItem barcode = null;
+            Host.Dialogs(() => barcode = (TextItem)box.NewItem(ItemType.Barcode, true), Host.Ok);
+            Properties(box, barcode, Host.Ok);
+            Properties(box, barcode, Host.Ok);
+            Assert.Equal(new object[] { ItemStyle.Barcode, true }, new object[] { barcode.ItemStyle, barcode.PicColumn });
+            TextItem withoutDialog = (TextItem)box.NewItem(ItemType.Barcode, false);
+            Properties(box, withoutDialog, Host.Ok);
+            Assert.Equal(new object[] { ItemStyle.Barcode, true }, new object[] { withoutDialog.ItemStyle, withoutDialog.PicColumn });
+
+            GridItem grid = (GridItem)box.NewItem(ItemType.Grid, false);
+            grid.Columns.Add(new GridItemColumn("Code", "条码") { ItemStyle = ItemStyle.Barcode, PicColumn = true });
+            for (int i = 0; i < 2; i++)
+                Properties(box, grid, dialog => Host.Dialogs(() =>
+                {
+                    Host.Find<ListView>(dialog, "lvwColumns").Items[0].Selected = true;
+                    Host.Find<Button>(dialog, "btnColumnEdit").PerformClick();
+                    Host.Ok(dialog);
+                }, Host.Ok));
+            Assert.Equal(new object[] { ItemStyle.Barcode, true }, new object[] { grid.Columns[0].ItemStyle, grid.Columns[0].PicColumn });
+
+            // The Barcode column holds the picture FrmInvoicePrint puts there; Preview draws it, not its name.
+            System.Data.DataSet data = PreviewTests.InvoiceData(0);
+            data.Tables["Data"].Columns.Add("Barcode", typeof(Image));
+            data.Tables["Data"].Rows[0]["Barcode"] = Image.FromFile(Host.PictureFile());
+            barcode.DataMember = "Barcode";
+            PreviewTests.Bind(box, data);
+            Host.Repaint(box);
+            Form form = box.FindForm();
+            Rectangle screen = form.RectangleToScreen(form.ClientRectangle);
+            using (Bitmap shot = new Bitmap(screen.Width, screen.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(screen.Location, Point.Empty, screen.Size);
+                int blue = 0;
+                for (int x = 0; x < shot.Width; x += 2)
+                    for (int y = 0; y < shot.Height; y += 2)
+                        if (shot.GetPixel(x, y).ToArgb() == Color.SteelBlue.ToArgb())
+                            blue++;
+                Assert.True(blue > 100, blue + " pixels of the picture");
+            }
+            Host.Close(box);
+        }
+
+        [Fact]
         public void PaperDialogResizesThePaperUnlessItemsFallOutside()
         {
             LayoutBox box = Host.NewBox();

@@ -35,6 +35,12 @@ namespace InvoiceLayout.Tests
             Assert.Contains("续", pages[0]);
             Assert.Contains("1,234.00", pages[2]);
             Assert.DoesNotContain("1,234.00", pages[0]);
+
+            // The test preview after a print shows the one page of the design, not the data pages.
+            int previewed = 0;
+            box.PrintDocument.PrintPage += (s, e) => previewed++;
+            Host.Dialogs(box.PrintTestP, dialog => dialog.Close());
+            Assert.Equal(1, previewed);
             Host.Close(box);
         }
 

@@ -679,6 +679,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     this.ddlDefaultValue.Text = this._defaultValue;
 
                 }
+
+                // Selecting a format above sets the style from its row; a barcode stays a barcode.
+                if (itemStyle == ItemStyle.Barcode)
+                {
+                    this._itemStyle = itemStyle;
+                }
             }
             finally
             {

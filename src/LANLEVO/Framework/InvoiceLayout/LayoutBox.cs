@@ -2927,6 +2927,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         public void PrintTestP()
         {
+            this._printType = PrintType.PrintTest;
             if (CheckPrintSetting())
             {
                 printPreviewDialogEx.WindowState = FormWindowState.Maximized;
@@ -3068,6 +3069,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             newItem.Left = location.X;
             newItem.Top = location.Y;
             newItem.IsNew = false;
+            newItem.ItemStyle = ItemStyle.Barcode;
             newItem.PicColumn = true;
             newItem.PicMargin = true;
             newItem.FixedRatio = true;

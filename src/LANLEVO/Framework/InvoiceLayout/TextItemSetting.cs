@@ -501,6 +501,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 // The hidden chkPic carries the barcode flag. Its CheckedChanged enables chkM and
                 // chkFixedRatio, which only Barcode items show.
+                ItemStyle itemStyle = this._itemStyle;
                 if (this._itemStyle == ItemStyle.Barcode)
                 {
                     this.chkPic.Checked = true;
@@ -665,6 +666,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     }
 
                     this.ddlDefaultValue.Text = this._defaultValue;
+                }
+
+                // Selecting a format above sets the style from its row; a barcode stays a barcode.
+                if (itemStyle == ItemStyle.Barcode)
+                {
+                    this._itemStyle = itemStyle;
                 }
             }
             finally
