@@ -499,9 +499,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             try
             {
+                ItemStyle itemStyle = this._itemStyle;
                 // The hidden chkPic carries the barcode flag. Its CheckedChanged enables chkM and
                 // chkFixedRatio, which only Barcode items show.
-                ItemStyle itemStyle = this._itemStyle;
                 if (this._itemStyle == ItemStyle.Barcode)
                 {
                     this.chkPic.Checked = true;
