@@ -41,6 +41,17 @@ namespace InvoiceLayout.Tests
                 Host.Ok(dialog);
             });
             Assert.Equal("续", total.NotTotalValue);
+            // Bound date items keep their style and format through their dialogs, a format that
+            // quotes a literal too.
+            TextItem date = (TextItem)box.NewItem(ItemType.Text, false);
+            foreach (System.Tuple<TextItem, string> bound in new[] { System.Tuple.Create((TextItem)total, "yyyy'年'MM"), System.Tuple.Create(date, "yyyy/MM/dd") })
+            {
+                bound.Item1.ItemStyle = ItemStyle.Date;
+                bound.Item1.TravelDocItemID = 1;
+                bound.Item1.Format = bound.Item2;
+                Properties(box, bound.Item1, Host.Ok);
+                Assert.Equal(new object[] { ItemStyle.Date, bound.Item2 }, new object[] { bound.Item1.ItemStyle, bound.Item1.Format });
+            }
 
             PageNumItem page = null;
             Host.Dialogs(() => page = (PageNumItem)box.NewItem(ItemType.PageNum, true), dialog =>
@@ -132,6 +143,9 @@ namespace InvoiceLayout.Tests
             Properties(box, grid, dialog => Host.Dialogs(() => editDate(dialog), Host.Ok));
             date = grid.Columns[2];
             Assert.Equal(new object[] { ItemStyle.Date, "yyyy/MM/dd" }, new object[] { date.ItemStyle, date.Format });
+            date.Format = "yyyy'年'MM";
+            Properties(box, grid, dialog => Host.Dialogs(() => editDate(dialog), Host.Ok));
+            Assert.Equal("yyyy'年'MM", grid.Columns[2].Format);
             Host.Close(box);
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brisalin.LANLEVO.Framework.InvoiceLayout;
 using Xunit;
@@ -141,6 +143,32 @@ namespace InvoiceLayout.Tests
             Assert.Equal(new[] { a, b, c }, box.Items);
             box.ChangeItemOrder(MovingPosition.Front);
             Assert.Equal(new[] { b, a, c }, box.Items);
+            Host.Close(box);
+        }
+
+        [Fact]
+        public void DraggingACornerHandleOfAFixedRatioItemPastTheOppositeSideKeepsTheRatio()
+        {
+            LayoutBox box = Host.NewBox();
+            LayoutItem item = box.NewItem(ItemType.Rectangle, false);
+            item.Left = 100; item.Top = 20; item.Width = 40; item.Height = 20;
+            item.SideRatioFixed = true;
+            box.SelectItemSingle(item, true);
+            // The frame is the shape grown by a 7-pixel handle. The bottom-right handle goes one and a
+            // half widths to the left and a little lower; then the bottom-left handle goes a little
+            // more than two widths to the right and further down.
+            foreach (bool right in new[] { true, false })
+            {
+                float side = right ? item.Left : item.Right;
+                Control frame = Host.AllControls(box).Single(c => c.GetType().Name == "ItemFrame");
+                int width = frame.Width - 7;
+                Point press = new Point(right ? frame.Width - 4 : 3, frame.Height - 4);
+                Point release = right ? new Point(press.X - width * 3 / 2, press.Y + 10) : new Point(press.X + width * 2 + 10, press.Y + 40);
+                foreach (var step in new[] { Tuple.Create("OnMouseDown", press), Tuple.Create("OnMouseMove", release), Tuple.Create("OnMouseUp", release) })
+                    typeof(Control).GetMethod(step.Item1, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frame, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2.X, step.Item2.Y, 0) });
+                Assert.Equal(side, right ? item.Right : item.Left, 0);
+                Assert.Equal(2.0, item.Width / item.Height, 1);
+            }
             Host.Close(box);
         }
 

@@ -98,7 +98,7 @@ namespace InvoiceLayout.Tests
             };
         }
 
-        private static Control[] AllControls(Control root)
+        internal static Control[] AllControls(Control root)
         {
             return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
         }

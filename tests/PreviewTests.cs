@@ -104,6 +104,22 @@ namespace InvoiceLayout.Tests
             Assert.Equal(3, box.CurrentPageNum);
             box.SetPageNum(0);
             Assert.Equal(1, box.CurrentPageNum);
+
+            // A new source holding the bound table keeps the member; a detail table without lines is
+            // one page; disposing a copy of an item leaves the item on the paper; a text of line
+            // breaks alone, aligned at the bottom, draws nothing.
+            DataSet next = InvoiceData(0);
+            next.Tables["Data"].Rows[0]["Customer"] = "乙公司";
+            box.DataSource = next;
+            Assert.Equal("Data", box.DataMember);
+            box.GridDataSource = next;
+            Assert.Equal(1, box.TotalPageNum);
+            ((LayoutItem)customer.Clone()).Dispose();
+            TextItem breaks = (TextItem)box.GetItems(ItemType.Text).Last();
+            breaks.DataMember = null;
+            breaks.DisplayValue = System.Environment.NewLine;
+            breaks.TextAlignVertical = TextAlignment.RightOrBottom;
+            Assert.Equal("乙公司", Shown(box)[customer].Last());
             Host.Close(box);
         }
 

@@ -27,6 +27,9 @@ namespace InvoiceLayout.Tests
             LayoutBox box = PreviewTests.InvoiceLayout(out customer, out grid);
             ForPrint(box, PreviewTests.InvoiceData(7));
 
+            // A copy of the data as the new print source keeps the print member.
+            box.PrintDataSource = PreviewTests.InvoiceData(7);
+            Assert.Equal("Data", box.PrintDataMember);
             string[] pages = Host.Printed(box.Print);
             Assert.Equal(3, pages.Length);
             Assert.Contains("甲公司", pages[0]);

@@ -168,6 +168,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             if (ret == DialogResult.Yes) {
                 // A null image with an empty name under DialogResult.OK is how this dialog reports
                 // a removal.
+                if (this._backgroundImage != null) {
+                    this._backgroundImage.Dispose();
+                }
                 this._backgroundImage = null;
                 this.txtBackgroundName.Text = string.Empty;
                 this.DialogResult = DialogResult.OK;
@@ -195,6 +198,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                             // size in bytes.
                             MemoryStream ms = new MemoryStream();
                             image.Save(ms, image.RawFormat);
+                            image.Dispose();
                             image = Image.FromStream(ms);
                             this.RefreshImageSizeLabel(ms.Length);
                             // 204800 bytes = 200 × 1024, matching the 200Kbyte limit shown to the
@@ -206,13 +210,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                                     this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 if (ret == DialogResult.Yes) {
                                     Image newImage; long newSize;
-                                    ConvertToJpegImage(image, 20, out newImage, out newSize);
                                     // The original is disposed only after conversion, because the
-                                    // encoder reads from it.
-                                    image.Dispose();
-                                    image = null;
-                                    image = newImage;
-                                    RefreshImageSizeLabel(newSize);
+                                    // encoder reads from it. When conversion fails it is kept.
+                                    if (ConvertToJpegImage(image, 20, out newImage, out newSize)) {
+                                        image.Dispose();
+                                        image = null;
+                                        image = newImage;
+                                        RefreshImageSizeLabel(newSize);
+                                    }
                                 }
                             }
                         }
@@ -258,9 +263,15 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                 return;
             }
             // The save works on a copy, which is disposed immediately, so the canvas's picture is
-            // not touched.
+            // not touched. It is written in the format of the chosen extension.
+            string extension = "*" + Path.GetExtension(saveFileDialog.FileName).ToUpperInvariant();
+            System.Drawing.Imaging.ImageCodecInfo codec = Array.Find(System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders(), c => Array.IndexOf(c.FilenameExtension.Split(';'), extension) >= 0);
             using (Image image = (Image)this._layoutBox.BackgroundImage.Clone()) {
-                image.Save(saveFileDialog.FileName);
+                if (codec != null) {
+                    image.Save(saveFileDialog.FileName, codec, null);
+                } else {
+                    image.Save(saveFileDialog.FileName);
+                }
             }
         }
 

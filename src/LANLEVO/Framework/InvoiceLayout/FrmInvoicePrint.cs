@@ -381,7 +381,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
       try
       {
         // Disabled first so a second click cannot start another print while this one runs. It is
-        // not re-enabled here because the form closes once printing completes.
+        // re-enabled only when printing fails, because the form closes once printing completes.
         this.tsbtnPrint.Enabled = false;
 
         DataSet ds = this.lbxPrint.DataSource as DataSet;
@@ -430,6 +430,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
       }
       catch (Exception ex)
       {
+        this.tsbtnPrint.Enabled = true;
         BaseBusinessLogic.ExceptionManager.HandleEventException(this.ToString(), MethodInfo.GetCurrentMethod().Name, this.Text, ex);
       }
     }

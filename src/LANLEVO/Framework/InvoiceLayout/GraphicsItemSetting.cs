@@ -200,12 +200,17 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 // Widening the minimums lets a line run left or up with a negative width or
                 // height. Set Line before ShapeWidth and ShapeHeight, or their setters clamp
                 // negative values to the designer minimum of 0.
-                this.numWidth.Minimum = -999.9M;
-                this.numHeight.Minimum = -999.9M;
-                // From here on, width and height may not both be 0, which keeps a line from
-                // collapsing to a point.
-                this.numHeight.Validating += new CancelEventHandler(numHeight_Validating);
-                this.numWidth.Validating += new CancelEventHandler(numWidth_Validating);
+                if (value)
+                {
+                    this.numWidth.Minimum = -999.9M;
+                    this.numHeight.Minimum = -999.9M;
+                    // From here on, width and height may not both be 0, which keeps a line from
+                    // collapsing to a point. Each handler is attached once.
+                    this.numHeight.Validating -= new CancelEventHandler(numHeight_Validating);
+                    this.numWidth.Validating -= new CancelEventHandler(numWidth_Validating);
+                    this.numHeight.Validating += new CancelEventHandler(numHeight_Validating);
+                    this.numWidth.Validating += new CancelEventHandler(numWidth_Validating);
+                }
             }
         }
         #endregion 属性

@@ -294,7 +294,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             graphics.SetClip(rectangle, CombineMode.Intersect);
             //填充绘制区域
             if (!this._isTransparent && this._fillColor != Color.Transparent)
-                graphics.FillRectangle(new SolidBrush(_fillColor), rectangle);
+                using (SolidBrush brush = new SolidBrush(_fillColor))
+                    graphics.FillRectangle(brush, rectangle);
             //本地行高
             _rowsHeightDraw = _rowsHeight * zoom;
             //本地线宽
@@ -402,7 +403,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             foreach (GridItemColumn item in this._gridItemColumns)
             {
                 // The draw-time fonts, widths and spacings are recomputed on every paint from the
-                // unscaled values, so a change of zoom takes effect on the next draw.
+                // unscaled values, so a change of zoom takes effect on the next draw. The previous
+                // paint's fonts are released first.
+                if (item.FontDraw != null)
+                    item.FontDraw.Dispose();
+                if (item.FontHeadDraw != null)
+                    item.FontHeadDraw.Dispose();
                 item.FontDraw = new Font(item.Font.FontFamily, item.Font.Size * zoom, item.Font.Style);
                 item.WidthDraw = item.Width * zoom;
                 item.CharacterSpaceDraw = item.CharacterSpace * zoom;
@@ -516,6 +522,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     imageRect = resultRect;
                                 }
                                 LayoutUtility.DrawImage(graphics, GraphicsUnit.Millimeter, imageRect, image);
+                                if (image.Tag is MemoryStream)
+                                    image.Dispose();
                             }
                         }
                         else
@@ -645,11 +653,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             if (customFormatValue != null && customFormatValue is Image)
                                 return customFormatValue as Image;
                             // Picture columns accept an Image from the owner or raw bytes from the
-                            // table, which are decoded into an Image.
+                            // table, which are decoded into an Image. Its stream is kept in Tag,
+                            // which tells the drawing code to dispose the image once drawn.
                             if (dataValue != null && dataValue is byte[])
                             {
                                 MemoryStream ms = new MemoryStream(dataValue as byte[]);
-                                return Image.FromStream(ms);
+                                Image image = Image.FromStream(ms);
+                                image.Tag = ms;
+                                return image;
                             }
                             return dataValue;
                         }
@@ -689,6 +700,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             if (_gridSource == null || _gridSource.Rows.Count == 0 || rowCount < 1)
             {
                 _totalPageNum = 1;
+                if (_owner != null)
+                    _owner.SetTotalPageNum();
                 return;
             }
             int gridRowCount = _gridSource.Rows.Count;
@@ -713,6 +726,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 // A single displayed row that is always the header leaves no room for data, so the
                 // count is fixed at one page instead of dividing by zero.
                 _totalPageNum = 1;
+                if (_owner != null)
+                    _owner.SetTotalPageNum();
                 return;
             }
             // This is an integer ceiling division, so a partly filled last page still counts as a

@@ -470,6 +470,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     // rather than restored. Because the group is now disabled, the header
                     // alignment switch below skips it.
                     this.rbtnLeftHead.Checked = true;
+                    this._textAlignHead = TextAlignment.LeftOrTop;
                     this.grbTextAlignmentHead.Enabled = false;
                     this.numCharSpaceHead.Enabled = false;
                     Decimal dCharSpace = LayoutCommon.EqualityChars(this.numWidth.Value, this.numCharCountHead.Value, this.txtHeaderText.Font);
@@ -495,6 +496,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     // Same rule for the body text, using the preview font.
                     this.rbtnLeft.Checked = true;
+                    this._textAlign = TextAlignment.LeftOrTop;
                     this.grbTextAlignment.Enabled = false;
                     this.numCharSpace.Enabled = false;
                     Decimal dCharSpace = LayoutCommon.EqualityChars(this.numWidth.Value, this.numCharCount.Value,this.txtPreview.Font);
@@ -652,7 +654,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // Culture as well; an empty culture matches any row. The first match's
                             // FormatID is selected. With no match, the selection is left as it
                             // was.
-                            drs = this._sysFormat.Select(string.Format("Format = '{0}' AND ('{1}' = '' OR Culture = '{1}') AND DateDispNo <> 0", this._textFormat, this._culture));
+                            drs = this._sysFormat.Select(string.Format("Format = '{0}' AND ('{1}' = '' OR Culture = '{1}') AND DateDispNo <> 0", TextItemSetting.EscapeFilterValue(this._textFormat), TextItemSetting.EscapeFilterValue(this._culture)));
                             if (drs != null && 0 < drs.Length)
                             {
                                 this.ddlTextFormat.SelectedValue = drs[0]["FormatID"];

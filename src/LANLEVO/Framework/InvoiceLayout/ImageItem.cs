@@ -104,8 +104,6 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 set.ImageHeight = this.Height;
                 set.SideRatioFixed = this.SideRatioFixed;
                 set.FileName = this.FileName;
-                // The dialog's FileName and Image are not copied back on OK; only position, size
-                // and ratio are.
                 set.Image = Image;
                 DialogResult res = set.ShowDialog();
                 if (res == DialogResult.OK)
@@ -115,6 +113,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     SideRatioFixed = set.SideRatioFixed;
                     Width = set.ImageWidth;
                     Height = set.ImageHeight;
+                    FileName = set.FileName;
+                    Image = set.Image;
 
                     // The frame is rebuilt before drawing properties are set, so drawing uses the
                     // new bounds.

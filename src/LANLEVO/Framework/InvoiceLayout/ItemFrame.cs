@@ -371,7 +371,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // The Region limits the control to the handles and the one-pixel border strips.
             // Pointer input inside the frame passes through to the controls underneath, and
             // painting outside the Region is clipped.
-            this.Region = new Region(SetViewRectangle());
+            Region oldRegion = this.Region;
+            using (GraphicsPath path = SetViewRectangle())
+                this.Region = new Region(path);
+            if (oldRegion != null)
+                oldRegion.Dispose();
             this.Refresh();
             this.BringToFront();
         }
@@ -2798,7 +2802,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     int yy = y;
                                     if (xx * wfixed < yy)
                                     {
-                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
@@ -3271,7 +3275,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (ttposx2 < x && x < ttposx && 0 < y)
                                 {
-                                    x = ttposy2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = ttposx2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;

@@ -1878,6 +1878,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             OneGridItem = null;
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new LayoutFileBinder();
                 PropertyOfLayoutBox plb;
                 if (CryptoStream)
                 {
@@ -2185,23 +2186,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 LayoutItem[] allItems = _selectedItems.ToArray();
                 foreach (LayoutItem selectedItem in allItems)
                 {
-                    if (selectedItem != null)
+                    // Only the items that are not among the new ones are deselected, each once.
+                    if (selectedItem != null && Array.TrueForAll(items, newItem => newItem == null || newItem.ID != selectedItem.ID))
                     {
-                        foreach (LayoutItem newItem in items)
+                        isChanging = true;
+                        selectedItem.Selected = false;
+                        _selectedItems.Remove(selectedItem);
+                        if (selectedItem.Frame != null)
                         {
-                            if (newItem != null && newItem.ID != selectedItem.ID)
-                            {
-                                isChanging = true;
-                                selectedItem.Selected = false;
-                                _selectedItems.Remove(selectedItem);
-                                if (selectedItem.Frame != null)
-                                {
-                                    selectedItem.Frame.Dispose();
-                                    selectedItem.Frame = null;
-                                }
-                                this.SetItemSelectionChangedArgs(selectedItem, false);
-                            }
+                            selectedItem.Frame.Dispose();
+                            selectedItem.Frame = null;
                         }
+                        this.SetItemSelectionChangedArgs(selectedItem, false);
                     }
                 }
             }
@@ -3174,6 +3170,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         image = Image.FromStream(sr);
                         MemoryStream imageStream = new MemoryStream();
                         image.Save(imageStream, image.RawFormat);
+                        image.Dispose();
                         image = Image.FromStream(imageStream);
                     }
                     finally
@@ -3194,33 +3191,35 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 PointF location = GetNewItemLocation(width, height);
                 if (isShowDialog)
                 {
-                    ImageItemSetting setting = new ImageItemSetting();
-                    setting.ImageLocationX = location.X;
-                    setting.ImageLocationY = location.Y;
-                    setting.ImageWidth = width;
-                    setting.ImageHeight = height;
-                    result = setting.ShowDialog();
-                    if (result == DialogResult.OK)
+                    using (ImageItemSetting setting = new ImageItemSetting())
                     {
-                        newItem.Init(this, true);
-                        newItem.Width = setting.ImageWidth;
-                        newItem.Height = setting.ImageHeight;
-                        newItem.Left = setting.ImageLocationX;
-                        newItem.Top = setting.ImageLocationY;
-                        newItem.SideRatioFixed = setting.SideRatioFixed;
-                        newItem.Image = image;
-                        newItem.FileName = openFileDialog.FileName;
-                        newItem.IsNew = false;
-                        newItem.SetDrawProperty();
-                        return newItem;
-                    }
-                    else
-                    {
-                        if (image != null)
+                        setting.ImageLocationX = location.X;
+                        setting.ImageLocationY = location.Y;
+                        setting.ImageWidth = width;
+                        setting.ImageHeight = height;
+                        result = setting.ShowDialog();
+                        if (result == DialogResult.OK)
                         {
-                            image.Dispose();
+                            newItem.Init(this, true);
+                            newItem.Width = setting.ImageWidth;
+                            newItem.Height = setting.ImageHeight;
+                            newItem.Left = setting.ImageLocationX;
+                            newItem.Top = setting.ImageLocationY;
+                            newItem.SideRatioFixed = setting.SideRatioFixed;
+                            newItem.Image = image;
+                            newItem.FileName = openFileDialog.FileName;
+                            newItem.IsNew = false;
+                            newItem.SetDrawProperty();
+                            return newItem;
                         }
-                        return null;
+                        else
+                        {
+                            if (image != null)
+                            {
+                                image.Dispose();
+                            }
+                            return null;
+                        }
                     }
                 }
                 else
@@ -4028,7 +4027,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             else
             {
-                if (_dataBinding.ContainsDataMember(_dataSource))
+                if (!_dataBinding.ContainsDataMember(_dataSource))
                 {
                     _dataMember = string.Empty;
                 }
@@ -4066,7 +4065,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             else
             {
-                if (_printDataBinding.ContainsDataMember(_printDataSource))
+                if (!_printDataBinding.ContainsDataMember(_printDataSource))
                 {
                     _printDataMember = string.Empty;
                 }
@@ -4485,7 +4484,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             else
             {
-                string obj = totalTextItem.ResetTextValue(totalTextItem.PrintDataValue, totalTextItem.BoundField.IsDataBound) as string;
+                string obj = totalTextItem.ResetTextValue(totalTextItem.PrintDataValue, totalTextItem.PrintBoundField.IsDataBound) as string;
                 LayoutUtility.DrawText(graphics, rect, rAlign, obj, totalTextItem.Font, totalTextItem.TextColor
                     , totalTextItem.LineSpace, totalTextItem.CharacterSpace, totalTextItem.CharacterCount
                     , totalTextItem.TextAlign, totalTextItem.TextAlignVertical, totalTextItem.Wrap

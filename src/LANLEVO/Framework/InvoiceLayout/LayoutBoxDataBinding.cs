@@ -169,15 +169,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
 
             if (newDataSource != null) {
                 if (this._currencyManager == null || this._props == null) {
-                    return false;
+                    return true;
                 }
 
-                if (!string.IsNullOrEmpty(this._bindingSource.DataMember) && this._props[this._bindingSource.DataMember] != null) {
-                    return false;
+                // The member is looked up among the lists of the new source.
+                if (!string.IsNullOrEmpty(this._bindingSource.DataMember) && ListBindingHelper.GetListItemProperties(newDataSource)[this._bindingSource.DataMember] != null) {
+                    return true;
                 }
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>

@@ -115,16 +115,15 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
 
 		public bool ContainsDataMember(object newDataSource) {
-			// A null source always counts as containing the member, so clearing the source is
-			// never rejected.
+			// A null source never contains the member, so clearing the source also clears the
+			// member. The member is looked up among the lists of the new source.
 			if (newDataSource != null) {
-				//this will fail if the data member was specified.
 				if (this._currencyManager == null || this._props == null)
-					return false;
-				else if (!String.IsNullOrEmpty(this._bindingSource.DataMember) && this._props[this._bindingSource.DataMember] != null)
-					return false;
+					return true;
+				else if (!String.IsNullOrEmpty(this._bindingSource.DataMember) && ListBindingHelper.GetListItemProperties(newDataSource)[this._bindingSource.DataMember] != null)
+					return true;
 			}//end if
-			return true;
+			return false;
 		}//end ContainsDataMemeber
 
 

@@ -180,9 +180,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public static float Truncate(float value, int digits)
         {
             double num = Math.Pow(10.0, (double) digits);
-            // Cuts toward zero, so -1.239 at 2 digits gives -1.23. Float precision can leave the
-            // last digit one lower than expected.
-            return Convert.ToSingle((double) (Math.Truncate((double) (value * num)) / num));
+            // Cuts toward zero, so -1.239 at 2 digits gives -1.23. In decimal, so 1.15 stays 1.15
+            // and does not lose a unit to its binary value.
+            return Convert.ToSingle(Math.Truncate((decimal) value * (decimal) num) / (decimal) num);
         }
 
         public static decimal Truncate(decimal value, int digits)

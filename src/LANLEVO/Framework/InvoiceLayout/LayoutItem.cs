@@ -802,7 +802,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                 // mm set to width 40 gives height 10 / 20 * 40 = 20. If the derived height falls
                 // outside 0.1 to 999.9, the whole call is refused before any field is written.
                 newHeight = _height / _width * value;
-                if (newHeight < 0.1f || 999.9f < newHeight) {
+                // A zero-size item gives NaN, which no range check catches.
+                if (float.IsNaN(newHeight) || newHeight < 0.1f || 999.9f < newHeight) {
                     return false;
                 }
 
@@ -848,7 +849,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                 // width 20 / 10 * 15 = 30. An out-of-range derived width refuses the call with
                 // nothing changed.
                 newWidth = _width / _height * value;
-                if (newWidth < 0.1f || 999.9f < newWidth) {
+                if (float.IsNaN(newWidth) || newWidth < 0.1f || 999.9f < newWidth) {
                     return false;
                 }
 
@@ -1085,9 +1086,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
         }
 
         public virtual object Clone() {
-            // MemberwiseClone is shallow, so the copy shares this item's shape, owner, frame and
-            // tag references, and also its ID.
-            return MemberwiseClone();
+            // MemberwiseClone is shallow, so the copy shares this item's owner, frame and tag
+            // references, and also its ID. It gets a shape of its own from Init.
+            LayoutItem item = (LayoutItem)MemberwiseClone();
+            item._shape = null;
+            item._simpleShape = null;
+            item._lineShape = null;
+            return item;
         }
 
         public void Dispose() {

@@ -655,11 +655,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 textRectangleFsList.Add(trfs);
             }
             float newY = 0;
-            if (alignmentVertical == TextAlignment.RightOrBottom)
+            // Text made only of line breaks stores no line and draws nothing.
+            if (alignmentVertical == TextAlignment.RightOrBottom && textRectangleFsList.Count > 0)
             {
 
                 // The bottom of the first cell of the last stored line gives the text block
-                // height. The list must not be empty here; if nothing fitted, the index fails.
+                // height.
                 RectangleF rectangleF = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF;
                 float textHeight = rectangleF.Bottom;
                 newY = rectangle.Bottom - textHeight;
@@ -677,7 +678,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     }
                 }
             }
-            else if (alignmentVertical == TextAlignment.Center)
+            else if (alignmentVertical == TextAlignment.Center && textRectangleFsList.Count > 0)
             {
                 RectangleF rectangleF = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF;
                 float textHeight = rectangleF.Bottom;

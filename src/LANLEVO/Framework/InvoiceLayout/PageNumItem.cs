@@ -81,7 +81,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     _font = value;
 
-                    float zoom = 100;
+                    float zoom = 1;
                     if (Owner != null)
                     {
                         // Owner.Zoom is a percentage. For example, 150 gives 1.5, so a 10pt font

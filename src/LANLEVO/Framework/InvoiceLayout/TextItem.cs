@@ -917,11 +917,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 return formattingSender;
                             }
                             // Byte arrays are decoded as images. The stream stays open because the
-                            // image needs its source stream while it is in use.
+                            // image needs its source stream while it is in use; it is kept in Tag,
+                            // which tells DrawTextItem to dispose the image once drawn.
                             if (null != value && value is byte[])
                             {
                                 var ms = new System.IO.MemoryStream(value as byte[]);
-                                return Image.FromStream(ms);
+                                Image image = Image.FromStream(ms);
+                                image.Tag = ms;
+                                return image;
                             }
                             // In a picture column, values that are not images are returned
                             // unchanged; the drawing code then draws them as text.
@@ -1210,6 +1213,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     }
 
                     LayoutUtility.DrawImage(graphics, System.Drawing.GraphicsUnit.Millimeter, temp, img);
+                    if (img.Tag is System.IO.MemoryStream)
+                    {
+                        img.Dispose();
+                    }
                 }
             }
             else

@@ -485,7 +485,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <summary>
         /// 筛选表达式中的字符串值转义。
         /// </summary>
-        private static string EscapeFilterValue(string value)
+        internal static string EscapeFilterValue(string value)
         {
             // Single quotes are doubled for DataTable filter literals, e.g. d 'h' becomes d ''h''.
             // Null gives an empty string, which the culture clause treats as any culture.
@@ -528,9 +528,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 else if (0 < this.numCharCount.Value)
                 {
                     // A fixed count forces left alignment and a computed spacing. The radio
-                    // handler returns early while _isInit is set, so _textAlign keeps the value it
-                    // was given.
+                    // handler returns early while _isInit is set, so _textAlign is set here.
                     this.rbtnLeft.Checked = true;
+                    this._textAlign = TextAlignment.LeftOrTop;
 
                     this.grbTextAlignment.Enabled = false;
 
@@ -554,7 +554,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
 
                 // RowFilter acts on DefaultView, which is what the combo shows. Date items list
-                // only rows with SignDispNo 0, and Sign items only rows with DateDispNo 0.
+                // only rows with SignDispNo 0, and Sign items only rows with DateDispNo 0. A new
+                // filter resets the combo's selection, and its handler would overwrite the style,
+                // format and culture the lookup below matches on: they are kept across it.
+                string textFormat = this._textFormat;
+                string culture = this._culture;
                 if (this._sysFormat != null)
                 {
                     if (this._itemStyle == ItemStyle.Date)
@@ -570,6 +574,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         this._sysFormat.DefaultView.RowFilter = string.Empty;
                     }
                 }
+                this._itemStyle = itemStyle;
+                this._textFormat = textFormat;
+                this._culture = culture;
 
                 // This is skipped when a fixed count disabled the group above. In that case the
                 // radio stays on Left and the preview keeps its alignment.

@@ -68,9 +68,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 if (!this._notTotalFont.Equals(value))
                 {
                     this._notTotalFont = value;
-                    // With no owner the zoom stays at 100, so the draw font is 100 times the point
-                    // size until SetDrawProperty recomputes it.
-                    float zoom = 100.0f;
+                    // With no owner the draw font keeps the point size until SetDrawProperty
+                    // recomputes it.
+                    float zoom = 1.0f;
                     if (base.Owner != null)
                     {
                         zoom = base.Owner.Zoom / 100.0f;

@@ -1478,9 +1478,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 				{
 					if (0m < this.numCharCount.Value)
 					{
-						// While _isInit is true this does not change _textAlign. Disabling the
-						// group also skips the radio switch below, so the radio stays on left.
+						// While _isInit is true this does not change _textAlign, so it is set here.
+						// Disabling the group also skips the radio switch below, so the radio
+						// stays on left.
 						this.rbtnLeft.Checked = true;
+						this._textAlign = TextAlignment.LeftOrTop;
 						this.gbxTotalValueTextAlignment.Enabled = false;
 						this.numCharSpace.Enabled = false;
 
@@ -1501,6 +1503,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 						this.numCharSpace.Value = LayoutCommon.Truncate(d, this.numCharSpace.DecimalPlaces);
 					}
 				}
+                // A new filter resets the combo's selection, and its handler would overwrite the
+                // style, format and culture the lookup below matches on: they are kept across it.
+                ItemStyle itemStyle = this._itemStyle;
+                string textFormat = this._textFormat;
+                string culture = this._culture;
                 if (this._sysFormat != null)
                 {
                     if (this._itemStyle == ItemStyle.Date)
@@ -1518,6 +1525,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         this._sysFormat.DefaultView.RowFilter = string.Empty;
                     }
                 }
+                this._itemStyle = itemStyle;
+                this._textFormat = textFormat;
+                this._culture = culture;
 				if (this.gbxTotalValueTextAlignment.Enabled)
 				{
 					switch (this._textAlign)
@@ -1616,7 +1626,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 // An empty culture matches any culture. The FormatID of the first
                                 // match is selected, and with no match the selection is left
                                 // unchanged.
-                                DataRow[] rows = this._sysFormat.Select(string.Format("Format = '{0}' AND ('{1}' = '' OR Culture = '{1}') AND DateDispNo <> 0", this._textFormat, this._culture));
+                                DataRow[] rows = this._sysFormat.Select(string.Format("Format = '{0}' AND ('{1}' = '' OR Culture = '{1}') AND DateDispNo <> 0", TextItemSetting.EscapeFilterValue(this._textFormat), TextItemSetting.EscapeFilterValue(this._culture)));
 
                                 if (rows != null && 0 < rows.Length)
                                 {

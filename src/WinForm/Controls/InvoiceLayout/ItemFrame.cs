@@ -400,7 +400,11 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             rect.Height += SQUARE_WIDTH;
             this.Bounds = rect;
             // Set after Bounds, because SetViewRectangle reads Bounds to place the handles.
-            this.Region = new Region(SetViewRectangle());
+            Region oldRegion = this.Region;
+            using (GraphicsPath path = SetViewRectangle())
+                this.Region = new Region(path);
+            if (oldRegion != null)
+                oldRegion.Dispose();
             this.Refresh();
             // Keeps the frame above the items on the owner so its handles are drawn over them.
             this.BringToFront();
@@ -2834,7 +2838,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 
                                 if (deltaWidth3 * heightScaleWidth < deltaHeight3)
                                 {
-                                    deltaWidth = oriWidth + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaWidth = deltaWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
                                 else
                                 {
@@ -3306,7 +3310,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                             }
                             else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && 0 < deltaHeight)
                             {
-                                deltaWidth = heightAsNeg2 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaWidth = widthAsNeg2 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top;

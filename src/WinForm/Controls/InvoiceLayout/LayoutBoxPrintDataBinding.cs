@@ -177,28 +177,26 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// <returns>問題がなければTrue</returns>
         public bool ContainsDataMember(object newDataSource)
         {
-            // A null source always passes; a non-null one fails while no properties are known.
+            // A null source never contains the member; a non-null one is looked up among its lists.
             if (newDataSource != null)
             {
                 if ((this._currencyManager == null) ||
                     (this._props == null))
                 {
-                    return false;
+                    return true;
                 }
                 else
                 {
                     // データを保持しているリストのフィールドが特定されている場合
                     if (!string.IsNullOrEmpty(this._bindingSource.DataMember) &&
-                        this._props[this._bindingSource.DataMember] != null)
+                        ListBindingHelper.GetListItemProperties(newDataSource)[this._bindingSource.DataMember] != null)
                     {
-                        // Returns false when the DataMember names a row property, as opposed to a
-                        // child list.
-                        return false;
+                        return true;
                     }
                 }
             }
 
-            return true;
+            return false;
         }
         #endregion
 

@@ -252,8 +252,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         public static float Truncate(float value, int digits)
         {
             double x = Math.Pow((double)10, (double)digits);
-            // Truncates toward zero: 1.239 with 2 digits gives 1.23, and -1.239 gives -1.23.
-            return Convert.ToSingle(Math.Truncate(value * x) / x);
+            // Truncates toward zero: 1.239 with 2 digits gives 1.23, and -1.239 gives -1.23. In
+            // decimal, so 1.15 stays 1.15 and does not lose a unit to its binary value.
+            return Convert.ToSingle(Math.Truncate((decimal)value * (decimal)x) / (decimal)x);
         }
 
         /// <summary>指定した数を、指定した数のケタ数で切り捨て、その結果を返します。</summary>

@@ -831,11 +831,11 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 
 
             float margin1 = 0f;
-            if (alignmentVertical == TextAlignment.RightOrBottom)
+            // When no row was produced, for example when every line was empty, nothing is drawn.
+            if (alignmentVertical == TextAlignment.RightOrBottom && textRectangleFsList.Count > 0)
             {
                 // Vertical alignment measures from the bottom of the first cell of the last row.
-                // If no row was produced, for example when every line was empty, indexing the list
-                // fails. A negative gap is clamped to 0, so overflowing text stays top-aligned
+                // A negative gap is clamped to 0, so overflowing text stays top-aligned
                 // instead of moving up.
                 float lastTop = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
                 margin1 = rectangle.Bottom - lastTop;
@@ -849,7 +849,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                     }
                 }
             }
-            else if (alignmentVertical == TextAlignment.Center)
+            else if (alignmentVertical == TextAlignment.Center && textRectangleFsList.Count > 0)
             {
                 float lastTop = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
                 // The free space below the last row is halved, so the whole block is centred

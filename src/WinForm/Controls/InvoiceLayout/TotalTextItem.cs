@@ -40,12 +40,12 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 				{
 					_notTotalFont = value;
 					//相对当前页面的缩放率变更，调整字体
-					float zoom = 100;
+					float zoom = 1;
 					if (this.Owner != null)
 					{
 						// Owner.Zoom is a percentage, so 150 becomes a factor of 1.5 and a 10pt
 						// font is drawn at 15pt.
-						zoom = this.Owner.Zoom / 100;
+						zoom = this.Owner.Zoom / 100f;
 					}
 					if (zoom > 0)
 					{
