@@ -45,7 +45,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
 
             //OpenFileDialog.
             openFileDialog.Title = this.Text;
-            openFileDialog.Filter = "BMP(*.bmp)|*.bmp|GIF(*.gif)|*.gif|JPEG(*.jpg,*.jpeg,*.jpe)|*.jpg;*.jpeg;*.jpe|PNG(*.png)|*.png|TIFF(*.tif,*.tiff)|*.tif;*.tiff|全部图片|*.bmp;*.gif;*.jpg;*.jpeg;*.jpe;*.png;*.tif;*.tiff";
+            openFileDialog.Filter = LayoutConsts.FILE_DIALOG_IMAGE_FILTER;
             // FilterIndex is 1-based, so 6 selects the last entry, "全部图片", which covers every
             // listed extension.
             openFileDialog.FilterIndex = 6;
@@ -60,7 +60,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             //SaveFileDialog.
             saveFileDialog.Title = this.Text;
             saveFileDialog.FileName = this._layoutBox.BackgroundImageName;
-            saveFileDialog.Filter = "BMP(*.bmp)|*.bmp|GIF(*.gif)|*.gif|JPEG(*.jpg,*.jpeg,*.jpe)|*.jpg;*.jpeg;*.jpe|PNG(*.png)|*.png|TIFF(*.tif,*.tiff)|*.tif;*.tiff|全部图片|*.bmp;*.gif;*.jpg;*.jpeg;*.jpe;*.png;*.tif;*.tiff";
+            saveFileDialog.Filter = LayoutConsts.FILE_DIALOG_IMAGE_FILTER;
             saveFileDialog.FilterIndex = 6;
             if (Directory.Exists(path)) {
                 saveFileDialog.InitialDirectory = path;
@@ -132,8 +132,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
         }
 
         void RefreshImageSizeLabel(Image image) {
-            long size = GetImageSize(image);
-            RefreshImageSizeLabel(size);
+            RefreshImageSizeLabel(GetImageSize(image));
         }
 
         void RefreshImageSizeLabel(long size) {
@@ -201,9 +200,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                             image.Dispose();
                             image = Image.FromStream(ms);
                             this.RefreshImageSizeLabel(ms.Length);
-                            // 204800 bytes = 200 × 1024, matching the 200Kbyte limit shown to the
+                            // The limit is 200 × 1024 bytes, matching the 200Kbyte shown to the
                             // user.
-                            if (204800 < ms.Length) {
+                            if (LayoutConsts.FILE_DIALOG_IMAGE_MAX_SIZE < ms.Length) {
                                 DialogResult ret = MessageBox.Show(
                                     string.Format("图片的尺寸为{0}，超过200Kbyte，是否对图片进行压缩？", this.lblImageSize.Text)
                                     + Environment.NewLine + Environment.NewLine + "※通常图片大小在100K字节以下足够了，大尺寸的图片会降低屏幕显示和打印的速度。",
@@ -212,7 +211,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                                     Image newImage; long newSize;
                                     // The original is disposed only after conversion, because the
                                     // encoder reads from it. When conversion fails it is kept.
-                                    if (ConvertToJpegImage(image, 20, out newImage, out newSize)) {
+                                    if (ConvertToJpegImage(image, LayoutConsts.QUALITY_VALUE, out newImage, out newSize)) {
                                         image.Dispose();
                                         image = null;
                                         image = newImage;
@@ -292,7 +291,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             long srcSize = GetImageSize(src);
             long newSize = 0;
             Image newImage = null;
-            ConvertToJpegImage(src, 20, out newImage, out newSize);
+            ConvertToJpegImage(src, LayoutConsts.QUALITY_VALUE, out newImage, out newSize);
 
             if (newImage == null) {
                 return;

@@ -356,8 +356,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         // Lets the user pick a page range. FromPage and ToPage are copied below only when the
         // dialog returns OK.
         this.printDialog.AllowSomePages = true;
-        DialogResult dr = this.printDialog.ShowDialog();
-        if (dr == DialogResult.OK)
+        if (this.printDialog.ShowDialog() == DialogResult.OK)
         {
           lbxPrint.PrintDocument.PrinterSettings.PrinterName = this.printDialog.PrinterSettings.PrinterName;
           lbxPrint.PrintDocument.PrinterSettings.PrintRange = this.printDialog.PrinterSettings.PrintRange;
@@ -387,8 +386,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         DataSet ds = this.lbxPrint.DataSource as DataSet;
         // Printing works on a copy of the preview data, so whatever the print pass does to its
         // data source never reaches what the preview shows.
-        DataSet dsPrint = ds.Copy();
-        this.lbxPrint.PrintDataSource = dsPrint;
+        this.lbxPrint.PrintDataSource = ds.Copy();
         this.lbxPrint.PrintDataMember = this.lbxPrint.DataMember;
         this.lbxPrint.PrintAreaVisible = true;
         this.lbxPrint.PrintBackground = this.cbxBackground.Checked;
@@ -513,14 +511,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
     private void SetMoveButtonEnable()
     {
       // 第一页按钮
-      this.tsbtnFirst.Enabled = lbxPrint.CurrentPageNum == 1 ? false : true;
+      this.tsbtnFirst.Enabled = lbxPrint.CurrentPageNum != 1;
       // 前一页
-      this.tsbtnPrevious.Enabled = lbxPrint.CurrentPageNum == 1 ? false : true;
+      this.tsbtnPrevious.Enabled = lbxPrint.CurrentPageNum != 1;
 
       // 后一页
-      this.tsbtnNext.Enabled = lbxPrint.CurrentPageNum == lbxPrint.TotalPageNum ? false : true;
+      this.tsbtnNext.Enabled = lbxPrint.CurrentPageNum != lbxPrint.TotalPageNum;
       // 末页
-      this.tsbtnLast.Enabled = lbxPrint.CurrentPageNum == lbxPrint.TotalPageNum ? false : true;
+      this.tsbtnLast.Enabled = lbxPrint.CurrentPageNum != lbxPrint.TotalPageNum;
     }
 
     /// <summary>
@@ -540,8 +538,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
           byte[] layoutData = ds.Tables[0].Rows[0]["InvoiceLayoutData"] as byte[];
           if (layoutData != null)
           {
-            bool success = lbxPrint.ReadLayout(layoutData);
-            if (success)
+            if (lbxPrint.ReadLayout(layoutData))
             {
               this.lbxPrint.LayoutMode = LayoutMode.Preview;
             }
