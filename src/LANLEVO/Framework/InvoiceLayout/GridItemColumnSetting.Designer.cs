@@ -913,7 +913,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             this.StatusSizingGrip = false;
             this.StatusStripVisible = true;
             this.Text = "表格列设置";
-            this.Shown += new System.EventHandler(this.TextItemSetting_Shown);
+            this.Shown += new System.EventHandler(this.GridItemColumnSetting_Shown);
             this.Controls.SetChildIndex(this.btnOK, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
             this.Controls.SetChildIndex(this.grbTextOption, 0);

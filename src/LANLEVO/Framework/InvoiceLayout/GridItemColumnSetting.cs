@@ -435,7 +435,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
         }
 
-        private void TextItemSetting_Shown(object sender, EventArgs e)
+        private void GridItemColumnSetting_Shown(object sender, EventArgs e)
         {
             try
             {

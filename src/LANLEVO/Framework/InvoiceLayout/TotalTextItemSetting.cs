@@ -1050,7 +1050,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             this.StatusSizingGrip = false;
             this.StatusStripVisible = true;
             this.Text = "合计文本设置";
-            this.Shown += new System.EventHandler(this.TextItemSetting_Shown);
+            this.Shown += new System.EventHandler(this.TotalTextItemSetting_Shown);
             this.Controls.SetChildIndex(this.btnCancel, 0);
             this.Controls.SetChildIndex(this.lblItemName, 0);
             this.Controls.SetChildIndex(this.btnOK, 0);
@@ -1461,7 +1461,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 		/// and lookup read _itemStyle, _textFormat and _culture before the selection changes below
 		/// overwrite them through ddlTextFormat_SelectedIndexChanged.
 		/// </summary>
-		private void TextItemSetting_Shown(object sender, EventArgs e)
+		private void TotalTextItemSetting_Shown(object sender, EventArgs e)
 		{
 			try
 			{
