@@ -132,8 +132,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 		internal GraphicsItem(LayoutBox box, ItemType itemType)
 			: base(box, itemType)
 		{
-			_width = 50;
-			_height = 50;
+			_width = LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_WIDTH;
+			_height = LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_HEIGHT;
 		}
 
 
@@ -145,29 +145,29 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 		/// <returns></returns>
 		protected override DialogResult ShowItemPropertyDialogInner()
 		{
-			using (var f = new GraphicsItemSetting())
+			using (var dlg = new GraphicsItemSetting())
 			{
-				f.ShapeLocationX = this.Left;
-				f.ShapeLocationY = this.Top;
-				f.ShapeWidth = this.Width;
-				f.ShapeHeight = this.Height;
-				f.LineColor = this.LineColor;
-				f.FillColor = this.FillColor;
-				f.LineWidth = this.LineWidth;
-				f.Transparent = this.Transparent;
-				DialogResult ret = f.ShowDialog();
-				if (ret == DialogResult.OK)
+				dlg.ShapeLocationX = this.Left;
+				dlg.ShapeLocationY = this.Top;
+				dlg.ShapeWidth = this.Width;
+				dlg.ShapeHeight = this.Height;
+				dlg.LineColor = this.LineColor;
+				dlg.FillColor = this.FillColor;
+				dlg.LineWidth = this.LineWidth;
+				dlg.Transparent = this.Transparent;
+				DialogResult result = dlg.ShowDialog();
+				if (result == DialogResult.OK)
 				{
-					this.Left = f.ShapeLocationX;
-					this.Top = f.ShapeLocationY;
-					this.Width = f.ShapeWidth;
-					this.Height = f.ShapeHeight;
-					this.LineColor = f.LineColor;
-					this.FillColor = f.FillColor;
+					this.Left = dlg.ShapeLocationX;
+					this.Top = dlg.ShapeLocationY;
+					this.Width = dlg.ShapeWidth;
+					this.Height = dlg.ShapeHeight;
+					this.LineColor = dlg.LineColor;
+					this.FillColor = dlg.FillColor;
 					// LineWidth is applied after the colours so that its own SetShapeProperty call
 					// sees the new colour; the full redraw comes from SetDrawProperty below.
-					this.LineWidth = f.LineWidth;
-					this.Transparent = f.Transparent;
+					this.LineWidth = dlg.LineWidth;
+					this.Transparent = dlg.Transparent;
 
 					//アイテムに関連する情報を再セットする
 					this.ResetItemFrame();
@@ -176,7 +176,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 					//画面中对象发生改变
 					this.Owner.Dirty = true;
 				}
-				return ret;
+				return result;
 			}
 		}
 

@@ -186,8 +186,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         internal GridItem(LayoutBox box)
             : base(box, ItemType.Grid)
         {
-            this._width = 50f;
-            this._height = 50f;
+            this._width = LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_WIDTH;
+            this._height = LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_HEIGHT;
             this._displayRowIndex = -1;
             this._printRowIndex = -1;
             this._rowsHeight = LayoutCommon.DefaultTextItemSizeHeight;
@@ -397,8 +397,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // A negative pad makes Inflate shrink the text box by half a millimetre (scaled by
             // zoom) on every side. At zoom 2 the pad is -1, so a 20 x 5 cell gives a 18 x 3 text
             // box.
-            float pad = 0F - 0.5F * zoom;
-            bool firstRowIsNotHeader = false;//表示第一行不是Header
+            float pad = 0F - LayoutConsts.TEXT_MARGIN * zoom;
+            bool firstRowDrawn = false;//表示第一行已绘制
             float totalWidth = 0;
             foreach (GridItemColumn item in this._gridItemColumns)
             {
@@ -445,7 +445,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     // The header row fixes the used width. Data rows that stop early for lack of
                     // data do not shrink it.
                     totalWidth = left;
-                    firstRowIsNotHeader = true;
+                    firstRowDrawn = true;
                     top += _rowsHeightDraw + _lineWidthDraw;
                     rowIndex++;
                     // When the single displayed row is the header, no data rows follow, so the
@@ -459,7 +459,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
             }
             //显示数据
-            int index1 = Math.Max(this.GetRowIndexByPageNum(pageNum), 0);
+            int dataRowIndex = Math.Max(this.GetRowIndexByPageNum(pageNum), 0);
             if (top < rectangle.Bottom)
             {
                 for (; rowIndex < _displayRowCount; rowIndex++)
@@ -473,9 +473,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // cells, while the first drawn row still advances left so that its
                             // width covers every column. Without a bound table, cells fall back to
                             // the design or default values.
-                            if (this._gridSource.Rows.Count == 0 || index1 >= this._gridSource.Rows.Count)
+                            if (this._gridSource.Rows.Count == 0 || dataRowIndex >= this._gridSource.Rows.Count)
                             {
-                                if (firstRowIsNotHeader) break;
+                                if (firstRowDrawn) break;
                                 left += item.WidthDraw + _lineWidthDraw;
                                 continue;
                             }
@@ -491,7 +491,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         //Draw Grid
                         if (item.PicColumn)//图片列
                         {
-                            Image image = ResetTextValue(index1, item) as Image;
+                            Image image = ResetTextValue(dataRowIndex, item) as Image;
                             if (image != null)
                             {
                                 RectangleF imageRect = item.PicMargin ? textRect : layoutRect;
@@ -503,9 +503,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // 10 x 10 cell has ratio 2 > 1, so it is drawn 10 x 5 with Y
                                     // offset 2.5.
                                     float imageRatio = (float)image.Width / image.Height;
-                                    float layoutRectRatio = imageRect.Width / imageRect.Height;
+                                    float imageRectRatio = imageRect.Width / imageRect.Height;
                                     RectangleF resultRect = RectangleF.Empty;
-                                    if (imageRatio > layoutRectRatio)
+                                    if (imageRatio > imageRectRatio)
                                     {
                                         resultRect.Width = imageRect.Width;
                                         resultRect.Height = imageRect.Width / imageRatio;
@@ -528,7 +528,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         }
                         else
                         {
-                            string textValue = this.ResetTextValue(index1, item).ToString();
+                            string textValue = this.ResetTextValue(dataRowIndex, item).ToString();
                             LayoutUtility.DrawText(graphics, GraphicsUnit.Millimeter, layoutRect, textRect, textValue,
                                 item.FontDraw, item.TextColor, item.LineSpaceDraw, item.CharacterSpaceDraw,
                                 item.CharacterCount, item.TextAlign, item.TextAlignVertical, item.Wrap, item.Clip, false);
@@ -540,13 +540,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     }
                     // When no header was drawn, the first data row fixes the width used for the
                     // border.
-                    if (!firstRowIsNotHeader)
+                    if (!firstRowDrawn)
                     {
                         totalWidth = left;
-                        firstRowIsNotHeader = true;
+                        firstRowDrawn = true;
                     }
                     top += _rowsHeightDraw + _lineWidthDraw;
-                    index1++;
+                    dataRowIndex++;
                     // Rows that would start below the frame are not drawn even if DisplayRowCount
                     // allows more.
                     if (top >= rectangle.Bottom)
@@ -556,7 +556,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
             // The width comes from the first full row, not from the last row, which may have
             // stopped early when the data ran out.
-            rectangle.Width = (firstRowIsNotHeader ? totalWidth : left) - rectangle.Left;
+            rectangle.Width = (firstRowDrawn ? totalWidth : left) - rectangle.Left;
             rectangle.Height = top - rectangle.Top;
         }
 
@@ -568,29 +568,29 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 if (gridColumn.ItemStyle == ItemStyle.Date)
                 {
                     strValue = dataValue.ToString();
-                    DateTime dValue;
+                    DateTime dateValue;
                     // Date values are parsed back from their string form; text that does not parse
                     // stays unformatted as returned by ToString.
-                    if (DateTime.TryParse(strValue, out dValue))
+                    if (DateTime.TryParse(strValue, out dateValue))
                     {
                         if (String.IsNullOrEmpty(gridColumn.Format))
                         {
-                            strValue = dValue.ToString(@"yyyy/MM/dd");
+                            strValue = dateValue.ToString(LayoutConsts.DATETIME_FRORMAT);
                         }
-                        else if ("ja-JP".Equals(gridColumn.Culture))
+                        else if (LayoutConsts.CULTUREINFO_JP.Equals(gridColumn.Culture))
                         {
-                            strValue = dValue.ToString(gridColumn.Format, LayoutCommon.CultureInfoJP);
+                            strValue = dateValue.ToString(gridColumn.Format, LayoutCommon.CultureInfoJP);
                         }
                         //月份缩写格式转换为大写
-                        else if (gridColumn.Format.Contains("MMM"))
+                        else if (gridColumn.Format.Contains(LayoutConsts.DATETIME_FRORMAT_MMM))
                         {
                             if (String.IsNullOrEmpty(gridColumn.Culture))
                             {
-                                strValue = dValue.ToString(gridColumn.Format).ToUpper();
+                                strValue = dateValue.ToString(gridColumn.Format).ToUpper();
                             }
                             else
                             {
-                                strValue = dValue.ToString(gridColumn.Format, System.Globalization.CultureInfo.CreateSpecificCulture(gridColumn.Culture)).ToUpper();
+                                strValue = dateValue.ToString(gridColumn.Format, System.Globalization.CultureInfo.CreateSpecificCulture(gridColumn.Culture)).ToUpper();
 
                             }
                         }
@@ -598,11 +598,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         {
                             if (String.IsNullOrEmpty(gridColumn.Culture))
                             {
-                                strValue = dValue.ToString(gridColumn.Format);
+                                strValue = dateValue.ToString(gridColumn.Format);
                             }
                             else
                             {
-                                strValue = dValue.ToString(gridColumn.Format, System.Globalization.CultureInfo.CreateSpecificCulture(gridColumn.Culture));
+                                strValue = dateValue.ToString(gridColumn.Format, System.Globalization.CultureInfo.CreateSpecificCulture(gridColumn.Culture));
                             }
                         }
 
@@ -651,7 +651,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         if (gridColumn.PicColumn)//图片列
                         {
                             if (customFormatValue != null && customFormatValue is Image)
-                                return customFormatValue as Image;
+                                return customFormatValue;
                             // Picture columns accept an Image from the owner or raw bytes from the
                             // table, which are decoded into an Image. Its stream is kept in Tag,
                             // which tells the drawing code to dispose the image once drawn.

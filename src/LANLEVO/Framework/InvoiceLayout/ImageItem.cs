@@ -96,25 +96,25 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         protected override DialogResult ShowItemPropertyDialogInner()
         {
-            using (ImageItemSetting set = new ImageItemSetting())
+            using (ImageItemSetting dlg = new ImageItemSetting())
             {
-                set.ImageLocationX = this.Left;
-                set.ImageLocationY = this.Top;
-                set.ImageWidth = this.Width;
-                set.ImageHeight = this.Height;
-                set.SideRatioFixed = this.SideRatioFixed;
-                set.FileName = this.FileName;
-                set.Image = Image;
-                DialogResult res = set.ShowDialog();
+                dlg.ImageLocationX = this.Left;
+                dlg.ImageLocationY = this.Top;
+                dlg.ImageWidth = this.Width;
+                dlg.ImageHeight = this.Height;
+                dlg.SideRatioFixed = this.SideRatioFixed;
+                dlg.FileName = this.FileName;
+                dlg.Image = Image;
+                DialogResult res = dlg.ShowDialog();
                 if (res == DialogResult.OK)
                 {
-                    Left = set.ImageLocationX;
-                    Top = set.ImageLocationY;
-                    SideRatioFixed = set.SideRatioFixed;
-                    Width = set.ImageWidth;
-                    Height = set.ImageHeight;
-                    FileName = set.FileName;
-                    Image = set.Image;
+                    Left = dlg.ImageLocationX;
+                    Top = dlg.ImageLocationY;
+                    SideRatioFixed = dlg.SideRatioFixed;
+                    Width = dlg.ImageWidth;
+                    Height = dlg.ImageHeight;
+                    FileName = dlg.FileName;
+                    Image = dlg.Image;
 
                     // The frame is rebuilt before drawing properties are set, so drawing uses the
                     // new bounds.

@@ -329,8 +329,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             _rectangleFDraw = RectangleF.Empty;
 
             // A new item starts 10 mm from the top and left with zero size.
-            _top = 10.0f;
-            _left = 10.0f;
+            _top = LayoutConsts.ITEM_LOCATION_DEF;
+            _left = LayoutConsts.ITEM_LOCATION_DEF;
             _width = 0.0f;
             _height = 0.0f;
             _right = _left + _width;
@@ -486,8 +486,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
         /// </summary>
         public DialogResult ShowItemPropertyDialog() {
             if (_owner != null && _owner.LayoutMode == LayoutMode.Edit) {
-                DialogResult dialogResult = ShowItemPropertyDialogInner();
-                return dialogResult;
+                return ShowItemPropertyDialogInner();
             }
 
             // Returns None outside edit mode or without an owner. The base class shows no dialog.
@@ -743,7 +742,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             // Top is accepted from -1.0 to 999.9 mm and, when owned, must be strictly less than
             // the paper height. A refused value leaves everything unchanged, and the property
             // setter then sends no notice.
-            if (value < -1.0f || 999.9f < value || (_owner != null && _owner.PaperHeight <= value)) {
+            if (value < -1.0f || LayoutConsts.ITEM_LOCATION_MAX < value || (_owner != null && _owner.PaperHeight <= value)) {
                 return false;
             }
 
@@ -769,7 +768,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             }
 
             // Left uses the same range, checked against the paper width.
-            if (value < -1.0f || 999.9f < value || (_owner != null && _owner.PaperWidth <= value)) {
+            if (value < -1.0f || LayoutConsts.ITEM_LOCATION_MAX < value || (_owner != null && _owner.PaperWidth <= value)) {
                 return false;
             }
 
@@ -792,7 +791,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
             }
 
             // Width and height must stay within 0.1 to 999.9 mm.
-            if (value < 0.1f || 999.9f < value) {
+            if (value < 0.1f || LayoutConsts.ITEM_SIZE_WIDTH_MAX < value) {
                 return false;
             }
 
@@ -803,7 +802,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                 // outside 0.1 to 999.9, the whole call is refused before any field is written.
                 newHeight = _height / _width * value;
                 // A zero-size item gives NaN, which no range check catches.
-                if (float.IsNaN(newHeight) || newHeight < 0.1f || 999.9f < newHeight) {
+                if (float.IsNaN(newHeight) || newHeight < 0.1f || LayoutConsts.ITEM_SIZE_HEIGHT_MAX < newHeight) {
                     return false;
                 }
 
@@ -839,7 +838,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                 return false;
             }
 
-            if (value < 0.1f || 999.9f < value) {
+            if (value < 0.1f || LayoutConsts.ITEM_SIZE_HEIGHT_MAX < value) {
                 return false;
             }
 
@@ -849,7 +848,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout {
                 // width 20 / 10 * 15 = 30. An out-of-range derived width refuses the call with
                 // nothing changed.
                 newWidth = _width / _height * value;
-                if (float.IsNaN(newWidth) || newWidth < 0.1f || 999.9f < newWidth) {
+                if (float.IsNaN(newWidth) || newWidth < 0.1f || LayoutConsts.ITEM_SIZE_WIDTH_MAX < newWidth) {
                     return false;
                 }
 

@@ -312,32 +312,32 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             // The dialog works on copies of every setting and nothing is written back unless it
             // returns OK, so Cancel leaves the item unchanged.
-            using (PageNumItemSetting fTextItemSetting = new PageNumItemSetting())
+            using (PageNumItemSetting dlg = new PageNumItemSetting())
             {
-                fTextItemSetting.TextLocationX = Left;
-                fTextItemSetting.TextLocationY = Top;
-                fTextItemSetting.TextWidth = Width;
-                fTextItemSetting.TextHeight = Height;
-                fTextItemSetting.TextAlign = TextAlign;
-                fTextItemSetting.TextAlignVertical = TextAlignVertical;
-                fTextItemSetting.TextColor = TextColor;
-                fTextItemSetting.TextFormat = Format;
-                fTextItemSetting.TextFont = Font;
+                dlg.TextLocationX = Left;
+                dlg.TextLocationY = Top;
+                dlg.TextWidth = Width;
+                dlg.TextHeight = Height;
+                dlg.TextAlign = TextAlign;
+                dlg.TextAlignVertical = TextAlignVertical;
+                dlg.TextColor = TextColor;
+                dlg.TextFormat = Format;
+                dlg.TextFont = Font;
 
-                DialogResult dlgResult = fTextItemSetting.ShowDialog();
+                DialogResult dlgResult = dlg.ShowDialog();
                 if (dlgResult == DialogResult.OK)
                 {
-                    Left = fTextItemSetting.TextLocationX;
-                    Top = fTextItemSetting.TextLocationY;
-                    Width = fTextItemSetting.TextWidth;
-                    Height = fTextItemSetting.TextHeight;
+                    Left = dlg.TextLocationX;
+                    Top = dlg.TextLocationY;
+                    Width = dlg.TextWidth;
+                    Height = dlg.TextHeight;
                     // Font is applied before SetDrawProperty below, which rebuilds the draw font
-                    // from it at the current unit scale.
-                    Font = fTextItemSetting.TextFont;
-                    TextAlign = fTextItemSetting.TextAlign;
-                    TextAlignVertical = fTextItemSetting.TextAlignVertical;
-                    TextColor = fTextItemSetting.TextColor;
-                    Format = fTextItemSetting.TextFormat;
+                    // from it at the current zoom.
+                    Font = dlg.TextFont;
+                    TextAlign = dlg.TextAlign;
+                    TextAlignVertical = dlg.TextAlignVertical;
+                    TextColor = dlg.TextColor;
+                    Format = dlg.TextFormat;
 
                     // The frame is reset and the draw values rebuilt after all properties are set,
                     // so bounds and font scale are recomputed only once.
@@ -373,13 +373,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     // The style is masked to bold and italic only, so underline and strikeout
                     // never reach the draw font.
-                    _fontDraw = new Font(_font.FontFamily, (float)_font.Size, _font.Style & (FontStyle.Bold | FontStyle.Italic));
+                    _fontDraw = new Font(_font.FontFamily, _font.Size, _font.Style & (FontStyle.Bold | FontStyle.Italic));
                 }
             }
 
-            bool result = base.Init(box, isNewID);
-
-            return result;
+            return base.Init(box, isNewID);
         }
 
         /// <summary>
@@ -388,20 +386,20 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <returns></returns>
         internal override float SetDrawProperty()
         {
-            float unit = base.SetDrawProperty();
-            // The draw font is the model font scaled by unit. For example, a 10pt font at unit 2
+            float zoom = base.SetDrawProperty();
+            // The draw font is the model font scaled by zoom. For example, a 10pt font at zoom 2
             // draws at 20pt. It reuses the draw font's style, so _fontDraw must already exist,
             // which Init ensures.
-            _fontDraw = new Font(_font.FontFamily, (float)(_font.Size * unit), _fontDraw.Style);
+            _fontDraw = new Font(_font.FontFamily, _font.Size * zoom, _fontDraw.Style);
 
             //打印边距,避免在lblID边框双线
             _marginRectangleFDraw = new RectangleF();
-            _marginRectangleFDraw.X = (Left + 0.5f) * unit;
-            _marginRectangleFDraw.Y = (Top + 0.5f) * unit;
-            _marginRectangleFDraw.Width = (Width - 0.5f - 0.5f) * unit;
-            _marginRectangleFDraw.Height = (Height - 0.5f - 0.5f) * unit;
+            _marginRectangleFDraw.X = (Left + LayoutConsts.TEXT_MARGIN) * zoom;
+            _marginRectangleFDraw.Y = (Top + LayoutConsts.TEXT_MARGIN) * zoom;
+            _marginRectangleFDraw.Width = (Width - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom;
+            _marginRectangleFDraw.Height = (Height - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom;
 
-            return unit;
+            return zoom;
         }
 
         /// <summary>
@@ -410,15 +408,15 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <returns></returns>
         internal override float SetRectangleF()
         {
-            float unit = base.SetRectangleF();
+            float zoom = base.SetRectangleF();
 
             //打印边距,避免在lblID边框双线
             _marginRectangleFDraw = new RectangleF();
-            _marginRectangleFDraw.X = (Left + 0.5f) * unit;
-            _marginRectangleFDraw.Y = (Top + 0.5f) * unit;
-            _marginRectangleFDraw.Width = (Width - 0.5f - 0.5f) * unit;
-            _marginRectangleFDraw.Height = (Height - 0.5f - 0.5f) * unit;
-            return unit;
+            _marginRectangleFDraw.X = (Left + LayoutConsts.TEXT_MARGIN) * zoom;
+            _marginRectangleFDraw.Y = (Top + LayoutConsts.TEXT_MARGIN) * zoom;
+            _marginRectangleFDraw.Width = (Width - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom;
+            _marginRectangleFDraw.Height = (Height - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom;
+            return zoom;
         }
 
         /// <summary>

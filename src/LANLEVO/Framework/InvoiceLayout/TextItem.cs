@@ -828,41 +828,41 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 if (_itemStyle == ItemStyle.Date)
                 {
                     result = value.ToString();
-                    DateTime temp;
-                    if (DateTime.TryParse(result, out temp))
+                    DateTime dateValue;
+                    if (DateTime.TryParse(result, out dateValue))
                     {
                         if (string.IsNullOrEmpty(this._format))
                         {
                             // With no format set, dates fall back to a fixed year/month/day
                             // pattern.
-                            result = temp.ToString("yyyy/MM/dd");
+                            result = dateValue.ToString(LayoutConsts.DATETIME_FRORMAT);
                         }
-                        else if ("ja-JP".Equals(this._culture))
+                        else if (LayoutConsts.CULTUREINFO_JP.Equals(this._culture))
                         {
-                            result = temp.ToString(this._format, LayoutCommon.CultureInfoJP);
+                            result = dateValue.ToString(this._format, LayoutCommon.CultureInfoJP);
                         }
-                        else if (this._format.Contains("MMM"))
+                        else if (this._format.Contains(LayoutConsts.DATETIME_FRORMAT_MMM))
                         {
                             if (string.IsNullOrEmpty(this._culture))
                             {
-                                result = temp.ToString(this._format).ToUpper();
+                                result = dateValue.ToString(this._format).ToUpper();
                             }
                             else
                             {
                                 // CreateSpecificCulture throws when the culture name is not
                                 // recognised.
-                                result = temp.ToString(this._format, System.Globalization.CultureInfo.CreateSpecificCulture(this._culture)).ToUpper();
+                                result = dateValue.ToString(this._format, System.Globalization.CultureInfo.CreateSpecificCulture(this._culture)).ToUpper();
                             }
                         }
                         else
                         {
                             if (string.IsNullOrEmpty(this._culture))
                             {
-                                result = temp.ToString(this._format);
+                                result = dateValue.ToString(this._format);
                             }
                             else
                             {
-                                result = temp.ToString(this._format, System.Globalization.CultureInfo.CreateSpecificCulture(this._culture));
+                                result = dateValue.ToString(this._format, System.Globalization.CultureInfo.CreateSpecificCulture(this._culture));
                             }
                         }
                     }
@@ -908,13 +908,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     {
                         // The owner may return a replacement value from a formatting handler; a
                         // non-null result takes priority over the normal formatting.
-                        object formattingSender = base.Owner.SetItemValueFormattingArgs(this, value, this._format);
+                        object formattedValue = base.Owner.SetItemValueFormattingArgs(this, value, this._format);
 
                         if (PicColumn)
                         {
-                            if (null != formattingSender && formattingSender is Image)
+                            if (null != formattedValue && formattedValue is Image)
                             {
-                                return formattingSender;
+                                return formattedValue;
                             }
                             // Byte arrays are decoded as images. The stream stays open because the
                             // image needs its source stream while it is in use; it is kept in Tag,
@@ -932,9 +932,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         }
                         else
                         {
-                            if (null != formattingSender)
+                            if (null != formattedValue)
                             {
-                                return formattingSender.ToString();
+                                return formattedValue.ToString();
                             }
 
                             if (null != value && value != DBNull.Value)
@@ -963,10 +963,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 // Outside preview, the display text still goes through the owner's formatting
                 // hook.
-                object formattingSender = base.Owner.SetItemValueFormattingArgs(this, this._displayValue, this._format);
-                if (null != formattingSender)
+                object formattedValue = base.Owner.SetItemValueFormattingArgs(this, this._displayValue, this._format);
+                if (null != formattedValue)
                 {
-                    return formattingSender.ToString();
+                    return formattedValue.ToString();
                 }
                 else
                 {
@@ -1122,10 +1122,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // The inner drawing area is 0.5 mm smaller on every side. For example, a 40×10 mm item
             // at zoom 2 gives a 78×18 area drawn at an offset of 1 unit.
             this._marginRectangleFDraw = new RectangleF(
-                (this.Left + 0.5f) * zoom,
-                (this.Top + 0.5f) * zoom,
-                (this.Width - 0.5f - 0.5f) * zoom,
-                (this.Height - 0.5f - 0.5f) * zoom);
+                (this.Left + LayoutConsts.TEXT_MARGIN) * zoom,
+                (this.Top + LayoutConsts.TEXT_MARGIN) * zoom,
+                (this.Width - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom,
+                (this.Height - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom);
 
             return zoom;
         }
@@ -1145,10 +1145,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
 
             this._marginRectangleFDraw = new RectangleF(
-                (this.Left + 0.5f) * zoom,
-                (this.Top + 0.5f) * zoom,
-                (this.Width - 0.5f - 0.5f) * zoom,
-                (this.Height - 0.5f - 0.5f) * zoom);
+                (this.Left + LayoutConsts.TEXT_MARGIN) * zoom,
+                (this.Top + LayoutConsts.TEXT_MARGIN) * zoom,
+                (this.Width - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom,
+                (this.Height - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN) * zoom);
 
             return zoom;
         }
@@ -1168,51 +1168,51 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <summary>
         /// 绘出文本项。
         /// </summary>
-        internal void DrawTextItem(object date, DataBoundField dataBoundField, Graphics graphics, RectangleF rectangleM, RectangleF rectangle)
+        internal void DrawTextItem(object value, DataBoundField dataBoundField, Graphics graphics, RectangleF rectangleM, RectangleF rectangle)
         {
             // In preview a null value means nothing is drawn, for example a date that cannot be
             // parsed.
-            object fingerprintText = ResetTextValue(date, dataBoundField.IsDataBound);
-            if (null == fingerprintText)
+            object textValue = ResetTextValue(value, dataBoundField.IsDataBound);
+            if (null == textValue)
             {
                 return;
             }
 
-            if (PicColumn && fingerprintText is Image)
+            if (PicColumn && textValue is Image)
             {
-                var img = fingerprintText as Image;
+                var img = textValue as Image;
                 if (null != img)
                 {
                     // PicMargin draws the picture inside the inset margin area; otherwise the full
                     // item area is used.
-                    var temp = PicMargin ? rectangle : rectangleM;
+                    var imageRect = PicMargin ? rectangle : rectangleM;
                     if (FixedRatio)
                     {
                         // Fits the image inside the area while keeping its aspect ratio and
                         // centring it on the spare side. For example, a 200×100 image in a 40×40
                         // area is drawn at 40×20, offset by 10 vertically.
-                        var imgWH = img.Width / (float)img.Height;
-                        var tempWH = temp.Width / temp.Height;
-                        var fi = RectangleF.Empty;
-                        if (imgWH > tempWH)
+                        var imageRatio = img.Width / (float)img.Height;
+                        var imageRectRatio = imageRect.Width / imageRect.Height;
+                        var resultRect = RectangleF.Empty;
+                        if (imageRatio > imageRectRatio)
                         {
-                            fi.Width = temp.Width;
-                            fi.Height = temp.Width / imgWH;
-                            fi.X = temp.X;
-                            fi.Y = ((temp.Height - fi.Height) / 2) + temp.Y;
+                            resultRect.Width = imageRect.Width;
+                            resultRect.Height = imageRect.Width / imageRatio;
+                            resultRect.X = imageRect.X;
+                            resultRect.Y = ((imageRect.Height - resultRect.Height) / 2) + imageRect.Y;
                         }
                         else
                         {
-                            fi.Width = temp.Height * imgWH;
-                            fi.Height = temp.Height;
-                            fi.X = ((temp.Width - fi.Width) / 2) + temp.X;
-                            fi.Y = temp.Y;
+                            resultRect.Width = imageRect.Height * imageRatio;
+                            resultRect.Height = imageRect.Height;
+                            resultRect.X = ((imageRect.Width - resultRect.Width) / 2) + imageRect.X;
+                            resultRect.Y = imageRect.Y;
                         }
 
-                        temp = fi;
+                        imageRect = resultRect;
                     }
 
-                    LayoutUtility.DrawImage(graphics, System.Drawing.GraphicsUnit.Millimeter, temp, img);
+                    LayoutUtility.DrawImage(graphics, System.Drawing.GraphicsUnit.Millimeter, imageRect, img);
                     if (img.Tag is System.IO.MemoryStream)
                     {
                         img.Dispose();
@@ -1222,7 +1222,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             else
             {
                 LayoutUtility.DrawText(graphics, System.Drawing.GraphicsUnit.Millimeter,
-               rectangleM, rectangle, fingerprintText.ToString(), this._fontDraw, this._textColor,
+               rectangleM, rectangle, textValue.ToString(), this._fontDraw, this._textColor,
                this._lineSpaceDraw, this._characterSpaceDraw, this._characterCount,
                this._textAlign, this._textAlignVertical, this._wrap, this.Clip, this.Selected);
             }
