@@ -45,7 +45,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// Dashed outline running through the strips.
         /// </summary>
         private Rectangle _sideDrawRect;
-        private Rectangle _handlerRect8;
+        private Rectangle _moveHandlerRect;
 
         /// <summary>
         /// Set by Pointer and fixed from mouse-down until mouse-up.
@@ -149,7 +149,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     for (int i = 0, j = _moveRectangles.Length; i < j; i++)
                     {
-                        DrawReversibleFrame(_itemLockTyps[i], new Rectangle?(_moveRectangles[i]), null);
+                        DrawReversibleFrame(_itemLockTyps[i], _moveRectangles[i], null);
                     }
                 }
                 _isMouseDown = false;
@@ -332,7 +332,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     {
                         // Erases this item's last XOR preview before its change is applied, so no
                         // preview frame stays on the owner.
-                        DrawReversibleFrame(_itemLockTyps[i], new Rectangle?(_moveRectangles[i]), null);
+                        DrawReversibleFrame(_itemLockTyps[i], _moveRectangles[i], null);
                         // Each item is checked and applied on its own. In a mixed selection some
                         // items can change while others are refused by their lock or by the paper
                         // limits.
@@ -426,11 +426,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     {
                         int origWidth = _downRectangles[index].Width;
                         int origHeight = _downRectangles[index].Height;
-                        // ttposx and ttposy are the negative press width and height. They serve as
-                        // region boundaries for the right and bottom handles, whose deltas grow
-                        // the shape at positive and shrink it at negative values.
-                        int ttposx = -origWidth;
-                        int ttposy = -origHeight;
+                        // widthAsNeg and heightAsNeg are the negative press width and height. They
+                        // serve as region boundaries for the right and bottom handles, whose deltas
+                        // grow the shape at positive and shrink it at negative values.
+                        int widthAsNeg = -origWidth;
+                        int heightAsNeg = -origHeight;
                         // wfixed is height over width at press; for example 200 x 80 gives 0.4.
                         // With a zero press width it is infinite, and converting a product with it
                         // to int throws OverflowException.
@@ -654,18 +654,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             case HitDownSquare.HDS_RIGHTTOP:
                                 // For RIGHTTOP, x grows to the right, so the left side moves by -x
                                 // and the width by +2x. The top follows y as with LEFTTOP.
-                                if (x < ttposx && y < 0)
+                                if (x < widthAsNeg && y < 0)
                                 {
                                     #region 以下①：鼠标处于上外围右侧时
-                                    int xx2 = ttposx - x;
-                                    int yy2 = System.Math.Abs(y);
-                                    if (xx2 * wfixed < yy2)
+                                    int xx = widthAsNeg - x;
+                                    int yy = System.Math.Abs(y);
+                                    if (xx * wfixed < yy)
                                     {
-                                        x = ttposx - Convert.ToInt32(System.Math.Round(yy2 / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx2 * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -674,10 +674,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height - y - y;
                                     #endregion 以下①：鼠标处于上外围右侧时
                                 }
-                                else if (ttposx <= x && x <= 0 && y < 0)
+                                else if (widthAsNeg <= x && x <= 0 && y < 0)
                                 {
                                     #region 以下②：鼠标处于截控点左上时
-                                    x = ttposx + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -708,16 +708,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height - y - y;
                                     #endregion 以下③：鼠标处于截控点右上方时
                                 }
-                                else if (ttposx <= x && x <= 0 && y == 0)
+                                else if (widthAsNeg <= x && x <= 0 && y == 0)
                                 {
                                     #region 以下④：鼠标处于中点上方时
                                     rect = _downRectangles[index];
                                     #endregion 以下④：鼠标处于中点上方时
                                 }
-                                else if (x < ttposx && 0 <= y && y <= origHeight)
+                                else if (x < widthAsNeg && 0 <= y && y <= origHeight)
                                 {
                                     #region 以下⑤：鼠标处于中点右侧时
-                                    y = Convert.ToInt32(System.Math.Round((x - ttposx) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((x - widthAsNeg) * wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -725,21 +725,21 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height - y - y;
                                     #endregion 以下⑤：鼠标处于中点右侧时
                                 }
-                                else if (x == ttposx && 0 <= y && y <= origHeight)
+                                else if (x == widthAsNeg && 0 <= y && y <= origHeight)
                                 {
                                     #region 以下⑥：鼠标处于中点右侧时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑥：鼠标处于中点右侧时
                                 }
-                                else if (ttposx < x && x < 0 && 0 < y && y < origHeight)
+                                else if (widthAsNeg < x && x < 0 && 0 < y && y < origHeight)
                                 {
                                     #region 以下⑦：鼠标处于控点内部时
                                     // Fold-back as in LEFTTOP, mirrored because x is negative
                                     // here. Example: width 200 with x = -150 gives -300 < -200, so
                                     // x becomes -50.
-                                    if (x + x < ttposx)
+                                    if (x + x < widthAsNeg)
                                     {
-                                        x = ttposx - x;
+                                        x = widthAsNeg - x;
                                     }
                                     if (y + y > origHeight)
                                     {
@@ -782,20 +782,20 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height - y - y;
                                     #endregion 以下⑨：鼠标处于控点右中方时
                                 }
-                                else if (ttposx <= x && x <= 0 && y == origHeight)
+                                else if (widthAsNeg <= x && x <= 0 && y == origHeight)
                                 {
                                     #region 以下⑩：鼠标处于中点下方时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑩：鼠标处于中点下方时
                                 }
-                                else if (x < ttposx && origHeight < y)
+                                else if (x < widthAsNeg && origHeight < y)
                                 {
                                     #region 以下⑾：鼠标处于下外围左侧时
-                                    int xx = ttposx - x;
+                                    int xx = widthAsNeg - x;
                                     int yy = y - origHeight;
                                     if (xx * wfixed < yy)
                                     {
-                                        x = ttposx - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
@@ -808,7 +808,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height - y - y;
                                     #endregion 以下⑾：鼠标处于下外围左侧时
                                 }
-                                else if (ttposx <= x && x <= 0 && origHeight < y)
+                                else if (widthAsNeg <= x && x <= 0 && origHeight < y)
                                 {
                                     #region 以下⑿：鼠标处于截控点下方时
                                     x = Convert.ToInt32(System.Math.Round((y - origHeight) / wfixed, 0, MidpointRounding.AwayFromZero));
@@ -855,18 +855,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // For LEFTBOTTOM, y grows downward, so the top moves by -y and the
                             // height by +2y, while the left side follows x.
                             case HitDownSquare.HDS_LEFTBOTTOM:
-                                if (x < 0 && y < ttposy)
+                                if (x < 0 && y < heightAsNeg)
                                 {
                                     #region 以下①：鼠标处于下外围左侧时
                                     int xx = System.Math.Abs(x);
-                                    int yy = ttposy - y;
+                                    int yy = heightAsNeg - y;
                                     if (xx * wfixed < yy)
                                     {
                                         x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -875,10 +875,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下①：鼠标处于下外围左侧时
                                 }
-                                else if (0 <= x && x <= origWidth && y < ttposy)
+                                else if (0 <= x && x <= origWidth && y < heightAsNeg)
                                 {
                                     #region 以下②：鼠标处于截控点左下时
-                                    x = -Convert.ToInt32(System.Math.Round((ttposy - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round((heightAsNeg - y) / wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -886,18 +886,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下②：鼠标处于截控点左下时
                                 }
-                                else if (origWidth < x && y < ttposy)
+                                else if (origWidth < x && y < heightAsNeg)
                                 {
                                     #region 以下③：鼠标处于截控点右下时
                                     int xx = x - origWidth;
-                                    int yy = ttposy - y;
+                                    int yy = heightAsNeg - y;
                                     if (xx * wfixed < yy)
                                     {
                                         x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -912,10 +912,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect = _downRectangles[index];
                                     #endregion 以下④：鼠标处于中点上方时
                                 }
-                                else if (x < 0 && ttposy <= y && y <= 0)
+                                else if (x < 0 && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑤：鼠标处于中点左侧时
-                                    y = ttposy - Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -923,13 +923,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下⑤：鼠标处于中点左侧时
                                 }
-                                else if (x == 0 && ttposy <= y && y <= 0)
+                                else if (x == 0 && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑥：鼠标处于中点下方时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑥：鼠标处于中点下方时
                                 }
-                                else if (0 < x && x < origWidth && ttposy < y && y < 0)
+                                else if (0 < x && x < origWidth && heightAsNeg < y && y < 0)
                                 {
                                     #region 以下⑦：鼠标处于控点内部时
                                     // Both folds keep each shrink between zero and half the size,
@@ -938,9 +938,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     {
                                         x = origWidth - x;
                                     }
-                                    if (y + y < ttposy)
+                                    if (y + y < heightAsNeg)
                                     {
-                                        y = ttposy - y;
+                                        y = heightAsNeg - y;
                                     }
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
@@ -959,16 +959,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下⑦：鼠标处于控点内部时
                                 }
-                                else if (x == origWidth && ttposy <= y && y <= 0)
+                                else if (x == origWidth && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑧：鼠标处于中点下方时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑧：鼠标处于中点下方时
                                 }
-                                else if (origWidth < x && ttposy <= y && y <= 0)
+                                else if (origWidth < x && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑨：鼠标处于控点右中方时
-                                    y = ttposy - Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1058,7 +1058,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // For RIGHTBOTTOM, both axes grow outward with positive deltas, and
                             // the left and top sides move by the negated deltas.
                             case HitDownSquare.HDS_RIGHTBOTTOM:
-                                if (x < ttposx && y < ttposy)
+                                if (x < widthAsNeg && y < heightAsNeg)
                                 {
                                     #region 以下①：鼠标处于右下外围位置时
                                     if (x * wfixed > y)
@@ -1076,10 +1076,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下①：鼠标处于右下外围位置时
                                 }
-                                else if (ttposx <= x && x <= 0 && y < ttposy)
+                                else if (widthAsNeg <= x && x <= 0 && y < heightAsNeg)
                                 {
                                     #region 以下②：鼠标处于截控点右下时
-                                    x = Convert.ToInt32(System.Math.Round((ttposy - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg - y) / wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1087,18 +1087,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下②：鼠标处于截控点右下时
                                 }
-                                else if (0 < x && y < ttposy)
+                                else if (0 < x && y < heightAsNeg)
                                 {
                                     #region 以下③：鼠标处于截控点右上方时
                                     int xx = x;
-                                    int yy = ttposy - y;
+                                    int yy = heightAsNeg - y;
                                     if (xx * wfixed < yy)
                                     {
                                         x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -1107,13 +1107,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下③：鼠标处于截控点右上方时
                                 }
-                                else if (ttposx <= x && x <= 0 && y == ttposy)
+                                else if (widthAsNeg <= x && x <= 0 && y == heightAsNeg)
                                 {
                                     #region 以下④：鼠标处于中点上方时
                                     rect = _downRectangles[index];
                                     #endregion 以下④：鼠标处于中点上方时
                                 }
-                                else if (x < ttposx && ttposy <= y && y <= 0)
+                                else if (x < widthAsNeg && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑤：鼠标处于中点右侧时
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
@@ -1124,26 +1124,26 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下⑤：鼠标处于中点右侧时
                                 }
-                                else if (x == ttposx && ttposy <= y && y <= 0)
+                                else if (x == widthAsNeg && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑥：鼠标处于中点右侧时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑥：鼠标处于中点右侧时
                                 }
-                                else if (ttposx < x && x < 0 && ttposy < y && y < 0)
+                                else if (widthAsNeg < x && x < 0 && heightAsNeg < y && y < 0)
                                 {
                                     #region 以下⑦：鼠标处于控点内部时
                                     // After folding, both deltas are negative, and x * wfixed < y
                                     // picks the smaller shrink. Example: x = -20, y = -20 gives
                                     // -8, which is not below -20, so y = -8 and the result is 160
                                     // x 64.
-                                    if (x + x < ttposx)
+                                    if (x + x < widthAsNeg)
                                     {
-                                        x = ttposx - x;
+                                        x = widthAsNeg - x;
                                     }
-                                    if (y + y < ttposy)
+                                    if (y + y < heightAsNeg)
                                     {
-                                        y = ttposy - y;
+                                        y = heightAsNeg - y;
                                     }
                                     if (x * wfixed < y)
                                     {
@@ -1160,16 +1160,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下⑦：鼠标处于控点内部时
                                 }
-                                else if (x == 0 && ttposy <= y && y <= 0)
+                                else if (x == 0 && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑧：鼠标处于中点下方时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑧：鼠标处于中点下方时
                                 }
-                                else if (0 < x && ttposy <= y && y <= 0)
+                                else if (0 < x && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑨：鼠标处于控点右中方时
-                                    y = ttposy - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1177,20 +1177,20 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下⑨：鼠标处于控点右中方时
                                 }
-                                else if (ttposx <= x && x <= 0 && y == 0)
+                                else if (widthAsNeg <= x && x <= 0 && y == 0)
                                 {
                                     #region 以下⑩：鼠标处于中点下方时
                                     rect = _downRectangles[index];
                                     #endregion 以下⑩：鼠标处于中点下方时
                                 }
-                                else if (x < ttposx && 0 < y)
+                                else if (x < widthAsNeg && 0 < y)
                                 {
                                     #region 以下⑾：鼠标处于右下外围位置时
-                                    int xx = ttposx - x;
+                                    int xx = widthAsNeg - x;
                                     int yy = y;
                                     if (xx * wfixed < yy)
                                     {
-                                        x = ttposx - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
@@ -1203,10 +1203,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Height = _downRectangles[index].Height + y + y;
                                     #endregion 以下⑾：鼠标处于右下外围位置时
                                 }
-                                else if (ttposx <= x && x <= 0 && 0 < y)
+                                else if (widthAsNeg <= x && x <= 0 && 0 < y)
                                 {
                                     #region 以下⑿：鼠标处于截控点下方时
-                                    x = ttposx - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1260,10 +1260,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     // The negative counterparts serve the right and bottom handles, whose flips
                     // happen at negative deltas: -200 reaches zero width and -400 gives the press
                     // width again, mirrored.
-                    int ttposx = -origWidth;
-                    int ttposx2 = -origWidth2;
-                    int ttposy = -origHeight;
-                    int ttposy2 = -origHeight2;
+                    int widthAsNeg = -origWidth;
+                    int widthAsNeg2 = -origWidth2;
+                    int heightAsNeg = -origHeight;
+                    int heightAsNeg2 = -origHeight2;
                     // Same height-over-width ratio as in the Ctrl+Shift branch. For example 150 x
                     // 150 gives 1.0, so x and y then move by the same amount.
                     double wfixed = 1d * _downRectangles[index].Height / _downRectangles[index].Width;
@@ -1806,17 +1806,17 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // For RIGHTTOP the left side stays at press; the width grows with x
                             // and the top follows y.
                             case HitDownSquare.HDS_RIGHTTOP:
-                                if (x < ttposx2 && y < 0)
+                                if (x < widthAsNeg2 && y < 0)
                                 {
                                     // Pointer left of twice the width and above: xx is the
                                     // overshoot past the full flipped width. Example: x = -410, y
                                     // = -10 gives xx = 10 and x = -425, so width -225 and height
                                     // 90.
-                                    int xx = ttposx2 - x;
+                                    int xx = widthAsNeg2 - x;
                                     int yy = System.Math.Abs(y);
                                     if (xx * wfixed < yy)
                                     {
-                                        x = ttposx2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
@@ -1828,25 +1828,25 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && y < 0)
+                                else if (x == widthAsNeg2 && y < 0)
                                 {
-                                    x = ttposx2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y < 0)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y < 0)
                                 {
-                                    x = ttposx2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && y < 0)
+                                else if (x == widthAsNeg && y < 0)
                                 {
                                     x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -1855,7 +1855,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx < x && x < 0 && y < 0)
+                                else if (widthAsNeg < x && x < 0 && y < 0)
                                 {
                                     x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -1893,9 +1893,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x < ttposx2 && y == 0)
+                                else if (x < widthAsNeg2 && y == 0)
                                 {
-                                    int xx = ttposx2 - x;
+                                    int xx = widthAsNeg2 - x;
                                     y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
@@ -1903,27 +1903,27 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && y == 0)
+                                else if (x == widthAsNeg2 && y == 0)
                                 {
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y == 0)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y == 0)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && y == 0)
+                                else if (x == widthAsNeg && y == 0)
                                 {
                                     rect = _downRectangles[index];
                                 }
-                                else if (ttposx < x && x < 0 && y == 0)
+                                else if (widthAsNeg < x && x < 0 && y == 0)
                                 {
                                     rect = _downRectangles[index];
                                 }
@@ -1940,9 +1940,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x < ttposx2 && 0 < y && y < origHeight)
+                                else if (x < widthAsNeg2 && 0 < y && y < origHeight)
                                 {
-                                    int xx = ttposx2 - x;
+                                    int xx = widthAsNeg2 - x;
                                     y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
@@ -1950,7 +1950,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && 0 < y && y < origHeight)
+                                else if (x == widthAsNeg2 && 0 < y && y < origHeight)
                                 {
                                     y = 0;
 
@@ -1959,13 +1959,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && 0 < y && y < origHeight)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && 0 < y && y < origHeight)
                                 {
-                                    int xx = x - ttposx2;
+                                    int xx = x - widthAsNeg2;
                                     int yy = y;
                                     if (xx * wfixed > yy)
                                     {
-                                        x = ttposx2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
@@ -1977,7 +1977,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && 0 < y && y < origHeight)
+                                else if (x == widthAsNeg && 0 < y && y < origHeight)
                                 {
                                     x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -1986,7 +1986,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx < x && x < 0 && 0 < y && y < origHeight)
+                                else if (widthAsNeg < x && x < 0 && 0 < y && y < origHeight)
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
@@ -2017,9 +2017,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x < ttposx2 && y == origHeight)
+                                else if (x < widthAsNeg2 && y == origHeight)
                                 {
-                                    int xx = ttposx2 - x;
+                                    int xx = widthAsNeg2 - x;
                                     y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
@@ -2027,7 +2027,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && y == origHeight)
+                                else if (x == widthAsNeg2 && y == origHeight)
                                 {
                                     y = 0;
 
@@ -2036,9 +2036,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y == origHeight)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y == origHeight)
                                 {
-                                    int xx = x - ttposx2;
+                                    int xx = x - widthAsNeg2;
                                     y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
@@ -2046,14 +2046,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && y == origHeight)
+                                else if (x == widthAsNeg && y == origHeight)
                                 {
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx < x && x < 0 && y == origHeight)
+                                else if (widthAsNeg < x && x < 0 && y == origHeight)
                                 {
                                     y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2075,7 +2075,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x < ttposx2 && origHeight < y && y < origHeight2)
+                                else if (x < widthAsNeg2 && origHeight < y && y < origHeight2)
                                 {
                                     int xx = System.Math.Abs(x);
                                     y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
@@ -2085,7 +2085,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && origHeight < y && y < origHeight2)
+                                else if (x == widthAsNeg2 && origHeight < y && y < origHeight2)
                                 {
                                     y = origHeight2;
 
@@ -2094,7 +2094,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && origHeight < y && y < origHeight2)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && origHeight < y && y < origHeight2)
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
@@ -2112,7 +2112,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && origHeight < y && y < origHeight2)
+                                else if (x == widthAsNeg && origHeight < y && y < origHeight2)
                                 {
                                     int yy = y - origHeight2;
                                     x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
@@ -2122,7 +2122,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx < x && x < 0 && origHeight < y && y < origHeight2)
+                                else if (widthAsNeg < x && x < 0 && origHeight < y && y < origHeight2)
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = origHeight2 - y;
@@ -2158,7 +2158,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x < ttposx2 && y == origHeight2)
+                                else if (x < widthAsNeg2 && y == origHeight2)
                                 {
                                     int xx = System.Math.Abs(x);
                                     y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
@@ -2168,7 +2168,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && y == origHeight2)
+                                else if (x == widthAsNeg2 && y == origHeight2)
                                 {
                                     y = origHeight2;
 
@@ -2177,16 +2177,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y == origHeight2)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y == origHeight2)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && y == origHeight2)
+                                else if (x == widthAsNeg && y == origHeight2)
                                 {
                                     x = 0;
 
@@ -2195,7 +2195,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx < x && x < 0 && y == origHeight2)
+                                else if (widthAsNeg < x && x < 0 && y == origHeight2)
                                 {
                                     x = 0;
 
@@ -2220,7 +2220,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x < ttposx2 && origHeight2 < y)
+                                else if (x < widthAsNeg2 && origHeight2 < y)
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
@@ -2238,7 +2238,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx2 && origHeight2 < y)
+                                else if (x == widthAsNeg2 && origHeight2 < y)
                                 {
                                     x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2247,7 +2247,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && origHeight2 < y)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && origHeight2 < y)
                                 {
                                     x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2256,18 +2256,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (x == ttposx && origHeight2 < y)
+                                else if (x == widthAsNeg && origHeight2 < y)
                                 {
-                                    x = ttposx2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height - y;
                                 }
-                                else if (ttposx < x && x < 0 && origHeight2 < y)
+                                else if (widthAsNeg < x && x < 0 && origHeight2 < y)
                                 {
-                                    x = ttposx2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2276,7 +2276,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && origHeight2 < y)
                                 {
-                                    x = ttposx2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2317,20 +2317,20 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // For LEFTBOTTOM the top stays at press; the height grows with y and
                             // the left side follows x.
                             case HitDownSquare.HDS_LEFTBOTTOM:
-                                if (x < 0 && y < ttposy2)
+                                if (x < 0 && y < heightAsNeg2)
                                 {
                                     // Example with the frame flipped upward: x = -10, y = -170
                                     // gives yy = 10, so x = -25 and height -90. DragHandler then
                                     // places the top 90 px above the press top.
                                     int xx = System.Math.Abs(x);
-                                    int yy = ttposy2 - y;
+                                    int yy = heightAsNeg2 - y;
                                     if (xx * wfixed < yy)
                                     {
                                         x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2338,9 +2338,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && y < ttposy2)
+                                else if (x == 0 && y < heightAsNeg2)
                                 {
-                                    int xx = y - ttposy2;
+                                    int xx = y - heightAsNeg2;
                                     x = Convert.ToInt32(System.Math.Round(xx / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2348,9 +2348,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (0 < x && x < origWidth && y < ttposy2)
+                                else if (0 < x && x < origWidth && y < heightAsNeg2)
                                 {
-                                    int xx = y - ttposy2;
+                                    int xx = y - heightAsNeg2;
                                     x = Convert.ToInt32(System.Math.Round(xx / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2358,9 +2358,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == origWidth && y < ttposy2)
+                                else if (x == origWidth && y < heightAsNeg2)
                                 {
-                                    int xx = y - ttposy2;
+                                    int xx = y - heightAsNeg2;
                                     x = Convert.ToInt32(System.Math.Round(xx / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2368,7 +2368,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth < x && x < origWidth2 && y < ttposy2)
+                                else if (origWidth < x && x < origWidth2 && y < heightAsNeg2)
                                 {
                                     int yy = System.Math.Abs(y);
                                     x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
@@ -2378,7 +2378,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 == x && y < ttposy2)
+                                else if (origWidth2 == x && y < heightAsNeg2)
                                 {
                                     int yy = System.Math.Abs(y);
                                     x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
@@ -2388,7 +2388,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 < x && y < ttposy2)
+                                else if (origWidth2 < x && y < heightAsNeg2)
                                 {
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
@@ -2406,23 +2406,23 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < 0 && y == ttposy2)
+                                else if (x < 0 && y == heightAsNeg2)
                                 {
-                                    y = ttposy2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && y == ttposy2)
+                                else if (x == 0 && y == heightAsNeg2)
                                 {
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (0 < x && x < origWidth && y == ttposy2)
+                                else if (0 < x && x < origWidth && y == heightAsNeg2)
                                 {
                                     x = 0;
 
@@ -2431,7 +2431,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == origWidth && y == ttposy2)
+                                else if (x == origWidth && y == heightAsNeg2)
                                 {
                                     x = 0;
 
@@ -2440,7 +2440,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth < x && x < origWidth2 && y == ttposy2)
+                                else if (origWidth < x && x < origWidth2 && y == heightAsNeg2)
                                 {
                                     x = origWidth2;
 
@@ -2449,14 +2449,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 == x && y == ttposy2)
+                                else if (origWidth2 == x && y == heightAsNeg2)
                                 {
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 < x && y == ttposy2)
+                                else if (origWidth2 < x && y == heightAsNeg2)
                                 {
                                     y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2465,35 +2465,35 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < 0 && ttposy2 < y && y < ttposy)
+                                else if (x < 0 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = ttposy2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && ttposy2 < y && y < ttposy)
+                                else if (x == 0 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = ttposy2;
+                                    y = heightAsNeg2;
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (0 < x && x < origWidth && ttposy2 < y && y < ttposy)
+                                else if (0 < x && x < origWidth && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     int xx = x;
-                                    int yy = y - ttposy2;
+                                    int yy = y - heightAsNeg2;
                                     if (xx * wfixed > yy)
                                     {
                                         x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2501,9 +2501,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == origWidth && ttposy2 < y && y < ttposy)
+                                else if (x == origWidth && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    int yy = y - ttposy2;
+                                    int yy = y - heightAsNeg2;
                                     x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2511,7 +2511,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth < x && x < origWidth2 && ttposy2 < y && y < ttposy)
+                                else if (origWidth < x && x < origWidth2 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
@@ -2529,7 +2529,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 == x && ttposy2 < y && y < ttposy)
+                                else if (origWidth2 == x && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2538,7 +2538,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 < x && ttposy2 < y && y < ttposy)
+                                else if (origWidth2 < x && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2547,7 +2547,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < 0 && y == ttposy)
+                                else if (x < 0 && y == heightAsNeg)
                                 {
                                     y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2556,11 +2556,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && y == ttposy)
+                                else if (x == 0 && y == heightAsNeg)
                                 {
                                     rect = _downRectangles[index];
                                 }
-                                else if (0 < x && x < origWidth && y == ttposy)
+                                else if (0 < x && x < origWidth && y == heightAsNeg)
                                 {
                                     y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2569,23 +2569,23 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == origWidth && y == ttposy)
+                                else if (x == origWidth && y == heightAsNeg)
                                 {
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth < x && x < origWidth2 && y == ttposy)
+                                else if (origWidth < x && x < origWidth2 && y == heightAsNeg)
                                 {
-                                    y = ttposy + Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg + Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 == x && y == ttposy)
+                                else if (origWidth2 == x && y == heightAsNeg)
                                 {
                                     y = 0;
 
@@ -2594,7 +2594,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 < x && y == ttposy)
+                                else if (origWidth2 < x && y == heightAsNeg)
                                 {
                                     y = Convert.ToInt32(System.Math.Round((x - origWidth2) * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2603,7 +2603,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < 0 && ttposy < y && y < 0)
+                                else if (x < 0 && heightAsNeg < y && y < 0)
                                 {
                                     y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2612,11 +2612,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && ttposy < y && y < 0)
+                                else if (x == 0 && heightAsNeg < y && y < 0)
                                 {
                                     rect = _downRectangles[index];
                                 }
-                                else if (0 < x && x < origWidth && ttposy < y && y < 0)
+                                else if (0 < x && x < origWidth && heightAsNeg < y && y < 0)
                                 {
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
@@ -2634,7 +2634,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == origWidth && ttposy < y && y < 0)
+                                else if (x == origWidth && heightAsNeg < y && y < 0)
                                 {
                                     int yy = System.Math.Abs(y);
                                     x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
@@ -2644,7 +2644,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth < x && x < origWidth2 && ttposy < y && y < 0)
+                                else if (origWidth < x && x < origWidth2 && heightAsNeg < y && y < 0)
                                 {
                                     int xx = x - origWidth;
                                     int yy = y + origHeight;
@@ -2654,7 +2654,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     }
                                     else
                                     {
-                                        y = ttposy + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2662,7 +2662,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 == x && ttposy < y && y < 0)
+                                else if (origWidth2 == x && heightAsNeg < y && y < 0)
                                 {
                                     y = 0;
 
@@ -2671,7 +2671,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width - x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (origWidth2 < x && ttposy < y && y < 0)
+                                else if (origWidth2 < x && heightAsNeg < y && y < 0)
                                 {
                                     y = Convert.ToInt32(System.Math.Round((x - origWidth2) * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2841,7 +2841,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             // For RIGHTBOTTOM the top-left corner stays at press; width and height
                             // grow with x and y.
                             case HitDownSquare.HDS_RIGHTBOTTOM:
-                                if (x < ttposx2 && y < ttposy2)
+                                if (x < widthAsNeg2 && y < heightAsNeg2)
                                 {
                                     // Flipped up and left past the press size. With negative
                                     // values, x * wfixed > y picks the larger overshoot. Example:
@@ -2861,7 +2861,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && y < ttposy2)
+                                else if (x == widthAsNeg2 && y < heightAsNeg2)
                                 {
                                     x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2870,7 +2870,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y < ttposy2)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y < heightAsNeg2)
                                 {
                                     x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2879,44 +2879,44 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && y < ttposy2)
+                                else if (x == widthAsNeg && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round((ttposy2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx < x && x < 0 && y < ttposy2)
+                                else if (widthAsNeg < x && x < 0 && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round((ttposy2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && y < ttposy2)
+                                else if (x == 0 && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round((ttposy2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (0 < x && y < ttposy2)
+                                else if (0 < x && y < heightAsNeg2)
                                 {
                                     int xx = x;
-                                    int yy = ttposy2 - y;
+                                    int yy = heightAsNeg2 - y;
                                     if (xx * wfixed < yy)
                                     {
                                         x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2924,7 +2924,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < ttposx2 && y == ttposy2)
+                                else if (x < widthAsNeg2 && y == heightAsNeg2)
                                 {
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2933,23 +2933,23 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && y == ttposy2)
+                                else if (x == widthAsNeg2 && y == heightAsNeg2)
                                 {
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y == ttposy2)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y == heightAsNeg2)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && y == ttposy2)
+                                else if (x == widthAsNeg && y == heightAsNeg2)
                                 {
                                     x = 0;
 
@@ -2958,7 +2958,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx < x && x < 0 && y == ttposy2)
+                                else if (widthAsNeg < x && x < 0 && y == heightAsNeg2)
                                 {
                                     x = 0;
 
@@ -2967,23 +2967,23 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && y == ttposy2)
+                                else if (x == 0 && y == heightAsNeg2)
                                 {
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (0 < x && y == ttposy2)
+                                else if (0 < x && y == heightAsNeg2)
                                 {
-                                    y = ttposy2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < ttposx2 && ttposy2 < y && y < ttposy)
+                                else if (x < widthAsNeg2 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -2992,7 +2992,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && ttposy2 < y && y < ttposy)
+                                else if (x == widthAsNeg2 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3001,7 +3001,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && ttposy2 < y && y < ttposy)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     if (x * wfixed > y)
                                     {
@@ -3017,26 +3017,26 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && ttposy2 < y && y < ttposy)
+                                else if (x == widthAsNeg && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    x = ttposx - Convert.ToInt32(System.Math.Round((y + origHeight) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg - Convert.ToInt32(System.Math.Round((y + origHeight) / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx < x && x < 0 && ttposy2 < y && y < ttposy)
+                                else if (widthAsNeg < x && x < 0 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     int xx = origWidth + x;
-                                    int yy = ttposy - y;
+                                    int yy = heightAsNeg - y;
                                     if (xx * wfixed < yy)
                                     {
-                                        x = ttposx + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3044,36 +3044,36 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && ttposy2 < y && y < ttposy)
+                                else if (x == 0 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = ttposy2;
+                                    y = heightAsNeg2;
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (0 < x && ttposy2 < y && y < ttposy)
+                                else if (0 < x && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = ttposy2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < ttposx2 && y == ttposy)
+                                else if (x < widthAsNeg2 && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((ttposx2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && y == ttposy)
+                                else if (x == widthAsNeg2 && y == heightAsNeg)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
                                     y = 0;
 
                                     rect.X = _downRectangles[index].Left;
@@ -3081,23 +3081,23 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y == ttposy)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((ttposx + x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg + x) * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && y == ttposy)
+                                else if (x == widthAsNeg && y == heightAsNeg)
                                 {
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx < x && x < 0 && y == ttposy)
+                                else if (widthAsNeg < x && x < 0 && y == heightAsNeg)
                                 {
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3106,11 +3106,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && y == ttposy)
+                                else if (x == 0 && y == heightAsNeg)
                                 {
                                     rect = _downRectangles[index];
                                 }
-                                else if (0 < x && y == ttposy)
+                                else if (0 < x && y == heightAsNeg)
                                 {
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3119,18 +3119,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < ttposx2 && ttposy < y && y < 0)
+                                else if (x < widthAsNeg2 && heightAsNeg < y && y < 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((ttposx2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && ttposy < y && y < 0)
+                                else if (x == widthAsNeg2 && heightAsNeg < y && y < 0)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
                                     y = 0;
 
                                     rect.X = _downRectangles[index].Left;
@@ -3138,17 +3138,17 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && ttposy < y && y < 0)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && heightAsNeg < y && y < 0)
                                 {
-                                    int xx = ttposx - x;
+                                    int xx = widthAsNeg - x;
                                     int yy = origHeight + y;
                                     if (xx * wfixed < yy)
                                     {
-                                        x = ttposx - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = ttposy + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3156,7 +3156,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && ttposy < y && y < 0)
+                                else if (x == widthAsNeg && heightAsNeg < y && y < 0)
                                 {
                                     x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3165,7 +3165,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx < x && x < 0 && ttposy < y && y < 0)
+                                else if (widthAsNeg < x && x < 0 && heightAsNeg < y && y < 0)
                                 {
                                     // Pointer inside, both deltas negative: the smaller shrink
                                     // wins. Example: x = -20, y = -20 gives y = -8, so 180 x 72.
@@ -3183,11 +3183,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == 0 && ttposy < y && y < 0)
+                                else if (x == 0 && heightAsNeg < y && y < 0)
                                 {
                                     rect = _downRectangles[index];
                                 }
-                                else if (0 < x && ttposy < y && y < 0)
+                                else if (0 < x && heightAsNeg < y && y < 0)
                                 {
                                     y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3196,18 +3196,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < ttposx2 && y == 0)
+                                else if (x < widthAsNeg2 && y == 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((ttposx2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && y == 0)
+                                else if (x == widthAsNeg2 && y == 0)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
                                     y = 0;
 
                                     rect.X = _downRectangles[index].Left;
@@ -3215,9 +3215,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && y == 0)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && y == 0)
                                 {
-                                    x = ttposx2;
+                                    x = widthAsNeg2;
                                     y = 0;
 
                                     rect.X = _downRectangles[index].Left;
@@ -3225,11 +3225,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && y == 0)
+                                else if (x == widthAsNeg && y == 0)
                                 {
                                     rect = _downRectangles[index];
                                 }
-                                else if (ttposx < x && x < 0 && y == 0)
+                                else if (widthAsNeg < x && x < 0 && y == 0)
                                 {
                                     rect = _downRectangles[index];
                                 }
@@ -3246,13 +3246,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x < ttposx2 && 0 < y)
+                                else if (x < widthAsNeg2 && 0 < y)
                                 {
-                                    int xx = ttposx2 - x;
+                                    int xx = widthAsNeg2 - x;
                                     int yy = y;
                                     if (xx * wfixed < yy)
                                     {
-                                        x = ttposx2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
@@ -3264,25 +3264,25 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx2 && 0 < y)
+                                else if (x == widthAsNeg2 && 0 < y)
                                 {
-                                    x = ttposx2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx2 < x && x < ttposx && 0 < y)
+                                else if (widthAsNeg2 < x && x < widthAsNeg && 0 < y)
                                 {
-                                    x = ttposx2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (x == ttposx && 0 < y)
+                                else if (x == widthAsNeg && 0 < y)
                                 {
                                     x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3291,7 +3291,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     rect.Width = _downRectangles[index].Width + x;
                                     rect.Height = _downRectangles[index].Height + y;
                                 }
-                                else if (ttposx < x && x < 0 && 0 < y)
+                                else if (widthAsNeg < x && x < 0 && 0 < y)
                                 {
                                     x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
 
@@ -3494,7 +3494,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             else
             {
                 // XOR pair: erases the frame drawn on the previous step and draws the new one.
-                DrawReversibleFrame(_itemLockTyps[index], new Rectangle?(_moveRectangles[index]), new Rectangle?(rect));
+                DrawReversibleFrame(_itemLockTyps[index], _moveRectangles[index], rect);
             }
             // Stored only after the XOR call, which needs the previous rectangle in
             // _moveRectangles[index] to erase it.
@@ -3568,7 +3568,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             Rectangle rect = _moveRectangles[index];
             // The index matches the order captured in MouseDown. The selection must not change
             // between press and release, or this rectangle would be applied to a different item.
-            LayoutItem layoutItem = (_item.Owner.SelectedItems[index] as LayoutItem);
+            LayoutItem layoutItem = _item.Owner.SelectedItems[index];
             int top = 0;
             int left = 0;
             int width = 0;
@@ -3744,7 +3744,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             // The border strips are tested before the size-lock check, so an item locked in size
             // can still be grabbed for moving while its handles are refused below.
-            if (_handlerRect8.Contains(point) ||
+            if (_moveHandlerRect.Contains(point) ||
                 _sideRect[0].Contains(point) ||
                 _sideRect[1].Contains(point) ||
                 _sideRect[2].Contains(point) ||
@@ -3823,7 +3823,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 _currHitPlace = HitDownSquare.HDS_RIGHT;
                 return true;
             }
-            if (_handlerRect8.Contains(point) ||
+            if (_moveHandlerRect.Contains(point) ||
                 _sideRect[0].Contains(point) ||
                 _sideRect[1].Contains(point) ||
                 _sideRect[2].Contains(point) ||
