@@ -60,7 +60,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// </summary>
         private Rectangle _sideDrawRect;
         
-        private Rectangle _handlerRect8; // 鼠标拖动
+        private Rectangle _moveHandlerRect; // 鼠标拖动
 
         private bool _isShiftDown = false; // shiftDown按钮是否按下
         private bool _isCtrlDown = false; // ctrlDown按钮是否按下
@@ -355,9 +355,6 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 if (_isMouseMoveInPaperArea && !_isRealFollow)
                 {
                     _item.Owner.Capture = false;
-
-                    int left = _item.Owner.PaperArea.Left;
-                    int top = _item.Owner.PaperArea.Top;
 
                     for (int i = 0, j = _moveRectangles.Length; i < j; i++)
                     {
@@ -1238,20 +1235,20 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 {
                     int oriWidth = _downRectangles[index].Width;
                     int oriHeight = _downRectangles[index].Height;
-                    // deltaWidth2 and deltaHeight2 are twice the original size. Dragging a left or
+                    // origWidth2 and origHeight2 are twice the original size. Dragging a left or
                     // top handle by the full size collapses that side to zero, and dragging it by
                     // twice the size makes the box reappear mirrored past the fixed side at its
                     // original size. The negative versions mark the same points for right and
                     // bottom handles. Example: W = 200 and a left handle dragged 400 to the right
                     // give X = L + 400 with width -200, the original footprint moved to start at L
                     // + 200.
-                    int deltaWidth2 = oriWidth + oriWidth;
-                    int deltaHeight2 = oriHeight + oriHeight;
+                    int origWidth2 = oriWidth + oriWidth;
+                    int origHeight2 = oriHeight + oriHeight;
 
                     int widthAsNeg = 0 - oriWidth;
                     int heightAsNeg = 0 - oriHeight;
-                    int widthAsNeg2 = 0 - deltaWidth2;
-                    int heightAsNeg2 = 0 - deltaHeight2;
+                    int widthAsNeg2 = 0 - origWidth2;
+                    int heightAsNeg2 = 0 - origHeight2;
 
                     double heightScaleWidth = 1d * _downRectangles[index].Height / _downRectangles[index].Width;
 
@@ -1311,41 +1308,41 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight < 0)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight < 0)
                             {
                                 // Past the fixed right edge the box flips to its right. Example
                                 // 200 x 100 with dW = 250 and dH = -30: dW becomes 400 + 60 = 460,
                                 // so X = L + 460 with width -260. This normalises to a 260 x 130
                                 // box starting at the old right edge L + 200.
-                                deltaWidth = deltaWidth2 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaWidth = origWidth2 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight < 0)
+                            else if (deltaWidth == origWidth2 && deltaHeight < 0)
                             {
-                                deltaWidth = deltaWidth2 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaWidth = origWidth2 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight < 0)
+                            else if (origWidth2 < deltaWidth && deltaHeight < 0)
                             {
                                 // Beyond twice the size the mirrored box is larger than the
                                 // original, and the excess over 2W competes with the upward pull
                                 // like an outward drag. Example 200 x 100 with travel (440, -30):
                                 // the excess 40 scales to 20, which is less than 30, so dW becomes
                                 // 460. The box normalises to 260 x 130 at the old right edge.
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
                                 int deltaHeight3 = Math.Abs(deltaHeight);
 
                                 if (deltaWidth3 * heightScaleWidth < deltaHeight3)
                                 {
-                                    deltaWidth = deltaWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaWidth = origWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
                                 else
                                 {
@@ -1383,25 +1380,25 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                             {
                                 resultRectangle = _downRectangles[index];
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth <= deltaWidth2 && deltaHeight == 0)
+                            else if (oriWidth < deltaWidth && deltaWidth <= origWidth2 && deltaHeight == 0)
                             {
-                                deltaWidth = deltaWidth2;
+                                deltaWidth = origWidth2;
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight == 0)
+                            else if (deltaWidth == origWidth2 && deltaHeight == 0)
                             {
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight == 0)
+                            else if (origWidth2 < deltaWidth && deltaHeight == 0)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
 
                                 deltaHeight = 0 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -1452,14 +1449,14 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && 0 < deltaHeight && deltaHeight < oriHeight)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && 0 < deltaHeight && deltaHeight < oriHeight)
                             {
-                                int deltaWidth3 = deltaWidth2 - deltaWidth;
+                                int deltaWidth3 = origWidth2 - deltaWidth;
                                 int deltaHeight3 = deltaHeight;
 
                                 if (deltaWidth3 * heightScaleWidth > deltaHeight3)
                                 {
-                                    deltaWidth = deltaWidth2 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaWidth = origWidth2 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
                                 else
                                 {
@@ -1471,7 +1468,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && 0 < deltaHeight && deltaHeight < oriHeight)
+                            else if (deltaWidth == origWidth2 && 0 < deltaHeight && deltaHeight < oriHeight)
                             {
                                 deltaHeight = 0;
 
@@ -1480,9 +1477,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && 0 < deltaHeight && deltaHeight < oriHeight)
+                            else if (origWidth2 < deltaWidth && 0 < deltaHeight && deltaHeight < oriHeight)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
 
                                 deltaHeight = 0 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -1520,9 +1517,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight == oriHeight)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight == oriHeight)
                             {
-                                int deltaWidth3 = deltaWidth2 - deltaWidth;
+                                int deltaWidth3 = origWidth2 - deltaWidth;
                                 deltaHeight = Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1530,7 +1527,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight == oriHeight)
+                            else if (deltaWidth == origWidth2 && deltaHeight == oriHeight)
                             {
                                 deltaHeight = 0;
 
@@ -1539,9 +1536,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight == oriHeight)
+                            else if (origWidth2 < deltaWidth && deltaHeight == oriHeight)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
 
                                 deltaHeight = 0 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -1550,37 +1547,37 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth < 0 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth < 0 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
                                 // The top dragged past the fixed bottom while the left edge is
                                 // pulled out: the width decides and the box flips below. Example
                                 // 200 x 100 with dW = -40: dH = 200 + 20 = 220 and the height is
                                 // -120. This normalises to a 240 x 120 box starting at the old
                                 // bottom T + 100.
-                                deltaHeight = deltaHeight2 - Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaHeight = origHeight2 - Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == 0 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth == 0 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
                                 // With no horizontal travel, a top edge dragged past the bottom
                                 // snaps to the mirrored box of original size: Y = T + 2H with
                                 // height -H. That is a copy of the original placed directly below
                                 // it.
-                                deltaHeight = deltaHeight2;
+                                deltaHeight = origHeight2;
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (0 < deltaWidth && deltaWidth < oriWidth && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (0 < deltaWidth && deltaWidth < oriWidth && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
                                 int deltaWidth3 = deltaWidth;
-                                int deltaHeight3 = deltaHeight2 - deltaHeight;
+                                int deltaHeight3 = origHeight2 - deltaHeight;
 
                                 if (deltaWidth3 * heightScaleWidth > deltaHeight3)
                                 {
@@ -1588,7 +1585,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 }
                                 else
                                 {
-                                    deltaHeight = deltaHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaHeight = origHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1596,9 +1593,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == oriWidth && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth == oriWidth && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                int deltaHeight3 = deltaHeight2 - deltaHeight;
+                                int deltaHeight3 = origHeight2 - deltaHeight;
                                 deltaWidth = Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1606,18 +1603,18 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                int deltaWidth3 = deltaWidth2 - deltaWidth;
-                                int deltaHeight3 = deltaHeight2 - deltaHeight;
+                                int deltaWidth3 = origWidth2 - deltaWidth;
+                                int deltaHeight3 = origHeight2 - deltaHeight;
 
                                 if (deltaWidth3 * heightScaleWidth > deltaHeight3)
                                 {
-                                    deltaWidth = deltaWidth2 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaWidth = origWidth2 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
                                 else
                                 {
-                                    deltaHeight = deltaHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaHeight = origHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1625,42 +1622,42 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth == origWidth2 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                deltaHeight = deltaHeight2;
+                                deltaHeight = origHeight2;
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (origWidth2 < deltaWidth && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
-                                deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                int deltaWidth3 = deltaWidth - origWidth2;
+                                deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth < 0 && deltaHeight == deltaHeight2)
+                            else if (deltaWidth < 0 && deltaHeight == origHeight2)
                             {
-                                deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == 0 && deltaHeight == deltaHeight2)
+                            else if (deltaWidth == 0 && deltaHeight == origHeight2)
                             {
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (0 < deltaWidth && deltaWidth < oriWidth && deltaHeight == deltaHeight2)
+                            else if (0 < deltaWidth && deltaWidth < oriWidth && deltaHeight == origHeight2)
                             {
                                 deltaWidth = 0;
 
@@ -1669,7 +1666,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == oriWidth && deltaHeight == deltaHeight2)
+                            else if (deltaWidth == oriWidth && deltaHeight == origHeight2)
                             {
                                 deltaWidth = 0;
 
@@ -1678,36 +1675,36 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight == deltaHeight2)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight == origHeight2)
                             {
-                                deltaWidth = deltaWidth2;
+                                deltaWidth = origWidth2;
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight == deltaHeight2)
+                            else if (deltaWidth == origWidth2 && deltaHeight == origHeight2)
                             {
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight == deltaHeight2)
+                            else if (origWidth2 < deltaWidth && deltaHeight == origHeight2)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
-                                deltaHeight = deltaHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                int deltaWidth3 = deltaWidth - origWidth2;
+                                deltaHeight = origHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth < 0 && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth < 0 && origHeight2 < deltaHeight)
                             {
                                 int deltaWidth3 = Math.Abs(deltaWidth);
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
 
                                 if (deltaWidth3 * heightScaleWidth < deltaHeight3)
                                 {
@@ -1715,7 +1712,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 }
                                 else
                                 {
-                                    deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1723,9 +1720,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == 0 && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth == 0 && origHeight2 < deltaHeight)
                             {
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
                                 deltaWidth = 0 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1733,9 +1730,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (0 < deltaWidth && deltaWidth < oriWidth && deltaHeight2 < deltaHeight)
+                            else if (0 < deltaWidth && deltaWidth < oriWidth && origHeight2 < deltaHeight)
                             {
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
                                 deltaWidth = 0 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1743,9 +1740,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == oriWidth && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth == oriWidth && origHeight2 < deltaHeight)
                             {
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
                                 deltaWidth = 0 - Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -1753,38 +1750,38 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight2 < deltaHeight)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && origHeight2 < deltaHeight)
                             {
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
-                                deltaWidth = deltaWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                int deltaHeight3 = deltaHeight - origHeight2;
+                                deltaWidth = origWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth == origWidth2 && origHeight2 < deltaHeight)
                             {
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
-                                deltaWidth = deltaWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                int deltaHeight3 = deltaHeight - origHeight2;
+                                deltaWidth = origWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight2 < deltaHeight)
+                            else if (origWidth2 < deltaWidth && origHeight2 < deltaHeight)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
 
                                 if (deltaWidth3 * heightScaleWidth < deltaHeight3)
                                 {
-                                    deltaWidth = deltaWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaWidth = origWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
                                 else
                                 {
-                                    deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -2092,7 +2089,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth < widthAsNeg2 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth < widthAsNeg2 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
                                 int deltaWidth3 = Math.Abs(deltaWidth);
 
@@ -2103,16 +2100,16 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == widthAsNeg2 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth == widthAsNeg2 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                deltaHeight = deltaHeight2;
+                                deltaHeight = origHeight2;
 
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
                                 int deltaWidth3 = Math.Abs(deltaWidth);
                                 int deltaHeight3 = deltaHeight;
@@ -2131,9 +2128,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == widthAsNeg && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth == widthAsNeg && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
 
                                 deltaWidth = Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2142,10 +2139,10 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (widthAsNeg < deltaWidth && deltaWidth < 0 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (widthAsNeg < deltaWidth && deltaWidth < 0 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
                                 int deltaWidth3 = Math.Abs(deltaWidth);
-                                int deltaHeight3 = deltaHeight2 - deltaHeight;
+                                int deltaHeight3 = origHeight2 - deltaHeight;
 
                                 if (deltaWidth3 * heightScaleWidth > deltaHeight3)
                                 {
@@ -2153,7 +2150,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 }
                                 else
                                 {
-                                    deltaHeight = deltaHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaHeight = origHeight2 - Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
 
                                 resultRectangle.X = _downRectangles[index].Left;
@@ -2161,25 +2158,25 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == 0 && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (deltaWidth == 0 && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                deltaHeight = deltaHeight2;
+                                deltaHeight = origHeight2;
 
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (0 < deltaWidth && oriHeight < deltaHeight && deltaHeight < deltaHeight2)
+                            else if (0 < deltaWidth && oriHeight < deltaHeight && deltaHeight < origHeight2)
                             {
-                                deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth < widthAsNeg2 && deltaHeight == deltaHeight2)
+                            else if (deltaWidth < widthAsNeg2 && deltaHeight == origHeight2)
                             {
                                 int deltaWidth3 = Math.Abs(deltaWidth);
 
@@ -2190,16 +2187,16 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == widthAsNeg2 && deltaHeight == deltaHeight2)
+                            else if (deltaWidth == widthAsNeg2 && deltaHeight == origHeight2)
                             {
-                                deltaHeight = deltaHeight2;
+                                deltaHeight = origHeight2;
 
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && deltaHeight == deltaHeight2)
+                            else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && deltaHeight == origHeight2)
                             {
                                 deltaWidth = widthAsNeg2;
 
@@ -2208,7 +2205,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == widthAsNeg && deltaHeight == deltaHeight2)
+                            else if (deltaWidth == widthAsNeg && deltaHeight == origHeight2)
                             {
                                 deltaWidth = 0;
 
@@ -2217,7 +2214,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (widthAsNeg < deltaWidth && deltaWidth < 0 && deltaHeight == deltaHeight2)
+                            else if (widthAsNeg < deltaWidth && deltaWidth < 0 && deltaHeight == origHeight2)
                             {
                                 deltaWidth = 0;
 
@@ -2226,23 +2223,23 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == 0 && deltaHeight == deltaHeight2)
+                            else if (deltaWidth == 0 && deltaHeight == origHeight2)
                             {
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (0 < deltaWidth && deltaHeight == deltaHeight2)
+                            else if (0 < deltaWidth && deltaHeight == origHeight2)
                             {
-                                deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left;
                                 resultRectangle.Y = _downRectangles[index].Top + deltaHeight;
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth < widthAsNeg2 && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth < widthAsNeg2 && origHeight2 < deltaHeight)
                             {
                                 int deltaWidth3 = Math.Abs(deltaWidth);
                                 int deltaHeight3 = deltaHeight;
@@ -2261,7 +2258,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == widthAsNeg2 && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth == widthAsNeg2 && origHeight2 < deltaHeight)
                             {
                                 deltaWidth = 0 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2270,7 +2267,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && deltaHeight2 < deltaHeight)
+                            else if (widthAsNeg2 < deltaWidth && deltaWidth < widthAsNeg && origHeight2 < deltaHeight)
                             {
                                 deltaWidth = 0 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2279,7 +2276,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == widthAsNeg && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth == widthAsNeg && origHeight2 < deltaHeight)
                             {
                                 deltaWidth = widthAsNeg2 + Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2288,7 +2285,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (widthAsNeg < deltaWidth && deltaWidth < 0 && deltaHeight2 < deltaHeight)
+                            else if (widthAsNeg < deltaWidth && deltaWidth < 0 && origHeight2 < deltaHeight)
                             {
                                 deltaWidth = widthAsNeg2 + Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2297,7 +2294,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (deltaWidth == 0 && deltaHeight2 < deltaHeight)
+                            else if (deltaWidth == 0 && origHeight2 < deltaHeight)
                             {
                                 deltaWidth = widthAsNeg2 + Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2306,10 +2303,10 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width + deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height - deltaHeight;
                             }
-                            else if (0 < deltaWidth && deltaHeight2 < deltaHeight)
+                            else if (0 < deltaWidth && origHeight2 < deltaHeight)
                             {
                                 int deltaWidth3 = deltaWidth;
-                                int deltaHeight3 = deltaHeight - deltaHeight2;
+                                int deltaHeight3 = deltaHeight - origHeight2;
 
                                 if (deltaWidth3 * heightScaleWidth < deltaHeight3)
                                 {
@@ -2317,7 +2314,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 }
                                 else
                                 {
-                                    deltaHeight = deltaHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaHeight = origHeight2 + Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
 
                                 resultRectangle.X = _downRectangles[index].Left;
@@ -2393,7 +2390,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight < heightAsNeg2)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight < heightAsNeg2)
                             {
                                 int deltaHeight3 = Math.Abs(deltaHeight);
                                 deltaWidth = Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
@@ -2403,7 +2400,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight < heightAsNeg2)
+                            else if (deltaWidth == origWidth2 && deltaHeight < heightAsNeg2)
                             {
                                 int deltaHeight3 = Math.Abs(deltaHeight);
                                 deltaWidth = Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
@@ -2413,7 +2410,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight < heightAsNeg2)
+                            else if (origWidth2 < deltaWidth && deltaHeight < heightAsNeg2)
                             {
                                 int deltaWidth3 = deltaWidth;
                                 int deltaHeight3 = Math.Abs(deltaHeight);
@@ -2466,23 +2463,23 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight == heightAsNeg2)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight == heightAsNeg2)
                             {
-                                deltaWidth = deltaWidth2;
+                                deltaWidth = origWidth2;
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight == heightAsNeg2)
+                            else if (deltaWidth == origWidth2 && deltaHeight == heightAsNeg2)
                             {
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top;
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight == heightAsNeg2)
+                            else if (origWidth2 < deltaWidth && deltaHeight == heightAsNeg2)
                             {
                                 deltaHeight = 0 - Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2538,7 +2535,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && heightAsNeg2 < deltaHeight && deltaHeight < heightAsNeg)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && heightAsNeg2 < deltaHeight && deltaHeight < heightAsNeg)
                             {
                                 int deltaWidth3 = deltaWidth;
                                 int deltaHeight3 = Math.Abs(deltaHeight);
@@ -2557,7 +2554,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && heightAsNeg2 < deltaHeight && deltaHeight < heightAsNeg)
+                            else if (deltaWidth == origWidth2 && heightAsNeg2 < deltaHeight && deltaHeight < heightAsNeg)
                             {
                                 deltaWidth = 0 - Convert.ToInt32(Math.Round(deltaHeight / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2566,7 +2563,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && heightAsNeg2 < deltaHeight && deltaHeight < heightAsNeg)
+                            else if (origWidth2 < deltaWidth && heightAsNeg2 < deltaHeight && deltaHeight < heightAsNeg)
                             {
                                 deltaHeight = 0 - Convert.ToInt32(Math.Round(deltaWidth * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2604,7 +2601,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight == heightAsNeg)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight == heightAsNeg)
                             {
                                 deltaHeight = heightAsNeg + Convert.ToInt32(Math.Round((deltaWidth - oriWidth) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2613,7 +2610,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight == heightAsNeg)
+                            else if (deltaWidth == origWidth2 && deltaHeight == heightAsNeg)
                             {
                                 deltaHeight = 0;
 
@@ -2622,9 +2619,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight == heightAsNeg)
+                            else if (origWidth2 < deltaWidth && deltaHeight == heightAsNeg)
                             {
-                                deltaHeight = Convert.ToInt32(Math.Round((deltaWidth - deltaWidth2) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                deltaHeight = Convert.ToInt32(Math.Round((deltaWidth - origWidth2) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
                                 resultRectangle.Y = _downRectangles[index].Top;
@@ -2672,7 +2669,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && heightAsNeg < deltaHeight && deltaHeight < 0)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && heightAsNeg < deltaHeight && deltaHeight < 0)
                             {
                                 int deltaWidth3 = deltaWidth - oriWidth;
                                 int deltaHeight3 = deltaHeight + oriHeight;
@@ -2691,9 +2688,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && heightAsNeg < deltaHeight && deltaHeight < 0)
+                            else if (deltaWidth == origWidth2 && heightAsNeg < deltaHeight && deltaHeight < 0)
                             {
-                                deltaWidth = deltaWidth2;
+                                deltaWidth = origWidth2;
                                 deltaHeight = 0;
 
                                 resultRectangle.X = _downRectangles[index].Left + deltaWidth;
@@ -2701,9 +2698,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && heightAsNeg < deltaHeight && deltaHeight < 0)
+                            else if (origWidth2 < deltaWidth && heightAsNeg < deltaHeight && deltaHeight < 0)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
 
                                 deltaHeight = Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2733,7 +2730,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                             {
                                 resultRectangle = _downRectangles[index];
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && deltaHeight == 0)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && deltaHeight == 0)
                             {
                                 deltaHeight = 0;
 
@@ -2742,7 +2739,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && deltaHeight == 0)
+                            else if (deltaWidth == origWidth2 && deltaHeight == 0)
                             {
                                 deltaHeight = 0;
 
@@ -2751,9 +2748,9 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && deltaHeight == 0)
+                            else if (origWidth2 < deltaWidth && deltaHeight == 0)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
 
                                 deltaHeight = Convert.ToInt32(Math.Round(deltaWidth3 * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
@@ -2811,7 +2808,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (oriWidth < deltaWidth && deltaWidth < deltaWidth2 && 0 < deltaHeight)
+                            else if (oriWidth < deltaWidth && deltaWidth < origWidth2 && 0 < deltaHeight)
                             {
                                 int deltaHeight3 = deltaHeight + oriHeight;
                                 deltaWidth = oriWidth + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
@@ -2821,7 +2818,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth == deltaWidth2 && 0 < deltaHeight)
+                            else if (deltaWidth == origWidth2 && 0 < deltaHeight)
                             {
                                 int deltaHeight3 = deltaHeight + oriHeight;
                                 deltaWidth = oriWidth + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
@@ -2831,14 +2828,14 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 resultRectangle.Width = _downRectangles[index].Width - deltaWidth;
                                 resultRectangle.Height = _downRectangles[index].Height + deltaHeight;
                             }
-                            else if (deltaWidth2 < deltaWidth && 0 < deltaHeight)
+                            else if (origWidth2 < deltaWidth && 0 < deltaHeight)
                             {
-                                int deltaWidth3 = deltaWidth - deltaWidth2;
+                                int deltaWidth3 = deltaWidth - origWidth2;
                                 int deltaHeight3 = deltaHeight;
 
                                 if (deltaWidth3 * heightScaleWidth < deltaHeight3)
                                 {
-                                    deltaWidth = deltaWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
+                                    deltaWidth = origWidth2 + Convert.ToInt32(Math.Round(deltaHeight3 / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                 }
                                 else
                                 {
@@ -3794,7 +3791,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 
             // Edge strips mean move and are tested before the size-lock check. A size-locked item
             // can therefore still be dragged by its outline while its handles are refused.
-            if (_handlerRect8.Contains(point)
+            if (_moveHandlerRect.Contains(point)
                 || _sideRect[0].Contains(point)
                 || _sideRect[1].Contains(point)
                 || _sideRect[2].Contains(point)
@@ -3885,7 +3882,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 return true;
             }
 
-            if (_handlerRect8.Contains(point)
+            if (_moveHandlerRect.Contains(point)
                || _sideRect[0].Contains(point)
                || _sideRect[1].Contains(point)
                || _sideRect[2].Contains(point)
