@@ -1906,10 +1906,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 _backgroundImageName = plb.BackgroundImageName;
                 _isPrintBackground = plb.PrintBackground;
                 _isPrintAreaVisible = plb.PrintAreaVisible;
-                ArrayList al = plb.Items;
-                if (al != null && 0 < al.Count)
+                ArrayList items = plb.Items;
+                if (items != null && 0 < items.Count)
                 {
-                    foreach (LayoutItem item in al)
+                    foreach (LayoutItem item in items)
                     {
                         item.Init(this, false);
                         if (item.ItemType == ItemType.Grid)
@@ -1931,27 +1931,27 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <returns>保存结果</returns>
         public bool WriteLayout(Stream stream)
         {
-            PropertyOfLayoutBox _outItem = new PropertyOfLayoutBox();
-            _outItem.LastItemRF = this._lastItemRF;
-            _outItem.NewItemID = this._newItemID;
-            _outItem.PaperHeight = _paperHeight;
-            _outItem.PaperWidth = this._paperWidth;
-            _outItem.BackgroundImage = paperArea.BackgroundImage;
-            _outItem.BackgroundImageName = _backgroundImageName;
-            _outItem.PrintBackground = _isPrintBackground;
-            _outItem.PrintAreaVisible = _isPrintAreaVisible;
-            _outItem.Items = new ArrayList(_items);
+            PropertyOfLayoutBox plb = new PropertyOfLayoutBox();
+            plb.LastItemRF = this._lastItemRF;
+            plb.NewItemID = this._newItemID;
+            plb.PaperHeight = _paperHeight;
+            plb.PaperWidth = this._paperWidth;
+            plb.BackgroundImage = paperArea.BackgroundImage;
+            plb.BackgroundImageName = _backgroundImageName;
+            plb.PrintBackground = _isPrintBackground;
+            plb.PrintAreaVisible = _isPrintAreaVisible;
+            plb.Items = new ArrayList(_items);
             BinaryFormatter formatter = new BinaryFormatter();
             if (CryptoStream)
             {
                 Rijndael rijndael = Rijndael.Create();
                 CryptoStream cryptoStream = new CryptoStream(stream, rijndael.CreateEncryptor(KEY, IV), CryptoStreamMode.Write);
-                formatter.Serialize(cryptoStream, _outItem);
+                formatter.Serialize(cryptoStream, plb);
                 cryptoStream.FlushFinalBlock();
             }
             else
             {
-                formatter.Serialize(stream, _outItem);
+                formatter.Serialize(stream, plb);
             }
             return true;
         }
@@ -2404,9 +2404,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         textItem.DefaultItemName = defaultItemName;
                         textItem.TextItemName = textItemName;
                     }
-                    Rectangle shapeRect = copyItem.ShapeBounds;
-                    int number = shapeRect.Top + (copyItem.ShapeBounds.Height + 2) * _pasteCount;
-                    copyItem.MoveItem(copyItem.ShapeBounds.Left, number);
+                    int newTop = copyItem.ShapeBounds.Top + (copyItem.ShapeBounds.Height + 2) * _pasteCount;
+                    copyItem.MoveItem(copyItem.ShapeBounds.Left, newTop);
                     _isDirty = true;
                     layoutItems.Add(copyItem);
                     // 
@@ -3150,7 +3149,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 FileInfo fileInfo = new FileInfo(openFileDialog.FileName);
                 DialogResult result;
-                if (200 * 1024 < fileInfo.Length)
+                if (LayoutConsts.FILE_DIALOG_IMAGE_MAX_SIZE < fileInfo.Length)
                 {
                     result = MessageBox.Show("图片太大，影响显示和打印速度，请准备200KByte以下的图片。", "LayoutBox", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     if (result == DialogResult.Yes)
@@ -3224,21 +3223,21 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
                 else
                 {
-                    if (width < 1.0f)
+                    if (width < LayoutConsts.ITEM_SIZE_MIN)
                     {
-                        width = 1.0f;
+                        width = LayoutConsts.ITEM_SIZE_MIN;
                     }
-                    else if (999.9f < width)
+                    else if (LayoutConsts.ITEM_SIZE_WIDTH_MAX < width)
                     {
-                        width = 999.9f;
+                        width = LayoutConsts.ITEM_SIZE_WIDTH_MAX;
                     }
-                    if (height < 1.0f)
+                    if (height < LayoutConsts.ITEM_SIZE_MIN)
                     {
-                        height = 1.0f;
+                        height = LayoutConsts.ITEM_SIZE_MIN;
                     }
-                    else if (999.9f < height)
+                    else if (LayoutConsts.ITEM_SIZE_HEIGHT_MAX < height)
                     {
-                        height = 999.9f;
+                        height = LayoutConsts.ITEM_SIZE_HEIGHT_MAX;
                     }
                     newItem.Init(this, true);
                     newItem.Left = location.X;
@@ -3265,7 +3264,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             RectangleItem newItem = new RectangleItem(null);
             newItem.IsNew = true;
-            PointF location = GetNewItemLocation(50.0f, 50.0f);
+            PointF location = GetNewItemLocation(LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_WIDTH, LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_HEIGHT);
             if (isShowDialog)
             {
                 using (GraphicsItemSetting setting = new GraphicsItemSetting())
@@ -3317,7 +3316,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             EllipseItem newItem = new EllipseItem(null);
             newItem.IsNew = true;
-            PointF location = GetNewItemLocation(50.0f, 50.0f);
+            PointF location = GetNewItemLocation(LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_WIDTH, LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_HEIGHT);
             if (isShowDialog)
             {
                 using (GraphicsItemSetting setting = new GraphicsItemSetting())
@@ -3365,7 +3364,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             GridItem newItem = new GridItem(null);
             newItem.IsNew = true;
-            PointF location = GetNewItemLocation(50.0f, 50.0f);
+            PointF location = GetNewItemLocation(LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_WIDTH, LayoutConsts.SHAPE_ITEM_SIZE_DEFAULT_HEIGHT);
             if (isShowDialog)
             {
                 using (GridItemSetting setting = new GridItemSetting())
@@ -3597,7 +3596,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         private void InitializeLayoutBox()
         {
-            openFileDialog.Filter = "BMP(*.bmp)|*.bmp|GIF(*.gif)|*.gif|JPEG(*.jpg,*.jpeg,*.jpe)|*.jpg;*.jpeg;*.jpe|PNG(*.png)|*.png|TIFF(*.tif,*.tiff)|*.tif;*.tiff|全部图片|*.bmp;*.gif;*.jpg;*.jpeg;*.jpe;*.png;*.tif;*.tiff";
+            openFileDialog.Filter = LayoutConsts.FILE_DIALOG_IMAGE_FILTER;
             openFileDialog.FilterIndex = 6;
             string mediaPath = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
             if (Directory.Exists(mediaPath))
@@ -3640,7 +3639,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <returns>须要添加Item的位置坐标</returns>
         private PointF GetNewItemLocation(float itemWidth, float itemHeight)
         {
-            PointF offset = new PointF(10, 10);
+            PointF offset = new PointF(LayoutConsts.ITEM_LOCATION_DEF, LayoutConsts.ITEM_LOCATION_DEF);
             if (paperArea.Left < 0)
             {
                 offset.X += LayoutCommon.PixelToMillimeter(Math.Abs(paperArea.Left), _zoom);
@@ -3685,11 +3684,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <param name="paperHeight">纸张高度</param>
         public void SetPaperAreaSize(float paperWidth, float paperHeight)
         {
-            if (paperWidth < 50f || 420f < paperWidth)
+            if (paperWidth < LayoutConsts.PAPER_SIZE_MIN || LayoutConsts.PAPER_SIZE_MAX < paperWidth)
             {
                 return;
             }
-            if (paperHeight < 50f || 420f < paperHeight)
+            if (paperHeight < LayoutConsts.PAPER_SIZE_MIN || LayoutConsts.PAPER_SIZE_MAX < paperHeight)
             {
                 return;
             }
@@ -3744,9 +3743,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             int height = LayoutCommon.MillimeterToPixel(_paperHeight);
             int width = LayoutCommon.MillimeterToPixel(_paperWidth);
-            int hieght = this.Height - 4 - 4;
-            int clientWidth = this.Width - 4 - 4;
-            double heightZoom = 100.0 * hieght / height;
+            int clientHeight = this.Height - LayoutConsts.LAYOUT_MARGIN - LayoutConsts.LAYOUT_MARGIN;
+            int clientWidth = this.Width - LayoutConsts.LAYOUT_MARGIN - LayoutConsts.LAYOUT_MARGIN;
+            double heightZoom = 100.0 * clientHeight / height;
             double widthZoom = 100.0 * clientWidth / width;
             int zoomValue = Convert.ToInt32(Math.Truncate(Math.Min(heightZoom, widthZoom)));
             if (zoomValue < 0)
@@ -3777,12 +3776,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         private void InitItemZoom()
         {
-            this._maxItemLeft = LayoutCommon.MillimeterToPixel(999.9f, _zoom);
-            this._maxItemTop = LayoutCommon.MillimeterToPixel(999.9f, _zoom);
-            this._maxItemWidth = LayoutCommon.MillimeterToPixel(999.9f, _zoom);
-            this._maxItemHeight = LayoutCommon.MillimeterToPixel(999.9f, _zoom);
-            this._minItemWidth = LayoutCommon.MillimeterToPixel(1, _zoom);
-            this._minItemHeight = LayoutCommon.MillimeterToPixel(1, _zoom);
+            this._maxItemLeft = LayoutCommon.MillimeterToPixel(LayoutConsts.ITEM_LOCATION_MAX, _zoom);
+            this._maxItemTop = LayoutCommon.MillimeterToPixel(LayoutConsts.ITEM_LOCATION_MAX, _zoom);
+            this._maxItemWidth = LayoutCommon.MillimeterToPixel(LayoutConsts.ITEM_SIZE_WIDTH_MAX, _zoom);
+            this._maxItemHeight = LayoutCommon.MillimeterToPixel(LayoutConsts.ITEM_SIZE_HEIGHT_MAX, _zoom);
+            this._minItemWidth = LayoutCommon.MillimeterToPixel(LayoutConsts.ITEM_SIZE_MIN, _zoom);
+            this._minItemHeight = LayoutCommon.MillimeterToPixel(LayoutConsts.ITEM_SIZE_MIN, _zoom);
         }
 
         /// <summary>
@@ -3801,14 +3800,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         private int AdjustPaperAreaTop()
         {
-            int top = paperBox.ClientSize.Height - paperArea.Height - 4 - 4;
+            int top = paperBox.ClientSize.Height - paperArea.Height - LayoutConsts.LAYOUT_MARGIN - LayoutConsts.LAYOUT_MARGIN;
             if (0 < top)
             {
-                return lblLeftTopPoint.Top + 4 + (top / 2);
+                return lblLeftTopPoint.Top + LayoutConsts.LAYOUT_MARGIN + (top / 2);
             }
             else
             {
-                return lblLeftTopPoint.Top + 4;
+                return lblLeftTopPoint.Top + LayoutConsts.LAYOUT_MARGIN;
             }
         }
 
@@ -3817,14 +3816,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         private int AdjustPaperAreaLeft()
         {
-            int left = paperBox.ClientSize.Width - paperArea.Width - 4 - 4;
+            int left = paperBox.ClientSize.Width - paperArea.Width - LayoutConsts.LAYOUT_MARGIN - LayoutConsts.LAYOUT_MARGIN;
             if (0 < left)
             {
-                return lblLeftTopPoint.Left + 4 + (left / 2);
+                return lblLeftTopPoint.Left + LayoutConsts.LAYOUT_MARGIN + (left / 2);
             }
             else
             {
-                return lblLeftTopPoint.Left + 4;
+                return lblLeftTopPoint.Left + LayoutConsts.LAYOUT_MARGIN;
             }
         }
 
@@ -3864,11 +3863,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         private void ResizeToRectangle(Point p)
         {
-            Rectangle oldsize = _mouseRect;
+            Rectangle oldRect = _mouseRect;
             this._mouseRect.Width = p.X - _mouseRect.Left;
             this._mouseRect.Height = p.Y - _mouseRect.Top;
             DrawReversibleFrame(_mouseRect);
-            DrawReversibleFrame(oldsize);
+            DrawReversibleFrame(oldRect);
         }
 
         internal void DrawReversibleFrame(Rectangle rect)
@@ -3911,38 +3910,38 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         private void ResizeToRectangle(Point p, int index)
         {
-            Rectangle location = _moveRectangles[index];
+            Rectangle movedRect = _moveRectangles[index];
             if (_isShiftDown)
             {
                 if (Math.Abs(p.X - _startX) < Math.Abs(p.Y - _startY))
                 {
-                    location.X = _downRectangles[index].Left;
-                    location.Y = _downRectangles[index].Top + (p.Y - _startY);
+                    movedRect.X = _downRectangles[index].Left;
+                    movedRect.Y = _downRectangles[index].Top + (p.Y - _startY);
                 }
                 else
                 {
-                    location.X = _downRectangles[index].Left + (p.X - _startX);
-                    location.Y = _downRectangles[index].Top;
+                    movedRect.X = _downRectangles[index].Left + (p.X - _startX);
+                    movedRect.Y = _downRectangles[index].Top;
                 }
-                location.Width = _downRectangles[index].Width;
-                location.Height = _downRectangles[index].Height;
+                movedRect.Width = _downRectangles[index].Width;
+                movedRect.Height = _downRectangles[index].Height;
             }
             else if (_isCtrlDown)
             {
-                location.X = _downRectangles[index].Left + (p.X - _startX);
-                location.Y = _downRectangles[index].Top + (p.Y - _startY);
-                location.Width = _downRectangles[index].Width;
-                location.Height = _downRectangles[index].Height;
+                movedRect.X = _downRectangles[index].Left + (p.X - _startX);
+                movedRect.Y = _downRectangles[index].Top + (p.Y - _startY);
+                movedRect.Width = _downRectangles[index].Width;
+                movedRect.Height = _downRectangles[index].Height;
             }
             else
             {
-                location.X = _downRectangles[index].Left + (p.X - _startX);
-                location.Y = _downRectangles[index].Top + (p.Y - _startY);
-                location.Width = _downRectangles[index].Width;
-                location.Height = _downRectangles[index].Height;
+                movedRect.X = _downRectangles[index].Left + (p.X - _startX);
+                movedRect.Y = _downRectangles[index].Top + (p.Y - _startY);
+                movedRect.Width = _downRectangles[index].Width;
+                movedRect.Height = _downRectangles[index].Height;
             }
-            DrawReversibleFrame(_selectedItems[index].ItemLockType, _moveRectangles[index], location);
-            this._moveRectangles[index] = location;
+            DrawReversibleFrame(_selectedItems[index].ItemLockType, _moveRectangles[index], movedRect);
+            this._moveRectangles[index] = movedRect;
         }
 
         private void DrawReversibleFrame(ItemLock itemLock, Rectangle? rectOriginal, Rectangle? rectCurrent)
@@ -4121,8 +4120,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// </summary>
         private void RefreshItemsCurrentPositionValue()
         {
-            bool flag1 = this.Visible;
-            if (flag1)
+            bool wasVisible = this.Visible;
+            if (wasVisible)
             {
                 this.BeginUpdateInternal();
             }
@@ -4145,7 +4144,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             finally
             {
-                if (flag1)
+                if (wasVisible)
                 {
                     this.EndUpdateInternal();
                     Invalidate(true);
@@ -4155,8 +4154,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         internal void RefreshItemsBound()
         {
-            bool flag1 = this.Visible;
-            if (flag1)
+            bool wasVisible = this.Visible;
+            if (wasVisible)
             {
                 this.BeginUpdateInternal();
             }
@@ -4179,7 +4178,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             finally
             {
-                if (flag1)
+                if (wasVisible)
                 {
                     this.EndUpdateInternal();
                     Invalidate(true);
@@ -4189,8 +4188,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         internal void RefreshTextItemBound(TextItem textItem)
         {
-            bool flag1 = this.Visible;
-            if (flag1)
+            bool wasVisible = this.Visible;
+            if (wasVisible)
             {
                 this.BeginUpdateInternal();
             }
@@ -4203,7 +4202,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             finally
             {
-                if (flag1)
+                if (wasVisible)
                 {
                     this.EndUpdateInternal();
                     Invalidate(true);
@@ -4213,8 +4212,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         internal void RefreshItemsCurrentPositionPrintValue()
         {
-            bool flag1 = this.Visible;
-            if (flag1)
+            bool wasVisible = this.Visible;
+            if (wasVisible)
             {
                 this.BeginUpdateInternal();
             }
@@ -4237,7 +4236,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             finally
             {
-                if (flag1)
+                if (wasVisible)
                 {
                     this.EndUpdateInternal();
                     Invalidate(true);
@@ -4247,8 +4246,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         internal void RefreshItemsPrintBound()
         {
-            bool flag1 = this.Visible;
-            if (flag1)
+            bool wasVisible = this.Visible;
+            if (wasVisible)
             {
                 this.BeginUpdateInternal();
             }
@@ -4271,7 +4270,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             finally
             {
-                if (flag1)
+                if (wasVisible)
                 {
                     this.EndUpdateInternal();
                     Invalidate(true);
@@ -4281,8 +4280,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         internal void RefreshTextItemPrintBound(TextItem textItem)
         {
-            bool flag1 = this.Visible;
-            if (flag1)
+            bool wasVisible = this.Visible;
+            if (wasVisible)
             {
                 this.BeginUpdateInternal();
             }
@@ -4295,7 +4294,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             finally
             {
-                if (flag1)
+                if (wasVisible)
                 {
                     this.EndUpdateInternal();
                     Invalidate(true);
@@ -4347,33 +4346,33 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 float paperWidthInitial = 0f;
                 float paperHeightInitial = 0f;
-                float globalWidth = 0f;
-                float globalHeight = 0f;
+                float remainingWidth = 0f;
+                float remainingHeight = 0f;
                 if (_landscape)
                 {
                     paperWidthInitial = (float)Math.Round(LayoutCommon.Inch100ToMillimeter(PaperSize.Height), 0);
                     paperHeightInitial = (float)Math.Round(LayoutCommon.Inch100ToMillimeter(PaperSize.Width), 0);
-                    globalWidth = paperWidthInitial + _allocationHorizontalSpace - _marginLeft - _marginRight - (_allocationHorizontalSpace + _paperWidth) * _allocationNumX;
-                    globalHeight = paperHeightInitial + _allocationVerticalSpace - _marginTop - _marginBottom - (_allocationVerticalSpace + _paperHeight) * _allocationNumY;
+                    remainingWidth = paperWidthInitial + _allocationHorizontalSpace - _marginLeft - _marginRight - (_allocationHorizontalSpace + _paperWidth) * _allocationNumX;
+                    remainingHeight = paperHeightInitial + _allocationVerticalSpace - _marginTop - _marginBottom - (_allocationVerticalSpace + _paperHeight) * _allocationNumY;
                 }
                 else
                 {
                     paperWidthInitial = (float)Math.Round(LayoutCommon.Inch100ToMillimeter(PaperSize.Width), 0);
                     paperHeightInitial = (float)Math.Round(LayoutCommon.Inch100ToMillimeter(PaperSize.Height), 0);
-                    globalWidth = paperWidthInitial + _allocationHorizontalSpace - _marginLeft - _marginRight - (_allocationHorizontalSpace + _paperWidth) * _allocationNumX;
-                    globalHeight = paperHeightInitial + _allocationVerticalSpace - _marginTop - _marginBottom - (_allocationVerticalSpace + _paperHeight) * _allocationNumY;
+                    remainingWidth = paperWidthInitial + _allocationHorizontalSpace - _marginLeft - _marginRight - (_allocationHorizontalSpace + _paperWidth) * _allocationNumX;
+                    remainingHeight = paperHeightInitial + _allocationVerticalSpace - _marginTop - _marginBottom - (_allocationVerticalSpace + _paperHeight) * _allocationNumY;
                 }
-                if (globalWidth < 0f && globalHeight < 0f)
+                if (remainingWidth < 0f && remainingHeight < 0f)
                 {
                     MessageBox.Show("设置值大于纸张尺寸。请检查纸张横纵个数，间距，和余白。", "打印失败", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     return false;
                 }
-                else if (globalWidth < 0)
+                else if (remainingWidth < 0)
                 {
                     MessageBox.Show(string.Format("分配的纸张宽度不能打印{0}列，请确认。", _allocationNumX), "打印失败", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     return false;
                 }
-                else if (globalHeight < 0)
+                else if (remainingHeight < 0)
                 {
                     MessageBox.Show(string.Format("分配的纸张高度不能打印{0}行，请确认。", _allocationNumY), "打印失败", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     return false;
@@ -4388,20 +4387,20 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             if (BackgroundImage != null)
             {
-                float heightRatio = ((float)BackgroundImage.Width / (float)BackgroundImage.Height);//原始图像宽高比
-                float widthRatio = PaperWidth / PaperHeight;//纸张宽高比
+                float imageRatio = ((float)BackgroundImage.Width / (float)BackgroundImage.Height);//原始图像宽高比
+                float paperRatio = PaperWidth / PaperHeight;//纸张宽高比
                 RectangleF imageLocation = RectangleF.Empty;
-                if (heightRatio > widthRatio)
+                if (imageRatio > paperRatio)
                 {
                     imageLocation.Width = PaperWidth;//改变后图像的宽
 
-                    imageLocation.Height = PaperWidth / heightRatio;//改变后图像的高
+                    imageLocation.Height = PaperWidth / imageRatio;//改变后图像的高
                     imageLocation.X = _allOffsetX;
                     imageLocation.Y = (PaperHeight - imageLocation.Height) / 2f + _allOffsetY;
                 }
                 else
                 {
-                    imageLocation.Width = PaperHeight * heightRatio;
+                    imageLocation.Width = PaperHeight * imageRatio;
                     imageLocation.Height = PaperHeight;
                     imageLocation.X = (PaperWidth - imageLocation.Width) / 2f + _allOffsetX;
                     imageLocation.Y = _allOffsetY;
@@ -4434,8 +4433,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private void DrawRectangleItem(Graphics graphics, RectangleItem rectangleItem)
         {
             RectangleF rect = new RectangleF(_allOffsetX + rectangleItem.Left, _allOffsetY + rectangleItem.Top, rectangleItem.Width, rectangleItem.Height);
-            float lineWidth = rectangleItem.LineWidth;
-            LayoutUtility.DrawRectangle(graphics, rect, rectangleItem.LineColor, rectangleItem.FillColor, lineWidth, rectangleItem.Transparent);
+            LayoutUtility.DrawRectangle(graphics, rect, rectangleItem.LineColor, rectangleItem.FillColor, rectangleItem.LineWidth, rectangleItem.Transparent);
         }
         /// <summary>
         /// 打印椭圆Item
@@ -4443,8 +4441,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private void DrawEllipseItem(Graphics graphics, EllipseItem ellipseItem)
         {
             RectangleF rect = new RectangleF(_allOffsetX + ellipseItem.Left, _allOffsetY + ellipseItem.Top, ellipseItem.Width, ellipseItem.Height);
-            float lineWidth = ellipseItem.LineWidth;
-            LayoutUtility.DrawEllipse(graphics, rect, ellipseItem.LineColor, ellipseItem.FillColor, lineWidth, ellipseItem.Transparent);
+            LayoutUtility.DrawEllipse(graphics, rect, ellipseItem.LineColor, ellipseItem.FillColor, ellipseItem.LineWidth, ellipseItem.Transparent);
         }
         /// <summary>
         /// 打印表格Item
@@ -4484,8 +4481,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             else
             {
-                string obj = totalTextItem.ResetTextValue(totalTextItem.PrintDataValue, totalTextItem.PrintBoundField.IsDataBound) as string;
-                LayoutUtility.DrawText(graphics, rect, rAlign, obj, totalTextItem.Font, totalTextItem.TextColor
+                string text = totalTextItem.ResetTextValue(totalTextItem.PrintDataValue, totalTextItem.PrintBoundField.IsDataBound) as string;
+                LayoutUtility.DrawText(graphics, rect, rAlign, text, totalTextItem.Font, totalTextItem.TextColor
                     , totalTextItem.LineSpace, totalTextItem.CharacterSpace, totalTextItem.CharacterCount
                     , totalTextItem.TextAlign, totalTextItem.TextAlignVertical, totalTextItem.Wrap
                    , totalTextItem.Clip, false);
