@@ -156,19 +156,19 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 				case ListChangedType.PropertyDescriptorDeleted:
 					if (this._currencyManager != null) {
 						this._props = this._currencyManager.GetItemProperties();
-						((LayoutBox)(this._owner)).RefreshItemsPrintBound();
+						this._owner.RefreshItemsPrintBound();
 					}//end if
 					break;
 
 				default:
-					((LayoutBox)(this._owner)).RefreshItemsCurrentPositionPrintValue();
+					this._owner.RefreshItemsCurrentPositionPrintValue();
 					break;
 			}//end switch
 		}//end ListChanged
 
 
 		private void bindingSource_PositionChanged(object sender, EventArgs e) {
-			((LayoutBox)(this._owner)).RefreshItemsCurrentPositionPrintValue();
+			this._owner.RefreshItemsCurrentPositionPrintValue();
 		}//end PositionChanged
 
 		

@@ -46,11 +46,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // top-aligned; the earlier assignment has no effect.
             _stringFormatHorizontal.LineAlignment = StringAlignment.Near;
             _stringFormatHorizontal.FormatFlags = StringFormatFlags.FitBlackBox | StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
-            _defaultItemFont = new Font("宋体", 10f);
+            _defaultItemFont = new Font("宋体", LayoutConsts.ITEM_FONT_EMSIZE_DEFAULT);
             // Rounds the height of one full-width character up to the next 0.1 mm, e.g. 3.52
             // becomes 3.6; the default item height is then 1 mm more.
-            float num = Convert.ToSingle(Math.Ceiling((double) (GetMaxSizeF(_defaultItemFont).Height * 10f)) / 10.0);
-            _defaultTextItemSizeHeight = 1f + num;
+            float fontHeight = Convert.ToSingle(Math.Ceiling((double) (GetMaxSizeF(_defaultItemFont).Height * 10f)) / 10.0);
+            _defaultTextItemSizeHeight = 1f + fontHeight;
             _defaultTextItemSizeWidth = 40f;
             // The resource names must match the embedded file paths exactly, or the stream is null
             // and ReadXml fails during type initialisation.
@@ -62,46 +62,42 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         public static float Inch100ToMillimeter(int inch100)
         {
-            float num = (inch100 * 25.4f) / 100f;
-            return num;
+            return (inch100 * LayoutConsts.MILLIMETER_PER_INCH) / 100f;
         }
 
         public static float Inch100ToMillimeter(float inch100)
         {
-            float num = (inch100 * 25.4f) / 100f;
-            return num;
+            return (inch100 * LayoutConsts.MILLIMETER_PER_INCH) / 100f;
         }
 
         public static float PointToMillimeter(float point)
         {
-            float num = (point / 72f) * 25.4f;
-            return num;
+            return (point / LayoutConsts.POINT_PER_INCH) * LayoutConsts.MILLIMETER_PER_INCH;
         }
 
         public static int PointToPixel(float point)
         {
             // The arithmetic runs in decimal to avoid float drift before rounding. Math.Round on
             // decimal uses banker's rounding, so 0.5 rounds to the even neighbour.
-            decimal num = (Convert.ToDecimal(point) / Convert.ToDecimal((float) 72f)) * Convert.ToDecimal(DPI);
-            return Convert.ToInt32(Math.Round(num, 0));
+            decimal ret = (Convert.ToDecimal(point) / Convert.ToDecimal(LayoutConsts.POINT_PER_INCH)) * Convert.ToDecimal(DPI);
+            return Convert.ToInt32(Math.Round(ret, 0));
         }
 
         public static int MillimeterToInch100(float mm)
         {
-            float num = (mm / 25.4f) * 100f;
-            return Convert.ToInt32(Math.Round((double) num, 0));
+            float ret = (mm / LayoutConsts.MILLIMETER_PER_INCH) * 100f;
+            return Convert.ToInt32(Math.Round((double) ret, 0));
         }
 
         public static float MillimeterToInch100Single(float mm)
         {
-            float num = (mm / 25.4f) * 100f;
-            return num;
+            return (mm / LayoutConsts.MILLIMETER_PER_INCH) * 100f;
         }
 
         public static int MillimeterToPixel(float mm)
         {
-            decimal num = (Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI);
-            return Convert.ToInt32(Math.Round(num, 0));
+            decimal ret = (Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) * Convert.ToDecimal(DPI);
+            return Convert.ToInt32(Math.Round(ret, 0));
         }
 
         public static int MillimeterToPixel(float mm, int paperZoom)
@@ -110,8 +106,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 // paperZoom is a percentage here, so 100 means actual size. With DPI 96, 25.4 mm
                 // at 150 gives 144 px. A zoom of zero or less always returns 0.
-                decimal num = ((Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI)) * Convert.ToDecimal(paperZoom);
-                return Convert.ToInt32(Math.Round(num / 100M, 0));
+                decimal ret = ((Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) * Convert.ToDecimal(DPI)) * Convert.ToDecimal(paperZoom);
+                return Convert.ToInt32(Math.Round(ret / 100M, 0));
             }
             return 0;
         }
@@ -121,8 +117,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             if (0.0 < paperZoom)
             {
                 // Here paperZoom is a plain factor, not a percentage, so 1.5 means 150%.
-                decimal num = (Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI);
-                return Convert.ToInt32(Math.Round((decimal) (num * Convert.ToDecimal(paperZoom)), 0));
+                decimal ret = (Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) * Convert.ToDecimal(DPI);
+                return Convert.ToInt32(Math.Round(ret * Convert.ToDecimal(paperZoom), 0));
             }
             return 0;
         }
@@ -131,16 +127,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             if (0 < paperZoom)
             {
-                decimal num = ((Convert.ToDecimal(mm) / Convert.ToDecimal((float) 25.4f)) * Convert.ToDecimal(DPI)) * Convert.ToDecimal(paperZoom);
-                return Convert.ToSingle((decimal) (num / 100M));
+                decimal ret = ((Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) * Convert.ToDecimal(DPI)) * Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle(ret / 100M);
             }
             return 0f;
         }
 
         public static float PixelToMillimeter(int pixel)
         {
-            decimal num = (Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(DPI);
-            return Convert.ToSingle(num);
+            decimal ret = (Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) / Convert.ToDecimal(DPI);
+            return Convert.ToSingle(ret);
         }
 
         public static float PixelToMillimeter(int pixel, int paperZoom)
@@ -149,8 +145,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 // This inverts the percentage-zoom conversion. With DPI 96 and zoom 200, 96 px
                 // gives 12.7 mm.
-                decimal num = ((Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(DPI)) / Convert.ToDecimal(paperZoom);
-                return Convert.ToSingle((decimal) (num * 100M));
+                decimal ret = ((Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) / Convert.ToDecimal(DPI)) / Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle(ret * 100M);
             }
             return 0f;
         }
@@ -159,8 +155,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             if (0 < paperZoom)
             {
-                decimal num = ((Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(dpi)) / Convert.ToDecimal(paperZoom);
-                return Convert.ToSingle((decimal) (num * 100M));
+                decimal ret = ((Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) / Convert.ToDecimal(dpi)) / Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle(ret * 100M);
             }
             return 0f;
         }
@@ -171,24 +167,24 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 // The double overload treats paperZoom as a factor, matching
                 // MillimeterToPixel(float, double).
-                decimal num = ((Convert.ToDecimal(pixel) * Convert.ToDecimal((float) 25.4f)) / Convert.ToDecimal(DPI)) / Convert.ToDecimal(paperZoom);
-                return Convert.ToSingle(num);
+                decimal ret = ((Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH)) / Convert.ToDecimal(DPI)) / Convert.ToDecimal(paperZoom);
+                return Convert.ToSingle(ret);
             }
             return 0f;
         }
 
         public static float Truncate(float value, int digits)
         {
-            double num = Math.Pow(10.0, (double) digits);
+            double scale = Math.Pow(10.0, (double) digits);
             // Cuts toward zero, so -1.239 at 2 digits gives -1.23. In decimal, so 1.15 stays 1.15
             // and does not lose a unit to its binary value.
-            return Convert.ToSingle(Math.Truncate((decimal) value * (decimal) num) / (decimal) num);
+            return Convert.ToSingle(Math.Truncate((decimal) value * (decimal) scale) / (decimal) scale);
         }
 
         public static decimal Truncate(decimal value, int digits)
         {
-            decimal num = (decimal) Math.Pow(10.0, (double) digits);
-            return (Math.Truncate((decimal) (value * num)) / num);
+            decimal scale = (decimal) Math.Pow(10.0, (double) digits);
+            return (Math.Truncate(value * scale) / scale);
         }
 
         public static SizeF GetMaxSizeF(Font font)
@@ -205,8 +201,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // each side, the last character's width and each character's own width are subtracted.
             // For example, a 20 mm width, 4 characters and a 3.5 mm glyph give (19 - 3.5) / 3 -
             // 3.5 = 1.67 mm. A single character or zero gives 0, and the result may be negative.
-            double num = (1 < charCount) ? (((((width - 0.5f) - 0.5f) - maxSizeF.Width) / ((float) (charCount - 1))) - maxSizeF.Width) : 0.0;
-            return (float) num;
+            double length = (1 < charCount) ? (((((width - LayoutConsts.TEXT_MARGIN) - LayoutConsts.TEXT_MARGIN) - maxSizeF.Width) / ((float) (charCount - 1))) - maxSizeF.Width) : 0.0;
+            return (float) length;
         }
 
         public static decimal EqualityChars(decimal width, decimal charCount, Font font)
@@ -215,12 +211,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // Unlike the float overload, a single character yields the leftover width rather than
             // 0, and the result is clamped at 0 below. The pre-decrement only alters the local
             // copy of charCount.
-            decimal num = (1M < charCount) ? ((((width - Convert.ToDecimal((float) 1f)) - Convert.ToDecimal(maxSizeF.Width)) / --charCount) - Convert.ToDecimal(maxSizeF.Width)) : ((width - Convert.ToDecimal((float) 1f)) - Convert.ToDecimal(maxSizeF.Width));
-            if (num < 0M)
+            decimal length = (1M < charCount) ? ((((width - Convert.ToDecimal(1f)) - Convert.ToDecimal(maxSizeF.Width)) / --charCount) - Convert.ToDecimal(maxSizeF.Width)) : ((width - Convert.ToDecimal(1f)) - Convert.ToDecimal(maxSizeF.Width));
+            if (length < 0M)
             {
-                num = 0M;
+                length = 0M;
             }
-            return num;
+            return length;
         }
 
         public static Graphics ControlGraphics

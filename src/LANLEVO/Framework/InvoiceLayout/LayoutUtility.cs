@@ -26,7 +26,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 return graphics.MeasureString(text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
             }
             SizeF size = _screen.MeasureString(text, font, PointF.Empty, LayoutCommon.StringFormatHorizontal);
-            return new SizeF(size.Width * 25.4f / _screen.DpiX, size.Height * 25.4f / _screen.DpiY);
+            return new SizeF(size.Width * LayoutConsts.MILLIMETER_PER_INCH / _screen.DpiX, size.Height * LayoutConsts.MILLIMETER_PER_INCH / _screen.DpiY);
         }
 
         private static void DrawString(Graphics graphics, string text, Font font, Brush brush, RectangleF rectangle)
@@ -37,11 +37,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 return;
             }
             bool printer = graphics.DpiX != _screen.DpiX;
-            float k = (printer ? 72f : _screen.DpiX) / 25.4f;
+            float scale = (printer ? LayoutConsts.POINT_PER_INCH : _screen.DpiX) / LayoutConsts.MILLIMETER_PER_INCH;
             graphics.PageUnit = GraphicsUnit.Pixel;
             // A printer page also takes the font's pixel size as points: the font is scaled back.
-            Font drawFont = printer ? new Font(font.FontFamily, font.SizeInPoints * 72f / _screen.DpiX, font.Style, GraphicsUnit.Point) : font;
-            graphics.DrawString(text, drawFont, brush, new RectangleF(rectangle.X * k, rectangle.Y * k, rectangle.Width * k, rectangle.Height * k), LayoutCommon.StringFormatHorizontal);
+            Font drawFont = printer ? new Font(font.FontFamily, font.SizeInPoints * LayoutConsts.POINT_PER_INCH / _screen.DpiX, font.Style, GraphicsUnit.Point) : font;
+            graphics.DrawString(text, drawFont, brush, new RectangleF(rectangle.X * scale, rectangle.Y * scale, rectangle.Width * scale, rectangle.Height * scale), LayoutCommon.StringFormatHorizontal);
             if (printer)
             {
                 drawFont.Dispose();
@@ -101,7 +101,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // A zero width or a line of zero length draws nothing.
             if ((lineWidth == 0) || startPoint.Equals(endPoint)) return;
 
-            var graphicsState = graphics.BeginContainer();
+            var gContainer = graphics.BeginContainer();
             graphics.PageUnit = unit;
 
             var smoothingMode = graphics.SmoothingMode;
@@ -120,7 +120,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             finally
             {
                 graphics.SmoothingMode = smoothingMode;
-                graphics.EndContainer(graphicsState);
+                graphics.EndContainer(gContainer);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // edge.
             if ((rectangle.Width < 0) || (rectangle.Height < 0)) return;
 
-            var graphicsState = graphics.BeginContainer();
+            var gContainer = graphics.BeginContainer();
             graphics.PageUnit = unit;
 
             var smoothingMode = graphics.SmoothingMode;
@@ -184,7 +184,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             finally
             {
                 graphics.SmoothingMode = smoothingMode;
-                graphics.EndContainer(graphicsState);
+                graphics.EndContainer(gContainer);
             }
         }
 
@@ -199,7 +199,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // one-pixel line.
             if ((rectangle.Width < 0) || (rectangle.Height < 0)) return;
 
-            var graphicsState = graphics.BeginContainer();
+            var gContainer = graphics.BeginContainer();
             graphics.PageUnit = unit;
 
             var smoothingMode = graphics.SmoothingMode;
@@ -245,7 +245,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             finally
             {
                 graphics.SmoothingMode = smoothingMode;
-                graphics.EndContainer(graphicsState);
+                graphics.EndContainer(gContainer);
             }
         }
 
@@ -260,11 +260,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // it throws, the container stays open.
             if ((image == null) || (rectangle.Width < 0) || (rectangle.Height < 0)) return;
 
-            var graphicsState = graphics.BeginContainer();
+            var gContainer = graphics.BeginContainer();
             graphics.PageUnit = unit;
 
             graphics.DrawImage(image, rectangle);
-            graphics.EndContainer(graphicsState);
+            graphics.EndContainer(gContainer);
         }
 
         public static void DrawText(Graphics graphics, RectangleF rectangleM, RectangleF rectangle, string context, Font font, Color foreColor,
@@ -285,7 +285,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // state untouched.
             if (string.IsNullOrEmpty(context) || (rectangle.Width <= 0) || (rectangle.Height <= 0)) return;
 
-            var graphicsState = graphics.BeginContainer();
+            var gContainer = graphics.BeginContainer();
             graphics.PageUnit = unit;
             // The clip is intersected with rectangleM, not rectangle, so glyphs laid out against
             // rectangle are cut at rectangleM's edges.
@@ -297,7 +297,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             using (var textBrush = new SolidBrush(foreColor))
                 DrawString(graphics, lines, font, textBrush, lineSpace, charSpace, charCount, rectangle, alignment, alignmentVertical, wrap, clip, selected);
 
-            graphics.EndContainer(graphicsState);
+            graphics.EndContainer(gContainer);
         }
 
         private static void DrawString(Graphics graphics, string[] lines, Font font, SolidBrush textBrush, float lineSpace, float charSpace, int charCount, RectangleF rectangle, TextAlignment alignment, TextAlignment alignmentVertical, bool wrap, bool clip, bool selected)
@@ -325,16 +325,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             if (0 < charCount)
             {
                 StringBuilder textTemp = new StringBuilder();
-                List<string> point = new List<string>();
+                List<string> tmpLines = new List<string>();
                 foreach (string text in lines)
                 {
                     char[] chars = text.ToCharArray();
                     for (int i = 0; i < chars.Length; i = i + charCount)
                     {
-                        int codeCount = i + charCount;
-                        if (codeCount <= chars.Length)
+                        int endIndex = i + charCount;
+                        if (endIndex <= chars.Length)
                         {
-                            for (int j = i; j < codeCount; j++)
+                            for (int j = i; j < endIndex; j++)
                             { textTemp.Append(chars[j]); }
                         }
                         else
@@ -342,11 +342,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             for (int j = i; j < chars.Length; j++)
                             { textTemp.Append(chars[j]); }
                         }
-                        point.Add(textTemp.ToString());
+                        tmpLines.Add(textTemp.ToString());
                         textTemp.Length = 0;
                     }
                 }
-                lines = point.ToArray();
+                lines = tmpLines.ToArray();
                 // A single character per group spreads each character evenly across the box;
                 // larger groups fill the width by recomputing charSpace.
                 if (charCount == 1)
@@ -378,7 +378,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     isFirst = true;
                     isBreakPointH = false;
                     x = rectangle.Left;
-                    float tempX = rectangle.Left;
+                    float charLeft = rectangle.Left;
                     if (j >= textLength) break;
                     for (int t = j; t < textLength; t++)
                     {
@@ -427,8 +427,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             {
                                 if (0 == charCount)
                                 {
-                                    float currenttWidth = x;
-                                    if (rectangle.Right < currenttWidth)
+                                    if (rectangle.Right < x)
                                     {
 
                                         if (wrap)
@@ -533,9 +532,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                             }
                         }
-                        // tempX holds the character's left edge and currentTop the top of the
+                        // charLeft holds the character's left edge and currentTop the top of the
                         // current visual line; x only tracks the right end for overflow checks.
-                        textRectangleF.RectangleF = new RectangleF(tempX, currentTop, sizeF.Width, sizeF.Height);
+                        textRectangleF.RectangleF = new RectangleF(charLeft, currentTop, sizeF.Width, sizeF.Height);
                         textRectangleFs.Add(textRectangleF);
 
                         if (isLineEnd)
@@ -553,9 +552,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             {
                                 x = x + charSpace + sizeF.Width;
                             }
-                            // The gap is added after every character, so tempX stays one gap ahead
+                            // The gap is added after every character, so charLeft stays one gap ahead
                             // of x from the second character onward.
-                            tempX = tempX + sizeF.Width + charSpace;
+                            charLeft = charLeft + sizeF.Width + charSpace;
                             j++;
                         }
                     }
@@ -661,48 +660,46 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
                 // The bottom of the first cell of the last stored line gives the text block
                 // height.
-                RectangleF rectangleF = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF;
-                float textHeight = rectangleF.Bottom;
-                newY = rectangle.Bottom - textHeight;
+                float lastBottom = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
+                newY = rectangle.Bottom - lastBottom;
                 // Text taller than the box is not moved up; it stays anchored at the top.
                 if (newY < 0)
                 {
                     newY = 0;
                 }
-                foreach (TextRectangleF[] item in textRectangleFsList)
+                foreach (TextRectangleF[] row in textRectangleFsList)
                 {
-                    foreach (TextRectangleF item2 in item)
+                    foreach (TextRectangleF cell in row)
                     {
-                        item2.RectangleY = (item2.RectangleF.Y + newY);
-                        DrawString(graphics, item2.Text, font, textBrush, item2.RectangleF);
+                        cell.RectangleY = (cell.RectangleF.Y + newY);
+                        DrawString(graphics, cell.Text, font, textBrush, cell.RectangleF);
                     }
                 }
             }
             else if (alignmentVertical == TextAlignment.Center && textRectangleFsList.Count > 0)
             {
-                RectangleF rectangleF = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF;
-                float textHeight = rectangleF.Bottom;
-                newY = (rectangle.Bottom - textHeight) / 2;
+                float lastBottom = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
+                newY = (rectangle.Bottom - lastBottom) / 2;
                 if (newY < 0)
                 {
                     newY = 0;
                 }
-                foreach (TextRectangleF[] item in textRectangleFsList)
+                foreach (TextRectangleF[] row in textRectangleFsList)
                 {
-                    foreach (TextRectangleF item2 in item)
+                    foreach (TextRectangleF cell in row)
                     {
-                        item2.RectangleY = (item2.RectangleF.Y + newY);
-                        DrawString(graphics, item2.Text, font, textBrush, item2.RectangleF);
+                        cell.RectangleY = (cell.RectangleF.Y + newY);
+                        DrawString(graphics, cell.Text, font, textBrush, cell.RectangleF);
                     }
                 }
             }
             else
             {
-                foreach (TextRectangleF[] item in textRectangleFsList)
+                foreach (TextRectangleF[] row in textRectangleFsList)
                 {
-                    foreach (TextRectangleF item2 in item)
+                    foreach (TextRectangleF cell in row)
                     {
-                        DrawString(graphics, item2.Text, font, textBrush, item2.RectangleF);
+                        DrawString(graphics, cell.Text, font, textBrush, cell.RectangleF);
                     }
                 }
             }
@@ -716,14 +713,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private static void SetStringAlignmentH(List<TextRectangleF> textRectangleFs, RectangleF rectangleF, TextAlignment alignment, bool wrap, bool clip)
         {
             float newX = 0;
-            float lastWidth;
+            float lastRight;
             // The right edge of the last character is the line's end, so the free space is box
             // right minus that edge; the list must hold at least one character.
-            RectangleF rectangleF1 = textRectangleFs[textRectangleFs.Count - 1].RectangleF;
-            lastWidth = rectangleF1.Right;
+            lastRight = textRectangleFs[textRectangleFs.Count - 1].RectangleF.Right;
             if (alignment == TextAlignment.RightOrBottom)
             {
-                newX = rectangleF.Right - lastWidth;
+                newX = rectangleF.Right - lastRight;
                 if (wrap)
                 {
                     if (0 < newX)
@@ -762,8 +758,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         foreach (TextRectangleF item in textRectangleFs)
                         {
                             item.RectangleX += newX;
-                            System.Drawing.RectangleF Rectangle = item.RectangleF;
-                            if (Rectangle.Right < rectangleF.Left)
+                            if (item.RectangleF.Right < rectangleF.Left)
                             {
                                 count++;
                             }
@@ -777,7 +772,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             else if (alignment == TextAlignment.Center)
             {
-                newX = (rectangleF.Right - lastWidth) / 2;
+                newX = (rectangleF.Right - lastRight) / 2;
                 if (wrap)
                 {
                     if (0 < newX)
@@ -864,7 +859,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     // Spreads the free space over the gaps: 3 characters with 20 left over move by
                     // 0, 10 and 20. Negative free space leaves them as they are.
-                    newX = (rectangleF.Right - lastWidth) / (textRectangleFs.Count - 1);
+                    newX = (rectangleF.Right - lastRight) / (textRectangleFs.Count - 1);
                     if (0 < newX)
                     {
                         for (int i = 0; i < textRectangleFs.Count; i++)
@@ -875,7 +870,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
                 else
                 {
-                    textRectangleFs[0].RectangleX = (textRectangleFs[0].RectangleX + (rectangleF.Right - lastWidth) / 2);
+                    textRectangleFs[0].RectangleX = (textRectangleFs[0].RectangleX + (rectangleF.Right - lastRight) / 2);
                 }
             }
         }

@@ -275,9 +275,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
             }
 
-            bool result = base.Init(box, isNewID);
-
-            return result;
+            return base.Init(box, isNewID);
         }
 
 
