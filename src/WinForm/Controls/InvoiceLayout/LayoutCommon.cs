@@ -83,11 +83,11 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             // The later assignment wins, so vertical alignment ends up Near.
             _stringFormatHorizontal.LineAlignment = StringAlignment.Near;
             _stringFormatHorizontal.FormatFlags = StringFormatFlags.FitBlackBox | StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
-            _defaultItemFont = new Font("宋体", 10f);
+            _defaultItemFont = new Font("宋体", LayoutConsts.ITEM_FONT_EMSIZE_DEFAULT);
             // Rounds the glyph height up to 0.1 mm: a measured 3.52 mm becomes 3.6 mm, and the
             // default height becomes 4.6 mm.
-            var ts_height = Convert.ToSingle(Math.Ceiling(LayoutCommon.GetMaxSizeF(_defaultItemFont).Height * 10f) / 10d);
-            _defaultTextItemSizeHeight = 1f+ts_height;
+            var fontHeight = Convert.ToSingle(Math.Ceiling(LayoutCommon.GetMaxSizeF(_defaultItemFont).Height * 10f) / 10d);
+            _defaultTextItemSizeHeight = 1f+fontHeight;
             _defaultTextItemSizeWidth = 40f;
             // Both tables are loaded from embedded resources inside the static constructor, so a
             // missing resource fails the first use of LayoutCommon.
@@ -112,45 +112,41 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         public static float Inch100ToMillimeter(int inch100)
         {
             // 25.4 mm per inch; 100 hundredths of an inch gives 25.4 mm.
-            float ret = inch100 * 25.4f / 100f;
-            return ret;
+            return inch100 * LayoutConsts.MILLIMETER_PER_INCH / 100f;
         }
 
         public static float Inch100ToMillimeter(float inch100)
         {
-            float ret = inch100 * 25.4f / 100f;
-            return ret;
+            return inch100 * LayoutConsts.MILLIMETER_PER_INCH / 100f;
         }
 
         public static float PointToMillimeter(float point)
         {
-            float ret = point / 72f * 25.4f;
-            return ret;
+            return point / LayoutConsts.POINT_PER_INCH * LayoutConsts.MILLIMETER_PER_INCH;
         }
 
         public static int PointToPixel(float point)
         {
             // Decimal keeps the ratio exact before rounding; 72 pt at 96 DPI gives 96 px.
-            decimal ret = Convert.ToDecimal(point) / Convert.ToDecimal(72f) * Convert.ToDecimal(DPI);
+            decimal ret = Convert.ToDecimal(point) / Convert.ToDecimal(LayoutConsts.POINT_PER_INCH) * Convert.ToDecimal(DPI);
             return Convert.ToInt32(Math.Round(ret, 0));
         }
 
         public static int MillimeterToInch100(float mm)
         {
-            float ret = mm / 25.4f * 100;
+            float ret = mm / LayoutConsts.MILLIMETER_PER_INCH * 100;
             // Rounds to whole hundredths of an inch: 10 mm gives 39.37, which rounds to 39.
             return Convert.ToInt32(Math.Round(ret, 0));
         }
 
         public static float MillimeterToInch100Single(float mm)
         {
-            float ret = mm / 25.4f * 100;
-            return ret;
+            return mm / LayoutConsts.MILLIMETER_PER_INCH * 100;
         }
 
         public static int MillimeterToPixel(float mm)
         {
-            decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(25.4f) * Convert.ToDecimal(DPI);
+            decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) * Convert.ToDecimal(DPI);
             // Math.Round on decimal uses banker's rounding, so 2.5 px becomes 2.
             return Convert.ToInt32(Math.Round(ret, 0));
         }
@@ -161,7 +157,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             {
                 // paperZoom is a percentage: 25.4 mm at 96 DPI and 150 gives 144 px; zero or
                 // negative gives 0.
-                decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(25.4f) * Convert.ToDecimal(DPI) * Convert.ToDecimal(paperZoom) / 100;
+                decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) * Convert.ToDecimal(DPI) * Convert.ToDecimal(paperZoom) / 100;
                 return Convert.ToInt32(Math.Round(ret, 0));
             }
             else
@@ -175,7 +171,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             if (0d < paperZoom)
             {
                 // Here paperZoom is a factor, not a percentage: 1.5 means 150%.
-                decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(25.4f) * Convert.ToDecimal(DPI) * Convert.ToDecimal(paperZoom);
+                decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) * Convert.ToDecimal(DPI) * Convert.ToDecimal(paperZoom);
                 return Convert.ToInt32(Math.Round(ret, 0));
             }
             else
@@ -188,7 +184,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         {
             if (0 < paperZoom)
             {
-                decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(25.4f) * Convert.ToDecimal(DPI) * Convert.ToDecimal(paperZoom) / 100;
+                decimal ret = Convert.ToDecimal(mm) / Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) * Convert.ToDecimal(DPI) * Convert.ToDecimal(paperZoom) / 100;
                 return Convert.ToSingle(ret);
             }
             else
@@ -199,7 +195,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 
         public static float PixelToMillimeter(int pixel)
         {
-            decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(25.4f) / Convert.ToDecimal(DPI);
+            decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) / Convert.ToDecimal(DPI);
             return Convert.ToSingle(ret);
         }
 
@@ -208,7 +204,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             if (0 < paperZoom)
             {
                 // Inverse of the percentage zoom: 144 px at 96 DPI and 150 gives 25.4 mm.
-                decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(25.4f) / Convert.ToDecimal(DPI) / Convert.ToDecimal(paperZoom) * 100;
+                decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) / Convert.ToDecimal(DPI) / Convert.ToDecimal(paperZoom) * 100;
                 return Convert.ToSingle(ret);
             }
             else
@@ -222,7 +218,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             if (0 < paperZoom)
             {
                 // Uses the given dpi, for example a printer's, instead of the screen DPI.
-                decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(25.4f) / Convert.ToDecimal(dpi) / Convert.ToDecimal(paperZoom) * 100;
+                decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) / Convert.ToDecimal(dpi) / Convert.ToDecimal(paperZoom) * 100;
                 return Convert.ToSingle(ret);
             }
             else
@@ -236,7 +232,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             if (0d < paperZoom)
             {
                 // paperZoom is a factor here, matching the double overload of MillimeterToPixel.
-                decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(25.4f) / Convert.ToDecimal(DPI) / Convert.ToDecimal(paperZoom);
+                decimal ret = Convert.ToDecimal(pixel) * Convert.ToDecimal(LayoutConsts.MILLIMETER_PER_INCH) / Convert.ToDecimal(DPI) / Convert.ToDecimal(paperZoom);
                 return Convert.ToSingle(ret);
             }
             else
@@ -251,10 +247,10 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// <returns>value を小数第 digits ケタ以下で切り捨てた数. </returns>
         public static float Truncate(float value, int digits)
         {
-            double x = Math.Pow((double)10, (double)digits);
+            double scale = Math.Pow((double)10, (double)digits);
             // Truncates toward zero: 1.239 with 2 digits gives 1.23, and -1.239 gives -1.23. In
             // decimal, so 1.15 stays 1.15 and does not lose a unit to its binary value.
-            return Convert.ToSingle(Math.Truncate((decimal)value * (decimal)x) / (decimal)x);
+            return Convert.ToSingle(Math.Truncate((decimal)value * (decimal)scale) / (decimal)scale);
         }
 
         /// <summary>指定した数を、指定した数のケタ数で切り捨て、その結果を返します。</summary>
@@ -263,8 +259,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// <returns>value を小数第 digits ケタ以下で切り捨てた数. </returns>
         public static decimal Truncate(decimal value, int digits)
         {
-            decimal x = (decimal)Math.Pow((double)10, (double)digits);
-            return Math.Truncate(value * x) / x;
+            decimal scale = (decimal)Math.Pow((double)10, (double)digits);
+            return Math.Truncate(value * scale) / scale;
         }
         #endregion
 
@@ -283,7 +279,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 // Gap between evenly spread characters after a 0.5 mm margin on each side: width
                 // 20, 3 chars, glyph 4 gives (20-1-4)/2-4 = 3.5. Unlike the decimal overload, this
                 // one is not clamped at zero.
-                length = ((width - 0.5f - 0.5f - sizeM.Width) / (charCount - 1)) - sizeM.Width;
+                length = ((width - LayoutConsts.TEXT_MARGIN - LayoutConsts.TEXT_MARGIN - sizeM.Width) / (charCount - 1)) - sizeM.Width;
             }
             else
             {

@@ -476,14 +476,15 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             bool isLineEnd = false;
             bool newLine = true;
             bool isBreak = false;
-            // L is the top of the row being laid out, and TS tracks the consumed height used for
-            // the bottom-overflow test. L advances by height plus lineSpace for every row, while
-            // TS adds lineSpace only after the first row, so TS stays one lineSpace behind L.
-            float L = rectangle.Top;
-            float T = rectangle.Top + textSize.Height;
-            float LS = rectangle.Left;
-            float TS = rectangle.Top;
-            float LT = rectangle.Left;
+            // currentTop is the top of the row being laid out, and usedBottom tracks the consumed
+            // height used for the bottom-overflow test. currentTop advances by height plus lineSpace
+            // for every row, while usedBottom adds lineSpace only after the first row, so it stays
+            // one lineSpace behind currentTop.
+            float currentTop = rectangle.Top;
+            float currentBottom = rectangle.Top + textSize.Height;
+            float charLeft = rectangle.Left;
+            float usedBottom = rectangle.Top;
+            float rowRight = rectangle.Left;
 
             List<TextRectangleF> textRectangleFs = new List<TextRectangleF>();
             List<TextRectangleF[]> textRectangleFsList = new List<TextRectangleF[]>();
@@ -500,8 +501,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 {
                     isLeftTop = true;
                     isNextLine = false;
-                    LT = rectangle.Left;
-                    LS = rectangle.Left;
+                    rowRight = rectangle.Left;
+                    charLeft = rectangle.Left;
 
                     if (i < max)
                     {
@@ -541,20 +542,20 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                             if (isLeftTop)
                             {
                                 #region 纵向判定
-                                float tmpT = TS;
+                                float nextTop = usedBottom;
                                 if (!newLine)
                                 {
-                                    tmpT += lineSpace;
+                                    nextTop += lineSpace;
                                 }
                                 if (clip)
                                 {
-                                    tmpT += tmpSize.Height;
+                                    nextTop += tmpSize.Height;
                                 }
 
                                 // Once the next row's start would pass the bottom, layout stops
                                 // for all remaining lines. Characters already collected are
                                 // flushed after the outer loop.
-                                if (rectangle.Bottom < tmpT)
+                                if (rectangle.Bottom < nextTop)
                                 {
                                     isBreak = true;
                                     break;
@@ -564,11 +565,10 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                 if (0 == charCount)
                                 {
                                     #region 横向判定
-                                    float tmpLS = LS;
-                                    // LS is reset to the left edge at each row start, so this test
-                                    // is true only when that edge already lies past the right
+                                    // charLeft is reset to the left edge at each row start, so this
+                                    // test is true only when that edge already lies past the right
                                     // edge.
-                                    if (rectangle.Right < tmpLS)
+                                    if (rectangle.Right < charLeft)
                                     {
                                         if (wrap)
                                         {
@@ -593,19 +593,19 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                     // were added after the spacing. The first character is never
                                     // tested, so each row holds at least one character even in a
                                     // too-narrow box.
-                                    float temp = LT + charSpace + tmpSize.Width;
+                                    float nextRight = rowRight + charSpace + tmpSize.Width;
                                     if (wrap)
                                     {
                                         // When a wrapped row overflows, it is aligned here before
                                         // moving down, because rows finished by wrapping skip
                                         // SetStringAlignmentH.
-                                        if (rectangle.Right < temp)
+                                        if (rectangle.Right < nextRight)
                                         {
                                             #region 对齐
                                             float margin = 0f;
                                             if (TextAlignment.RightOrBottom == alignment)
                                             {
-                                                margin = rectangle.Right - LT;
+                                                margin = rectangle.Right - rowRight;
                                                 if (0 < margin)
                                                 {
                                                     foreach (TextRectangleF t in textRectangleFs)
@@ -616,7 +616,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                             }
                                             else if (TextAlignment.Center == alignment)
                                             {
-                                                margin = (rectangle.Right - LT) / 2;
+                                                margin = (rectangle.Right - rowRight) / 2;
                                                 if (0 < margin)
                                                 {
                                                     foreach (TextRectangleF t in textRectangleFs)
@@ -629,7 +629,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                             {
                                                 if (1 < textRectangleFs.Count)
                                                 {
-                                                    margin = (rectangle.Right - LT) / (textRectangleFs.Count - 1);
+                                                    margin = (rectangle.Right - rowRight) / (textRectangleFs.Count - 1);
                                                     if (0 < margin)
                                                     {
                                                         for (int n = 0; n < textRectangleFs.Count; n++)
@@ -642,7 +642,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                                 {
                                                     // With one character on the row it is shifted by
                                                     // half the free space, which centres it.
-                                                    textRectangleFs[0].RectangleX += (rectangle.Right - LT) / 2;
+                                                    textRectangleFs[0].RectangleX += (rectangle.Right - rowRight) / 2;
                                                 }
                                             }
 
@@ -655,7 +655,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                     {
                                         if (clip)
                                         {
-                                            if (rectangle.Right < temp)
+                                            if (rectangle.Right < nextRight)
                                             {
                                                 isLineEnd = true;
                                                 break;
@@ -666,7 +666,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                                             // Without clip the character may start inside and
                                             // spill past the edge. Only a start point beyond the
                                             // right edge ends the row.
-                                            if (rectangle.Right < LT + charSpace)
+                                            if (rectangle.Right < rowRight + charSpace)
                                             {
                                                 isLineEnd = true;
                                                 break;
@@ -680,7 +680,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 
                             // The position is stored now, and alignment later shifts X and Y in
                             // place on the same objects before drawing.
-                            textRectangle.RectangleF = new RectangleF(LS, L, tmpSize.Width, tmpSize.Height);
+                            textRectangle.RectangleF = new RectangleF(charLeft, currentTop, tmpSize.Width, tmpSize.Height);
 
                             textRectangleFs.Add(textRectangle);
 
@@ -692,17 +692,17 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                             }
                             else if (isLeftTop)
                             {
-                                LT += tmpSize.Width;
+                                rowRight += tmpSize.Width;
                                 isLeftTop = false;
                             }
                             else
                             {
-                                LT = LT + charSpace + tmpSize.Width;
+                                rowRight = rowRight + charSpace + tmpSize.Width;
                             }
-                            // LS advances by width plus spacing for every character, while LT adds
-                            // no spacing after the first. LT is therefore the true right edge of
-                            // the row used for overflow and alignment.
-                            LS = LS + tmpSize.Width + charSpace;
+                            // charLeft advances by width plus spacing for every character, while
+                            // rowRight adds no spacing after the first. rowRight is therefore the
+                            // true right edge of the row used for overflow and alignment.
+                            charLeft = charLeft + tmpSize.Width + charSpace;
                         }
 
                         if (isBreak)
@@ -719,16 +719,16 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                         {
                             if (newLine)
                             {
-                                TS += textSize.Height;
+                                usedBottom += textSize.Height;
                                 newLine = false;
                             }
                             else
                             {
-                                TS = TS + lineSpace + textSize.Height;
+                                usedBottom = usedBottom + lineSpace + textSize.Height;
                             }
 
-                            L = L + textSize.Height + lineSpace;
-                            T = L + textSize.Height;
+                            currentTop = currentTop + textSize.Height + lineSpace;
+                            currentBottom = currentTop + textSize.Height;
 
                             if (0 < textRectangleFs.Count)
                             {
@@ -750,18 +750,18 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                         // vertically. Otherwise layout stops.
                         if (0 == max)
                         {
-                            float tmpT = TS;
+                            float nextTop = usedBottom;
                             if (!newLine)
                             {
-                                tmpT += lineSpace;
+                                nextTop += lineSpace;
                             }
                             if (clip)
                             {
-                                tmpT += textSize.Height;
+                                nextTop += textSize.Height;
                             }
 
 
-                            if (rectangle.Bottom < tmpT)
+                            if (rectangle.Bottom < nextTop)
                             {
                                 isBreak = true;
                                 break;
@@ -783,16 +783,16 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 {
                     if (newLine)
                     {
-                        TS += textSize.Height;
+                        usedBottom += textSize.Height;
                         newLine = false;
                     }
                     else
                     {
-                        TS = TS + lineSpace + textSize.Height;
+                        usedBottom = usedBottom + lineSpace + textSize.Height;
                     }
 
-                    L = L + textSize.Height + lineSpace;
-                    T = L + textSize.Height;
+                    currentTop = currentTop + textSize.Height + lineSpace;
+                    currentBottom = currentTop + textSize.Height;
 
 
                     if (0 < textRectangleFs.Count)
@@ -830,48 +830,48 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             }
 
 
-            float margin1 = 0f;
+            float marginV = 0f;
             // When no row was produced, for example when every line was empty, nothing is drawn.
             if (alignmentVertical == TextAlignment.RightOrBottom && textRectangleFsList.Count > 0)
             {
                 // Vertical alignment measures from the bottom of the first cell of the last row.
                 // A negative gap is clamped to 0, so overflowing text stays top-aligned
                 // instead of moving up.
-                float lastTop = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
-                margin1 = rectangle.Bottom - lastTop;
-                if (margin1 < 0) margin1 = 0;
-                foreach (TextRectangleF[] t in textRectangleFsList)
+                float lastBottom = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
+                marginV = rectangle.Bottom - lastBottom;
+                if (marginV < 0) marginV = 0;
+                foreach (TextRectangleF[] row in textRectangleFsList)
                 {
-                    foreach (TextRectangleF t1 in t)
+                    foreach (TextRectangleF cell in row)
                     {
-                        t1.RectangleY += margin1;
-                        graphics.DrawString(t1.Text, font, textBrush, t1.RectangleF, LayoutCommon.StringFormatHorizontal);
+                        cell.RectangleY += marginV;
+                        graphics.DrawString(cell.Text, font, textBrush, cell.RectangleF, LayoutCommon.StringFormatHorizontal);
                     }
                 }
             }
             else if (alignmentVertical == TextAlignment.Center && textRectangleFsList.Count > 0)
             {
-                float lastTop = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
+                float lastBottom = textRectangleFsList[textRectangleFsList.Count - 1][0].RectangleF.Bottom;
                 // The free space below the last row is halved, so the whole block is centred
                 // vertically.
-                margin1 = (rectangle.Bottom - lastTop) / 2;
-                if (margin1 < 0) margin1 = 0;
-                foreach (TextRectangleF[] ts in textRectangleFsList)
+                marginV = (rectangle.Bottom - lastBottom) / 2;
+                if (marginV < 0) marginV = 0;
+                foreach (TextRectangleF[] row in textRectangleFsList)
                 {
-                    foreach (TextRectangleF t2 in ts)
+                    foreach (TextRectangleF cell in row)
                     {
-                        t2.RectangleY += margin1;
-                        graphics.DrawString(t2.Text, font, textBrush, t2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                        cell.RectangleY += marginV;
+                        graphics.DrawString(cell.Text, font, textBrush, cell.RectangleF, LayoutCommon.StringFormatHorizontal);
                     }
                 }
             }
             else
             {
-                foreach (TextRectangleF[] ts in textRectangleFsList)
+                foreach (TextRectangleF[] row in textRectangleFsList)
                 {
-                    foreach (TextRectangleF t2 in ts)
+                    foreach (TextRectangleF cell in row)
                     {
-                        graphics.DrawString(t2.Text, font, textBrush, t2.RectangleF, LayoutCommon.StringFormatHorizontal);
+                        graphics.DrawString(cell.Text, font, textBrush, cell.RectangleF, LayoutCommon.StringFormatHorizontal);
                     }
                 }
             }
@@ -958,72 +958,72 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 {
                     if (clip)
                     {
-                        // i2 records the index of the first cell overflowing on the right, and
-                        // removeFrom2 counts the cells from there. Because cells are ordered, they
+                        // indexLast records the index of the first cell overflowing on the right,
+                        // and countLast counts the cells from there. Because cells are ordered, they
                         // form one run at the end.
-                        int i1 = -1;
-                        int removeFrom1 = 0;
-                        int i2 = -1;
-                        int removeFrom2 = 0;
+                        int index = -1;
+                        int countFirst = 0;
+                        int indexLast = -1;
+                        int countLast = 0;
                         foreach (TextRectangleF t in textRectangleFs)
                         {
-                            i1++;
+                            index++;
                             t.RectangleX += margin;
                             if (t.RectangleX < rectangleF.Left)
                             {
-                                removeFrom1++;
+                                countFirst++;
                             }
                             else if (rectangleF.Right < t.RectangleF.Right)
                             {
-                                if (i2 < 0)
+                                if (indexLast < 0)
                                 {
-                                    i2 = i1;
+                                    indexLast = index;
                                 }
-                                removeFrom2++;
+                                countLast++;
                             }
                         }
-                        // The right-side run is removed before the front cells, so that i2 still
-                        // points at the right place. Removing the front first would shift the
+                        // The right-side run is removed before the front cells, so that indexLast
+                        // still points at the right place. Removing the front first would shift the
                         // indexes.
-                        if (removeFrom2 > 0)
+                        if (countLast > 0)
                         {
-                            textRectangleFs.RemoveRange(i2, removeFrom2);
+                            textRectangleFs.RemoveRange(indexLast, countLast);
                         }
-                        if (removeFrom1 > 0)
+                        if (countFirst > 0)
                         {
-                            textRectangleFs.RemoveRange(0, removeFrom1);
+                            textRectangleFs.RemoveRange(0, countFirst);
                         }
                     }
                     else
                     {
-                        int i1 = -1;
-                        int removeFrom1 = 0;
-                        int i2 = -1;
-                        int removeFrom2 = 0;
+                        int index = -1;
+                        int countFirst = 0;
+                        int indexLast = -1;
+                        int countLast = 0;
                         foreach (TextRectangleF t in textRectangleFs)
                         {
-                            i1++;
+                            index++;
                             t.RectangleX += margin;
                             if (t.RectangleF.Right < rectangleF.Left)
                             {
-                                removeFrom1++;
+                                countFirst++;
                             }
                             else if (rectangleF.Right < t.RectangleX)
                             {
-                                if (i2 < 0)
+                                if (indexLast < 0)
                                 {
-                                    i2 = i1;
+                                    indexLast = index;
                                 }
-                                removeFrom2++;
+                                countLast++;
                             }
                         }
-                        if (removeFrom2 > 0)
+                        if (countLast > 0)
                         {
-                            textRectangleFs.RemoveRange(i2, removeFrom2);
+                            textRectangleFs.RemoveRange(indexLast, countLast);
                         }
-                        if (removeFrom1 > 0)
+                        if (countFirst > 0)
                         {
-                            textRectangleFs.RemoveRange(0, removeFrom1);
+                            textRectangleFs.RemoveRange(0, countFirst);
                         }
                     }
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Library.DataFormat;
 using System.Collections;
 namespace Brisalin.WinForm.Controls.InvoiceLayout
 {
