@@ -503,7 +503,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
     #endregion
 
-    #region Private methodes
+    #region Private methods
 
     /// <summary>
     /// 设置工具条上的翻页按钮的可用性

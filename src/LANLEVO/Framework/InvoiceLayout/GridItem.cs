@@ -575,14 +575,14 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     {
                         if (String.IsNullOrEmpty(gridColumn.Format))
                         {
-                            strValue = dateValue.ToString(LayoutConsts.DATETIME_FRORMAT);
+                            strValue = dateValue.ToString(LayoutConsts.DATETIME_FORMAT);
                         }
                         else if (LayoutConsts.CULTUREINFO_JP.Equals(gridColumn.Culture))
                         {
                             strValue = dateValue.ToString(gridColumn.Format, LayoutCommon.CultureInfoJP);
                         }
                         //月份缩写格式转换为大写
-                        else if (gridColumn.Format.Contains(LayoutConsts.DATETIME_FRORMAT_MMM))
+                        else if (gridColumn.Format.Contains(LayoutConsts.DATETIME_FORMAT_MMM))
                         {
                             if (String.IsNullOrEmpty(gridColumn.Culture))
                             {

@@ -86,7 +86,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private bool[] _sideRatioFixeds;
 
         //所有被布局子的锁定状态
-        private ItemLock[] _itemLockTyps;
+        private ItemLock[] _itemLockTypes;
         /// <summary>
         /// Modifier state kept from key events and read by ResizeToRectangle on every recompute.
         /// </summary>
@@ -149,7 +149,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     for (int i = 0, j = _moveRectangles.Length; i < j; i++)
                     {
-                        DrawReversibleFrame(_itemLockTyps[i], _moveRectangles[i], null);
+                        DrawReversibleFrame(_itemLockTypes[i], _moveRectangles[i], null);
                     }
                 }
                 _isMouseDown = false;
@@ -248,7 +248,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 _downRectangles = new Rectangle[length];
                 _moveRectangles = new Rectangle[length];
                 _sideRatioFixeds = new bool[length];
-                _itemLockTyps = new ItemLock[length];
+                _itemLockTypes = new ItemLock[length];
                 for (int i = 0; i < length; i++)
                 {
                     LayoutItem eachItem = _item.Owner.SelectedItems[i];
@@ -265,7 +265,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         // Locks are read per item rather than from this frame's _lock. A selection
                         // grabbed on an unlocked item can therefore contain locked ones, which are
                         // filtered out one by one while drawing and applying.
-                        _itemLockTyps[i] = eachItem.ItemLockType;
+                        _itemLockTypes[i] = eachItem.ItemLockType;
                         _isMouseDown = true;
                     }
                 }
@@ -332,7 +332,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     {
                         // Erases this item's last XOR preview before its change is applied, so no
                         // preview frame stays on the owner.
-                        DrawReversibleFrame(_itemLockTyps[i], _moveRectangles[i], null);
+                        DrawReversibleFrame(_itemLockTypes[i], _moveRectangles[i], null);
                         // Each item is checked and applied on its own. In a mixed selection some
                         // items can change while others are refused by their lock or by the paper
                         // limits.
@@ -3494,7 +3494,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             else
             {
                 // XOR pair: erases the frame drawn on the previous step and draws the new one.
-                DrawReversibleFrame(_itemLockTyps[index], _moveRectangles[index], rect);
+                DrawReversibleFrame(_itemLockTypes[index], _moveRectangles[index], rect);
             }
             // Stored only after the XOR call, which needs the previous rectangle in
             // _moveRectangles[index] to erase it.
@@ -3553,7 +3553,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private void DragHandler(int index)
         {
             //组件是否锁定
-            ItemLock itemLockType = _itemLockTyps[index];
+            ItemLock itemLockType = _itemLockTypes[index];
             if (itemLockType == ItemLock.LockLocationAndSize)
             {
                 return;

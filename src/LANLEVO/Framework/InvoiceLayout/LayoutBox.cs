@@ -306,7 +306,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <summary>
         /// 打印的范围
         /// </summary>
-        private RectangleF _rectangleFGreed;
+        private RectangleF _rectangleFPrintArea;
         /// <summary>
         /// 实际的打印纸张水平偏移
         /// </summary>
@@ -1310,7 +1310,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
             internal set
             {
-                SetDitry(value);
+                SetDirty(value);
             }
         }
 
@@ -1862,7 +1862,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             _clipboardFormat = DataFormats.GetFormat(typeof(LayoutItem).FullName + "{" + Guid.NewGuid().ToString() + "}");
             _lastItemRF = RectangleF.Empty;
             _mouseRect = Rectangle.Empty;
-            SetDitry(false);
+            SetDirty(false);
             _selectedItems.Clear();
             foreach (LayoutItem item in _items)
             {
@@ -2361,13 +2361,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 return;
             }
-            object copedData = GetFromClipboard(_clipboardFormat.Name);
-            if (copedData == null)
+            object copiedData = GetFromClipboard(_clipboardFormat.Name);
+            if (copiedData == null)
             {
                 _pasteCount = 0;
                 return;
             }
-            ArrayList copyItems = copedData as ArrayList;
+            ArrayList copyItems = copiedData as ArrayList;
             if (copyItems == null || copyItems.Count <= 0)
             {
                 _pasteCount = 0;
@@ -2684,13 +2684,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
 
             float leftValue = (float)this.paperArea.Width;
-            float rigthValue = 0f;
+            float rightValue = 0f;
             foreach (LayoutItem item in _selectedItems)
             {
                 leftValue = Math.Min(item.Left, leftValue);
-                rigthValue = Math.Max(item.Right, rigthValue);
+                rightValue = Math.Max(item.Right, rightValue);
             }
-            float horizontalCenterValue = (leftValue + rigthValue) / 2f;
+            float horizontalCenterValue = (leftValue + rightValue) / 2f;
             foreach (LayoutItem item in _selectedItems)
             {
                 item.Left = horizontalCenterValue - item.Width / 2f;
@@ -3559,7 +3559,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             _clipboardFormat = DataFormats.GetFormat(typeof(LayoutItem).FullName + "{" + Guid.NewGuid().ToString() + "}");
             _lastItemRF = RectangleF.Empty;
             _mouseRect = Rectangle.Empty;
-            SetDitry(false);
+            SetDirty(false);
             _selectedItems.Clear();
             foreach (LayoutItem item in _items)
             {
@@ -3830,10 +3830,10 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <summary>
         /// 设置Dirty状态
         /// </summary>
-        /// <param name="vaule">设置的值</param>
-        private void SetDitry(bool vaule)
+        /// <param name="value">设置的值</param>
+        private void SetDirty(bool value)
         {
-            _isDirty = vaule;
+            _isDirty = value;
         }
 
         protected override Point ScrollToControl(Control activeControl)
@@ -5062,7 +5062,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 _allOffsetX = _printOffsetX - _printerOffsetX;
                 _allOffsetY = _printOffsetY - _printerOffsetY;
             }
-            _rectangleFGreed = RectangleF.Empty;
+            _rectangleFPrintArea = RectangleF.Empty;
             _printPageNum = 1;
             if (_printType == PrintType.PrintTest)
             {
@@ -5285,12 +5285,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private void PrintPage(PrintPageEventArgs e)
         {
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            if (_isPrintAreaVisible && _rectangleFGreed.IsEmpty)
+            if (_isPrintAreaVisible && _rectangleFPrintArea.IsEmpty)
             {
                 PageSettings pageSettings = PrinterSettings.DefaultPageSettings;
                 if (_landscape)
                 {
-                    _rectangleFGreed = new RectangleF(
+                    _rectangleFPrintArea = new RectangleF(
                         (pageSettings.PaperSize.Height - pageSettings.PrintableArea.Bottom) / 100f * e.Graphics.DpiY,
                         pageSettings.PrintableArea.Left / 100f * e.Graphics.DpiX,
                         pageSettings.PrintableArea.Height / 100f * e.Graphics.DpiY,
@@ -5298,7 +5298,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 }
                 else
                 {
-                    _rectangleFGreed = new RectangleF(
+                    _rectangleFPrintArea = new RectangleF(
                         pageSettings.PrintableArea.Left / 100f * e.Graphics.DpiX,
                         pageSettings.PrintableArea.Top / 100f * e.Graphics.DpiY,
                         pageSettings.PrintableArea.Width / 100f * e.Graphics.DpiX,
@@ -5344,7 +5344,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     e.Graphics.PageUnit = GraphicsUnit.Pixel;
                     e.Graphics.ResetClip();
-                    e.Graphics.DrawRectangle(LayoutCommon.GreedDotPen, _rectangleFGreed.X, _rectangleFGreed.Y, _rectangleFGreed.Width, _rectangleFGreed.Height);
+                    e.Graphics.DrawRectangle(LayoutCommon.GreenDotPen, _rectangleFPrintArea.X, _rectangleFPrintArea.Y, _rectangleFPrintArea.Width, _rectangleFPrintArea.Height);
                 }
                 e.HasMorePages = false;
                 return;
@@ -5388,7 +5388,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     e.Graphics.PageUnit = GraphicsUnit.Pixel;
                     e.Graphics.ResetClip();
-                    e.Graphics.DrawRectangle(LayoutCommon.GreedDotPen, _rectangleFGreed.X, _rectangleFGreed.Y, _rectangleFGreed.Width, _rectangleFGreed.Height);
+                    e.Graphics.DrawRectangle(LayoutCommon.GreenDotPen, _rectangleFPrintArea.X, _rectangleFPrintArea.Y, _rectangleFPrintArea.Width, _rectangleFPrintArea.Height);
                 }
                 if (_printPageNum < TotalPageNum)
                 {
@@ -5532,7 +5532,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 {
                     e.Graphics.PageUnit = GraphicsUnit.Pixel;
                     e.Graphics.ResetClip();
-                    e.Graphics.DrawRectangle(LayoutCommon.GreedDotPen, _rectangleFGreed.X, _rectangleFGreed.Y, _rectangleFGreed.Width, _rectangleFGreed.Height);
+                    e.Graphics.DrawRectangle(LayoutCommon.GreenDotPen, _rectangleFPrintArea.X, _rectangleFPrintArea.Y, _rectangleFPrintArea.Width, _rectangleFPrintArea.Height);
                 }
                 if (e.HasMorePages && _printDataPosition < _printDataTotal)
                 {

@@ -124,7 +124,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 					return true;
 			}//end if
 			return false;
-		}//end ContainsDataMemeber
+		}//end ContainsDataMember
 
 
 

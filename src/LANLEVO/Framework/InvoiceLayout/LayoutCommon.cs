@@ -15,7 +15,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         private static readonly Graphics _graphics;
         private static readonly Font _defaultItemFont;
         private static readonly SolidBrush _selectedBrush;
-        private static readonly Pen _greedDotPen;
+        private static readonly Pen _greenDotPen;
         private static readonly StringFormat _stringFormatHorizontal;
         private static readonly float _defaultTextItemSizeWidth = 0f;
         private static readonly float _defaultTextItemSizeHeight = 0f;
@@ -35,8 +35,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             // on.
             _graphics.PageUnit = GraphicsUnit.Millimeter;
             _selectedBrush = new SolidBrush(Color.LightGray);
-            _greedDotPen = new Pen(Color.Green, 1f);
-            _greedDotPen.DashStyle = DashStyle.Dot;
+            _greenDotPen = new Pen(Color.Green, 1f);
+            _greenDotPen.DashStyle = DashStyle.Dot;
             _cultureInfoJP = new CultureInfo("ja-JP");
             _cultureInfoJP.DateTimeFormat.Calendar = new JapaneseCalendar();
             _stringFormatHorizontal = new StringFormat(StringFormat.GenericTypographic);
@@ -251,11 +251,11 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             }
         }
 
-        public static Pen GreedDotPen
+        public static Pen GreenDotPen
         {
             get
             {
-                return _greedDotPen;
+                return _greenDotPen;
             }
         }
 

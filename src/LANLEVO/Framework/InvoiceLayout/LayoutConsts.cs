@@ -155,12 +155,12 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         /// <summary>
         /// 默认日期格式
         /// </summary>
-        public const string DATETIME_FRORMAT = "yyyy/MM/dd";
+        public const string DATETIME_FORMAT = "yyyy/MM/dd";
 
         /// <summary>
         /// DateTime.ToString MMMの書式
         /// </summary>
-        public const string DATETIME_FRORMAT_MMM = "MMM";
+        public const string DATETIME_FORMAT_MMM = "MMM";
     }
 
     /// <summary>

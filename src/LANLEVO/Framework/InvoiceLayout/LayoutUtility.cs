@@ -407,18 +407,18 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         // line is either started in full or not at all.
                         if (isFirst)
                         {
-                            float currenttHeight = y;
+                            float currentHeight = y;
                             if (!isChangeLine)
                             {
-                                currenttHeight = currenttHeight + lineSpace;
+                                currentHeight = currentHeight + lineSpace;
                             }
                             if (clip)
                             {
-                                currenttHeight = currenttHeight + sizeF.Height;
+                                currentHeight = currentHeight + sizeF.Height;
                             }
                             // Once the next line would start below the box, layout stops for all
                             // remaining source lines.
-                            if (rectangle.Bottom < currenttHeight)
+                            if (rectangle.Bottom < currentHeight)
                             {
                                 isBreakPointV = true;
                                 break;
@@ -450,13 +450,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                             {
                                 // The width the line would reach if this character were added,
                                 // including the gap before it.
-                                float currenttWidth = x + charSpace + sizeF.Width;
+                                float currentWidth = x + charSpace + sizeF.Width;
                                 if (wrap)
                                 {
                                     // On overflow the pending characters are shifted here for the
                                     // line's alignment before they are stored, because a wrapped
                                     // line never reaches SetStringAlignmentH.
-                                    if (rectangle.Right < currenttWidth)
+                                    if (rectangle.Right < currentWidth)
                                     {
                                         float newX = 0;
                                         if (alignment == TextAlignment.RightOrBottom)
@@ -511,7 +511,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     {
                                         if (clip)
                                         {
-                                            if (rectangle.Right < currenttWidth)
+                                            if (rectangle.Right < currentWidth)
                                             {
                                                 isLineEnd = true;
                                                 break;
@@ -592,16 +592,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 // bottom edge.
                 if (0 == textLength)
                 {
-                    float currenttHeight = y;
+                    float currentHeight = y;
                     if (!isChangeLine)
                     {
-                        currenttHeight = currenttHeight + lineSpace;
+                        currentHeight = currentHeight + lineSpace;
                     }
                     if (clip)
                     {
-                        currenttHeight = currenttHeight + chineseHeight;
+                        currentHeight = currentHeight + chineseHeight;
                     }
-                    if (rectangle.Bottom < currenttHeight)
+                    if (rectangle.Bottom < currentHeight)
                     {
                         isBreakPointV = true;
                         break;

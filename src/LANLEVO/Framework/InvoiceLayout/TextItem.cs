@@ -835,13 +835,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         {
                             // With no format set, dates fall back to a fixed year/month/day
                             // pattern.
-                            result = dateValue.ToString(LayoutConsts.DATETIME_FRORMAT);
+                            result = dateValue.ToString(LayoutConsts.DATETIME_FORMAT);
                         }
                         else if (LayoutConsts.CULTUREINFO_JP.Equals(this._culture))
                         {
                             result = dateValue.ToString(this._format, LayoutCommon.CultureInfoJP);
                         }
-                        else if (this._format.Contains(LayoutConsts.DATETIME_FRORMAT_MMM))
+                        else if (this._format.Contains(LayoutConsts.DATETIME_FORMAT_MMM))
                         {
                             if (string.IsNullOrEmpty(this._culture))
                             {
