@@ -118,7 +118,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// <summary>
         /// 锁定类型
         /// </summary>
-        private ItemLock[] _itemLockTyps;
+        private ItemLock[] _itemLockTypes;
 
         // 调整大小过程中是否实时更改控件大小
         private bool _isRealFollow = false; 
@@ -174,7 +174,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 {
                     for (int i = 0, j = _moveRectangles.Length; i < j; i++)
                     {
-                        DrawReversibleFrame(_itemLockTyps[i], _moveRectangles[i], null);
+                        DrawReversibleFrame(_itemLockTypes[i], _moveRectangles[i], null);
                     }
                 }
 
@@ -282,7 +282,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                     _downRectangles = new Rectangle[count];
                     _moveRectangles = new Rectangle[count];
                     _sideRatioFixeds = new bool[count];
-                    _itemLockTyps = new ItemLock[count];
+                    _itemLockTypes = new ItemLock[count];
 
                     for (int i = 0; i < count; i++)
                     {
@@ -296,7 +296,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                         _downRectangles[i] = item.ShapeBounds;
                         _moveRectangles[i] = _downRectangles[i];
                         _sideRatioFixeds[i] = item.SideRatioFixed;
-                        _itemLockTyps[i] = item.ItemLockType;
+                        _itemLockTypes[i] = item.ItemLockType;
                         // The drag is armed only when at least one selected item is non-null. With
                         // an empty selection the mouse-down does nothing.
                         _isMouseDown = true; // 鼠标是否按下
@@ -360,7 +360,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                     {
                         // Each item's last preview is erased before its change is applied, so the
                         // erase hits the same screen content the preview was drawn over.
-                        DrawReversibleFrame(_itemLockTyps[i], _moveRectangles[i], null);
+                        DrawReversibleFrame(_itemLockTypes[i], _moveRectangles[i], null);
                         DragHandler(i);
                     }
                 }
@@ -3526,7 +3526,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
                 // The old preview is passed along with the new one, so one call erases the old
                 // frame and draws the new. _moveRectangles must still hold the old rectangle at
                 // this point, which is why it is only updated on the next line.
-                DrawReversibleFrame(_itemLockTyps[index], _moveRectangles[index], resultRectangle);
+                DrawReversibleFrame(_itemLockTypes[index], _moveRectangles[index], resultRectangle);
             }
             _moveRectangles[index] = resultRectangle;
         }
@@ -3596,7 +3596,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         {
             // Applies the rectangle stored for selected item index to the item itself. The same
             // lock rules as the preview apply, and a refused change is dropped without notice.
-            ItemLock itemLock = _itemLockTyps[index];
+            ItemLock itemLock = _itemLockTypes[index];
             if (itemLock == ItemLock.LockLocationAndSize)
             {
                 // do nothing

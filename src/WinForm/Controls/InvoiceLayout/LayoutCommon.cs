@@ -18,7 +18,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         private static float _dpiX = -1;
         private static readonly Font _defaultItemFont;
         private static readonly SolidBrush _selectedBrush;
-        private static readonly Pen _greedDotPen;
+        private static readonly Pen _greenDotPen;
         private static readonly StringFormat _stringFormatHorizontal;
         private static readonly float _defaultTextItemSizeWidth = 0f;
         private static readonly float _defaultTextItemSizeHeight = 0f;
@@ -50,7 +50,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
 
         public static SolidBrush SelectedBrush { get { return _selectedBrush; } }
 
-        public static Pen GreedDotPen { get { return _greedDotPen; } }
+        public static Pen GreenDotPen { get { return _greenDotPen; } }
 
         public static StringFormat StringFormatHorizontal { get { return _stringFormatHorizontal; } }
 
@@ -71,8 +71,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
             _graphics.PageUnit = GraphicsUnit.Millimeter;
             _dpiX = _graphics.DpiX;
             _selectedBrush = new SolidBrush(Color.LightGray);
-            _greedDotPen = new Pen(Color.Green);
-            _greedDotPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            _greenDotPen = new Pen(Color.Green);
+            _greenDotPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             _cultureInfoJP = new System.Globalization.CultureInfo("ja-JP");
             // Dates formatted with CultureInfoJP use the Japanese era calendar, not the Gregorian
             // one.

@@ -89,8 +89,8 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         public const float ITEM_FONT_EMSIZE_DEFAULT = 10;
 
         /// <summary>日付の書式。</summary>
-        public const string DATETIME_FRORMAT = "yyyy-MM-dd";
+        public const string DATETIME_FORMAT = "yyyy-MM-dd";
         /// <summary>日付の書式(英語)。</summary>
-        public const string DATETIME_FRORMAT_MMM = "MMM";
+        public const string DATETIME_FORMAT_MMM = "MMM";
     }
 }
