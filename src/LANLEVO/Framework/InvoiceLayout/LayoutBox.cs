@@ -2572,7 +2572,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 return;
             }
-            float topValue = (float)this.paperArea.Height;
+            float topValue = this.paperArea.Height;
             foreach (LayoutItem item in _selectedItems)
             {
                 topValue = Math.Min(item.Top, topValue);
@@ -2614,7 +2614,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
             {
                 return;
             }
-            float leftValue = (float)this.paperArea.Width;
+            float leftValue = this.paperArea.Width;
             foreach (LayoutItem item in _selectedItems)
             {
                 leftValue = Math.Min(item.Left, leftValue);
@@ -2657,7 +2657,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 return;
             }
            
-            float topValue = (float)this.paperArea.Height;
+            float topValue = this.paperArea.Height;
             float bottomValue = 0f;
             foreach (LayoutItem item in _selectedItems)
             {
@@ -2683,7 +2683,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 return;
             }
 
-            float leftValue = (float)this.paperArea.Width;
+            float leftValue = this.paperArea.Width;
             float rightValue = 0f;
             foreach (LayoutItem item in _selectedItems)
             {

@@ -86,7 +86,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         public static int MillimeterToInch100(float mm)
         {
             float ret = (mm / LayoutConsts.MILLIMETER_PER_INCH) * 100f;
-            return Convert.ToInt32(Math.Round((double) ret, 0));
+            return Convert.ToInt32(Math.Round(ret, 0));
         }
 
         public static float MillimeterToInch100Single(float mm)
@@ -175,7 +175,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         public static float Truncate(float value, int digits)
         {
-            double scale = Math.Pow(10.0, (double) digits);
+            double scale = Math.Pow(10.0, digits);
             // Cuts toward zero, so -1.239 at 2 digits gives -1.23. In decimal, so 1.15 stays 1.15
             // and does not lose a unit to its binary value.
             return Convert.ToSingle(Math.Truncate((decimal) value * (decimal) scale) / (decimal) scale);
@@ -183,7 +183,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
 
         public static decimal Truncate(decimal value, int digits)
         {
-            decimal scale = (decimal) Math.Pow(10.0, (double) digits);
+            decimal scale = (decimal) Math.Pow(10.0, digits);
             return (Math.Truncate(value * scale) / scale);
         }
 

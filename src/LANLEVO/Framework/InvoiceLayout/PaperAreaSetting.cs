@@ -79,8 +79,8 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                 Single height = LayoutCommon.Inch100ToMillimeter((float) size.Height);
                 Single width = LayoutCommon.Inch100ToMillimeter((float) size.Width);
                 row[0] = string.Format("{0}  {1:0}mm×{2:0}mm", size.PaperName, width, height);
-                row[1] = Math.Round((double) width);
-                row[2] = Math.Round((double) height);
+                row[1] = Math.Round(width);
+                row[2] = Math.Round(height);
                 _paperSizes.Rows.Add(row);
                 // Keep only the first A4 row that rounds to exactly 210 × 297. The column is typed
                 // float, so the stored value is a boxed float and 210f.Equals matches it.
