@@ -247,7 +247,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// <returns>value を小数第 digits ケタ以下で切り捨てた数. </returns>
         public static float Truncate(float value, int digits)
         {
-            double scale = Math.Pow((double)10, (double)digits);
+            double scale = Math.Pow(10.0, digits);
             // Truncates toward zero: 1.239 with 2 digits gives 1.23, and -1.239 gives -1.23. In
             // decimal, so 1.15 stays 1.15 and does not lose a unit to its binary value.
             return Convert.ToSingle(Math.Truncate((decimal)value * (decimal)scale) / (decimal)scale);
@@ -259,7 +259,7 @@ namespace Brisalin.WinForm.Controls.InvoiceLayout
         /// <returns>value を小数第 digits ケタ以下で切り捨てた数. </returns>
         public static decimal Truncate(decimal value, int digits)
         {
-            decimal scale = (decimal)Math.Pow((double)10, (double)digits);
+            decimal scale = (decimal)Math.Pow(10.0, digits);
             return Math.Truncate(value * scale) / scale;
         }
         #endregion
