@@ -431,13 +431,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                         // grow the shape at positive and shrink it at negative values.
                         int widthAsNeg = -origWidth;
                         int heightAsNeg = -origHeight;
-                        // wfixed is height over width at press; for example 200 x 80 gives 0.4.
+                        // heightScaleWidth is height over width at press; for example 200 x 80 gives 0.4.
                         // With a zero press width it is infinite, and converting a product with it
                         // to int throws OverflowException.
-                        double wfixed = 1d * _downRectangles[index].Height / _downRectangles[index].Width;
+                        double heightScaleWidth = 1d * _downRectangles[index].Height / _downRectangles[index].Width;
                         // In this branch each change is applied to both opposite sides, keeping
                         // the centre: Left + x with Width - 2x. Edge handles change one dimension
-                        // only; corner handles tie the two through wfixed.
+                        // only; corner handles tie the two through heightScaleWidth.
                         switch (_currHitPlace)
                         {
                             #region HDS_LEFTTOP
@@ -450,17 +450,17 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 if (x < 0 && y < 0)
                                 {
                                     #region 以下①：鼠标处于左上外围时
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
                                         // MidpointRounding.AwayFromZero keeps negative deltas
                                         // symmetric with positive ones: -12.5 rounds to -13 and
                                         // 12.5 to 13, where the default ToEven would give -12 and
                                         // 12.
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -475,7 +475,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // Pointer above but horizontally within the shape: height
                                     // follows y and width is derived from it. Example: y = -10
                                     // gives x = -25, so 250 x 100.
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -488,13 +488,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下③：截控点右上时
                                     int xx = x - origWidth;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -517,7 +517,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // Pointer left of the shape and vertically within it: width
                                     // follows x and height is derived. Example: x = -10 gives y =
                                     // -4, so 220 x 88.
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -551,13 +551,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // the shrink never overshoots the pointer on either axis.
                                     // Example: x = 20, y = 20 gives 8 < 20, so y = 8 and the
                                     // result is 160 x 64.
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -575,7 +575,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && 0 <= y && y <= origHeight)
                                 {
                                     #region 以下⑨：鼠标处于右中点位置时
-                                    y = Convert.ToInt32(System.Math.Round((origWidth - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((origWidth - x) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -594,13 +594,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下⑾：截控点左下时
                                     int xx = System.Math.Abs(x);
                                     int yy = y - origHeight;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -612,7 +612,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (0 <= x && x <= origWidth && origHeight < y)
                                 {
                                     #region 以下⑿：截控点下方时
-                                    x = Convert.ToInt32(System.Math.Round((origHeight - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((origHeight - y) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -623,13 +623,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && origHeight < y)
                                 {
                                     #region 以下⒀：鼠标处于控点右下时
-                                    if (x * wfixed < y)
+                                    if (x * heightScaleWidth < y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -659,13 +659,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下①：鼠标处于上外围右侧时
                                     int xx = widthAsNeg - x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -677,7 +677,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (widthAsNeg <= x && x <= 0 && y < 0)
                                 {
                                     #region 以下②：鼠标处于截控点左上时
-                                    x = widthAsNeg + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg + Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -693,13 +693,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // result is 250 x 100.
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -717,7 +717,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg && 0 <= y && y <= origHeight)
                                 {
                                     #region 以下⑤：鼠标处于中点右侧时
-                                    y = Convert.ToInt32(System.Math.Round((x - widthAsNeg) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((x - widthAsNeg) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -747,13 +747,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     }
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -774,7 +774,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // Pointer to the right, vertically within the shape: height is
                                     // derived from x and grows both up and down. Example: x = 10
                                     // gives y = -4, so 220 x 88.
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -793,13 +793,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下⑾：鼠标处于下外围左侧时
                                     int xx = widthAsNeg - x;
                                     int yy = y - origHeight;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -811,7 +811,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (widthAsNeg <= x && x <= 0 && origHeight < y)
                                 {
                                     #region 以下⑿：鼠标处于截控点下方时
-                                    x = Convert.ToInt32(System.Math.Round((y - origHeight) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((y - origHeight) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -824,13 +824,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下⒀：鼠标处于控点右下时
                                     int xx = x;
                                     int yy = y - origHeight;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -860,13 +860,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下①：鼠标处于下外围左侧时
                                     int xx = System.Math.Abs(x);
                                     int yy = heightAsNeg - y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -878,7 +878,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (0 <= x && x <= origWidth && y < heightAsNeg)
                                 {
                                     #region 以下②：鼠标处于截控点左下时
-                                    x = -Convert.ToInt32(System.Math.Round((heightAsNeg - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round((heightAsNeg - y) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -891,13 +891,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下③：鼠标处于截控点右下时
                                     int xx = x - origWidth;
                                     int yy = heightAsNeg - y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -915,7 +915,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < 0 && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑤：鼠标处于中点左侧时
-                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round((x - origWidth) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -944,13 +944,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     }
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -968,7 +968,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑨：鼠标处于控点右中方时
-                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round((x - origWidth) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -990,13 +990,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // x 100 around the same centre.
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -1008,7 +1008,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (0 <= x && x <= origWidth && 0 < y)
                                 {
                                     #region 以下⑿：鼠标处于截控点下方时
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1021,13 +1021,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下⒀：鼠标处于控点右下时
                                     int xx = x - origWidth;
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left + x;
@@ -1061,13 +1061,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 if (x < widthAsNeg && y < heightAsNeg)
                                 {
                                     #region 以下①：鼠标处于右下外围位置时
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -1079,7 +1079,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (widthAsNeg <= x && x <= 0 && y < heightAsNeg)
                                 {
                                     #region 以下②：鼠标处于截控点右下时
-                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg - y) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1092,13 +1092,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下③：鼠标处于截控点右上方时
                                     int xx = x;
                                     int yy = heightAsNeg - y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -1116,7 +1116,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑤：鼠标处于中点右侧时
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1133,7 +1133,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (widthAsNeg < x && x < 0 && heightAsNeg < y && y < 0)
                                 {
                                     #region 以下⑦：鼠标处于控点内部时
-                                    // After folding, both deltas are negative, and x * wfixed < y
+                                    // After folding, both deltas are negative, and x * heightScaleWidth < y
                                     // picks the smaller shrink. Example: x = -20, y = -20 gives
                                     // -8, which is not below -20, so y = -8 and the result is 160
                                     // x 64.
@@ -1145,13 +1145,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     {
                                         y = heightAsNeg - y;
                                     }
-                                    if (x * wfixed < y)
+                                    if (x * heightScaleWidth < y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -1169,7 +1169,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (0 < x && heightAsNeg <= y && y <= 0)
                                 {
                                     #region 以下⑨：鼠标处于控点右中方时
-                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg - Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1188,13 +1188,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     #region 以下⑾：鼠标处于右下外围位置时
                                     int xx = widthAsNeg - x;
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -1206,7 +1206,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (widthAsNeg <= x && x <= 0 && 0 < y)
                                 {
                                     #region 以下⑿：鼠标处于截控点下方时
-                                    x = widthAsNeg - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg - Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
     
                                     rect.X = _downRectangles[index].Left - x;
                                     rect.Y = _downRectangles[index].Top - y;
@@ -1220,13 +1220,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // Pointer below and right: the larger delta wins. Example: x =
                                     // 10, y = 10 gives 4 < 10, so x = 25: X = Left - 25, Y = Top -
                                     // 10, 250 x 100.
-                                    if (x * wfixed < y)
+                                    if (x * heightScaleWidth < y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
     
                                     rect.X = _downRectangles[index].Left - x;
@@ -1266,7 +1266,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                     int heightAsNeg2 = -origHeight2;
                     // Same height-over-width ratio as in the Ctrl+Shift branch. For example 150 x
                     // 150 gives 1.0, so x and y then move by the same amount.
-                    double wfixed = 1d * _downRectangles[index].Height / _downRectangles[index].Width;
+                    double heightScaleWidth = 1d * _downRectangles[index].Height / _downRectangles[index].Width;
                     // Ctrl alone does not constrain a move.
                     if (_currHitPlace == HitDownSquare.HDS_MOVE)
                     {
@@ -1289,13 +1289,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 // x = -25, so 225 x 90.
                                 if (x < 0 && y < 0)
                                 {
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1305,7 +1305,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && y < 0)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1314,7 +1314,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && x < origWidth && y < 0)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1323,7 +1323,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == origWidth && y < 0)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1332,7 +1332,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth < x && x < origWidth2 && y < 0)
                                 {
-                                    x = origWidth2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = origWidth2 - Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1341,7 +1341,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == origWidth2 && y < 0)
                                 {
-                                    x = origWidth2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = origWidth2 - Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1352,13 +1352,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x - origWidth2;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1371,7 +1371,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // Pointer level with the press point, to the left: height
                                     // follows the width. Example: x = -10 gives y = -4, so 210 x
                                     // 84.
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1411,7 +1411,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 < x && y == 0)
                                 {
                                     int xx = x - origWidth2;
-                                    y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1420,7 +1420,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && 0 < y && y < origHeight)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1436,13 +1436,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // Pointer inside the shape: the frame shrinks and the smaller
                                     // delta wins. Example: x = 20, y = 4 gives 8 > 4, so x = 10
                                     // and the result is 190 x 76.
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1452,7 +1452,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == origWidth && 0 < y && y < origHeight)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1463,13 +1463,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = origWidth2 - x;
                                     int yy = y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = origWidth2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth2 - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1489,7 +1489,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 < x && 0 < y && y < origHeight)
                                 {
                                     int xx = x - origWidth2;
-                                    y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1498,7 +1498,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && y == origHeight)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1511,7 +1511,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && x < origWidth && y == origHeight)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1528,7 +1528,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && x < origWidth2 && y == origHeight)
                                 {
                                     int xx = origWidth2 - x;
-                                    y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1547,7 +1547,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 < x && y == origHeight)
                                 {
                                     int xx = x - origWidth2;
-                                    y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1556,7 +1556,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && origHeight < y && y < origHeight2)
                                 {
-                                    y = origHeight2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = origHeight2 - Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1576,13 +1576,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = origHeight2 - y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1593,7 +1593,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == origWidth && origHeight < y && y < origHeight2)
                                 {
                                     int yy = origHeight2 - y;
-                                    x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1607,13 +1607,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // and the smaller one wins as in the unflipped case.
                                     int xx = origWidth2 - x;
                                     int yy = origHeight2 - y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = origWidth2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth2 - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1633,7 +1633,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 < x && origHeight < y && y < origHeight2)
                                 {
                                     int xx = x - origWidth2;
-                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1642,7 +1642,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && y == origHeight2)
                                 {
-                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1693,7 +1693,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 < x && y == origHeight2)
                                 {
                                     int xx = x - origWidth2;
-                                    y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1704,13 +1704,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y - origHeight2;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1721,7 +1721,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == 0 && origHeight2 < y)
                                 {
                                     int yy = y - origHeight2;
-                                    x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1731,7 +1731,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (0 < x && x < origWidth && origHeight2 < y)
                                 {
                                     int yy = y - origHeight2;
-                                    x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1741,7 +1741,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == origWidth && origHeight2 < y)
                                 {
                                     int yy = y - origHeight2;
-                                    x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1751,7 +1751,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && x < origWidth2 && origHeight2 < y)
                                 {
                                     int yy = y - origHeight2;
-                                    x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1761,7 +1761,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == origWidth2 && origHeight2 < y)
                                 {
                                     int yy = y - origHeight2;
-                                    x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1776,13 +1776,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // DragHandler turns into 225 x 90 beyond the fixed corner.
                                     int xx = x - origWidth2;
                                     int yy = y - origHeight2;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -1814,13 +1814,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // 90.
                                     int xx = widthAsNeg2 - x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -1830,7 +1830,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg2 && y < 0)
                                 {
-                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1839,7 +1839,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg2 < x && x < widthAsNeg && y < 0)
                                 {
-                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1848,7 +1848,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && y < 0)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1857,7 +1857,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg < x && x < 0 && y < 0)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1866,7 +1866,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && y < 0)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1879,13 +1879,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // 10, y = -10 gives x = 25, so 225 x 90.
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -1896,7 +1896,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg2 && y == 0)
                                 {
                                     int xx = widthAsNeg2 - x;
-                                    y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1933,7 +1933,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && y == 0)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1943,7 +1943,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg2 && 0 < y && y < origHeight)
                                 {
                                     int xx = widthAsNeg2 - x;
-                                    y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1963,13 +1963,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x - widthAsNeg2;
                                     int yy = y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -1979,7 +1979,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && 0 < y && y < origHeight)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -1990,13 +1990,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2010,7 +2010,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && 0 < y && y < origHeight)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2020,7 +2020,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg2 && y == origHeight)
                                 {
                                     int xx = widthAsNeg2 - x;
-                                    y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2039,7 +2039,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (widthAsNeg2 < x && x < widthAsNeg && y == origHeight)
                                 {
                                     int xx = x - widthAsNeg2;
-                                    y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2055,7 +2055,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg < x && x < 0 && y == origHeight)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2068,7 +2068,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && y == origHeight)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2078,7 +2078,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg2 && origHeight < y && y < origHeight2)
                                 {
                                     int xx = System.Math.Abs(x);
-                                    y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2098,13 +2098,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2115,7 +2115,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == widthAsNeg && origHeight < y && y < origHeight2)
                                 {
                                     int yy = y - origHeight2;
-                                    x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2126,13 +2126,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = origHeight2 - y;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight2 - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2151,7 +2151,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && origHeight < y && y < origHeight2)
                                 {
-                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2161,7 +2161,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x < widthAsNeg2 && y == origHeight2)
                                 {
                                     int xx = System.Math.Abs(x);
-                                    y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2213,7 +2213,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && y == origHeight2)
                                 {
-                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = origHeight2 + Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2224,13 +2224,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2240,7 +2240,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg2 && origHeight2 < y)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2249,7 +2249,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg2 < x && x < widthAsNeg && origHeight2 < y)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2258,7 +2258,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && origHeight2 < y)
                                 {
-                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2267,7 +2267,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg < x && x < 0 && origHeight2 < y)
                                 {
-                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2276,7 +2276,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && origHeight2 < y)
                                 {
-                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 + Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top + y;
@@ -2287,13 +2287,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = y - origHeight2;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = origHeight2 + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2324,13 +2324,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // places the top 90 px above the press top.
                                     int xx = System.Math.Abs(x);
                                     int yy = heightAsNeg2 - y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2341,7 +2341,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == 0 && y < heightAsNeg2)
                                 {
                                     int xx = y - heightAsNeg2;
-                                    x = Convert.ToInt32(System.Math.Round(xx / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(xx / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2351,7 +2351,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (0 < x && x < origWidth && y < heightAsNeg2)
                                 {
                                     int xx = y - heightAsNeg2;
-                                    x = Convert.ToInt32(System.Math.Round(xx / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(xx / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2361,7 +2361,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == origWidth && y < heightAsNeg2)
                                 {
                                     int xx = y - heightAsNeg2;
-                                    x = Convert.ToInt32(System.Math.Round(xx / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(xx / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2371,7 +2371,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && x < origWidth2 && y < heightAsNeg2)
                                 {
                                     int yy = System.Math.Abs(y);
-                                    x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2381,7 +2381,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 == x && y < heightAsNeg2)
                                 {
                                     int yy = System.Math.Abs(y);
-                                    x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2392,13 +2392,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2408,7 +2408,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && y == heightAsNeg2)
                                 {
-                                    y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2458,7 +2458,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth2 < x && y == heightAsNeg2)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2467,7 +2467,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2487,13 +2487,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = y - heightAsNeg2;
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg2 + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2504,7 +2504,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == origWidth && heightAsNeg2 < y && y < heightAsNeg)
                                 {
                                     int yy = y - heightAsNeg2;
-                                    x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2515,13 +2515,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2531,7 +2531,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth2 == x && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2540,7 +2540,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth2 < x && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2549,7 +2549,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && y == heightAsNeg)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2562,7 +2562,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && x < origWidth && y == heightAsNeg)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2578,7 +2578,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth < x && x < origWidth2 && y == heightAsNeg)
                                 {
-                                    y = heightAsNeg + Convert.ToInt32(System.Math.Round((x - origWidth) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg + Convert.ToInt32(System.Math.Round((x - origWidth) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2596,7 +2596,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth2 < x && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((x - origWidth2) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((x - origWidth2) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2605,7 +2605,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && heightAsNeg < y && y < 0)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2620,13 +2620,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = System.Math.Abs(y);
-                                    if (xx * wfixed > yy)
+                                    if (xx * heightScaleWidth > yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = -Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = -Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2637,7 +2637,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (x == origWidth && heightAsNeg < y && y < 0)
                                 {
                                     int yy = System.Math.Abs(y);
-                                    x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2648,13 +2648,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x - origWidth;
                                     int yy = y + origHeight;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2673,7 +2673,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth2 < x && heightAsNeg < y && y < 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((x - origWidth2) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((x - origWidth2) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2682,7 +2682,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < 0 && y == 0)
                                 {
-                                    y = -Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = -Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2721,7 +2721,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (origWidth2 < x && y == 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((x - origWidth2) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((x - origWidth2) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2735,13 +2735,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                     // is 225 x 90.
                                     int xx = System.Math.Abs(x);
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = -Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = -Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2751,7 +2751,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && 0 < y)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2760,7 +2760,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && x < origWidth && 0 < y)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2769,7 +2769,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == origWidth && 0 < y)
                                 {
-                                    x = -Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = -Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2779,7 +2779,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth < x && x < origWidth2 && 0 < y)
                                 {
                                     int yy = y + origHeight;
-                                    x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = origWidth + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2789,7 +2789,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 else if (origWidth2 == x && 0 < y)
                                 {
                                     int yy = y + origHeight;
-                                    x = origWidth + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = origWidth + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left + x;
                                     rect.Y = _downRectangles[index].Top;
@@ -2800,13 +2800,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x - origWidth2;
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = origWidth2 + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left + x;
@@ -2844,16 +2844,16 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 if (x < widthAsNeg2 && y < heightAsNeg2)
                                 {
                                     // Flipped up and left past the press size. With negative
-                                    // values, x * wfixed > y picks the larger overshoot. Example:
+                                    // values, x * heightScaleWidth > y picks the larger overshoot. Example:
                                     // x = -410, y = -170 gives -164 > -170, so x = -425, width
                                     // -225 and height -90.
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2863,7 +2863,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg2 && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2872,7 +2872,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg2 < x && x < widthAsNeg && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2881,7 +2881,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2890,7 +2890,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg < x && x < 0 && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2899,7 +2899,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && y < heightAsNeg2)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round((heightAsNeg2 - y) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2910,13 +2910,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = x;
                                     int yy = heightAsNeg2 - y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -2926,7 +2926,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < widthAsNeg2 && y == heightAsNeg2)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2976,7 +2976,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && y == heightAsNeg2)
                                 {
-                                    y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2985,7 +2985,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < widthAsNeg2 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -2994,7 +2994,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg2 && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3003,13 +3003,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg2 < x && x < widthAsNeg && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    if (x * wfixed > y)
+                                    if (x * heightScaleWidth > y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3019,7 +3019,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    x = widthAsNeg - Convert.ToInt32(System.Math.Round((y + origHeight) / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg - Convert.ToInt32(System.Math.Round((y + origHeight) / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3030,13 +3030,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = origWidth + x;
                                     int yy = heightAsNeg - y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg + Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg + Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg - Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3055,7 +3055,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && heightAsNeg2 < y && y < heightAsNeg)
                                 {
-                                    y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = heightAsNeg2 - Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3064,7 +3064,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < widthAsNeg2 && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3083,7 +3083,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg2 < x && x < widthAsNeg && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg + x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg + x) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3099,7 +3099,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg < x && x < 0 && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3112,7 +3112,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && y == heightAsNeg)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3121,7 +3121,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < widthAsNeg2 && heightAsNeg < y && y < 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3142,13 +3142,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = widthAsNeg - x;
                                     int yy = origHeight + y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = heightAsNeg + Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = heightAsNeg + Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3158,7 +3158,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && heightAsNeg < y && y < 0)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3169,13 +3169,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     // Pointer inside, both deltas negative: the smaller shrink
                                     // wins. Example: x = -20, y = -20 gives y = -8, so 180 x 72.
-                                    if (x * wfixed < y)
+                                    if (x * heightScaleWidth < y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3189,7 +3189,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && heightAsNeg < y && y < 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3198,7 +3198,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x < widthAsNeg2 && y == 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round((widthAsNeg2 - x) * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3239,7 +3239,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (0 < x && y == 0)
                                 {
-                                    y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                    y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3250,13 +3250,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     int xx = widthAsNeg2 - x;
                                     int yy = y;
-                                    if (xx * wfixed < yy)
+                                    if (xx * heightScaleWidth < yy)
                                     {
-                                        x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(yy / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(yy / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(xx * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(xx * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
@@ -3266,7 +3266,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg2 && 0 < y)
                                 {
-                                    x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3275,7 +3275,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg2 < x && x < widthAsNeg && 0 < y)
                                 {
-                                    x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = widthAsNeg2 - Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3284,7 +3284,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == widthAsNeg && 0 < y)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3293,7 +3293,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (widthAsNeg < x && x < 0 && 0 < y)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3302,7 +3302,7 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 }
                                 else if (x == 0 && 0 < y)
                                 {
-                                    x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                    x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
 
                                     rect.X = _downRectangles[index].Left;
                                     rect.Y = _downRectangles[index].Top;
@@ -3313,13 +3313,13 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
                                 {
                                     // Pointer below and right: the larger delta wins. Example: x =
                                     // 10, y = 10 gives x = 25, so 225 x 90.
-                                    if (x * wfixed < y)
+                                    if (x * heightScaleWidth < y)
                                     {
-                                        x = Convert.ToInt32(System.Math.Round(y / wfixed, 0, MidpointRounding.AwayFromZero));
+                                        x = Convert.ToInt32(System.Math.Round(y / heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
                                     else
                                     {
-                                        y = Convert.ToInt32(System.Math.Round(x * wfixed, 0, MidpointRounding.AwayFromZero));
+                                        y = Convert.ToInt32(System.Math.Round(x * heightScaleWidth, 0, MidpointRounding.AwayFromZero));
                                     }
 
                                     rect.X = _downRectangles[index].Left;
