@@ -3851,9 +3851,9 @@ namespace Brisalin.LANLEVO.Framework.InvoiceLayout
         {
             try
             {
-                int IndexA = paperArea.ShapeContainer.Shapes.GetChildIndex(itemX.Shape);
-                int IndexB = paperArea.ShapeContainer.Shapes.GetChildIndex(itemY.Shape);
-                return IndexB - IndexA;
+                int indexX = paperArea.ShapeContainer.Shapes.GetChildIndex(itemX.Shape);
+                int indexY = paperArea.ShapeContainer.Shapes.GetChildIndex(itemY.Shape);
+                return indexY - indexX;
             }
             catch
             {
